@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class OPTI_perf_nerf_sprite_FX : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+
+}
