@@ -100,7 +100,7 @@ public class ML_DRAGONS_MANAGER : MonoBehaviour {
             {
                 if (GameObject.Find("coin").transform.localPosition.y < (-29.10f))
                 {
-                   Instantiate(ALL.SLOTS_LINK.reward_jackpot_prefab_coin_drop, GameObject.Find("coin").transform.position - ALL.newVector3(0, 0.95f), new Quaternion());
+                   Instantiate(ALL.SLOTS_LINK.reward_jackpot_prefab_coin_drop, GameObject.Find("coin").transform.position - ALL.newVector3(0, 0.95f, 0), new Quaternion());
                     
 
                     float akt_pos = 0f;

@@ -11,7 +11,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.SocialPlatforms.GameCenter;
 using UnityEngine.UI;
 
-public class SLOTS : MonoBehaviour
+public partial class SLOTS : MonoBehaviour
 {
 
 	public static float ANY_SPIN_SPECIAL_AWARD_MAX = 10000;

@@ -1,0 +1,97 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SmallComponentsTests : Scene
+{
+    [Fact]
+    public void ParticleSystemAutoDestroy_removes_its_object_once_no_particle_is_alive()
+    {
+        var go = new GameObject("fx");
+        var ps = go.AddComponent<ParticleSystem>();
+        ps.loop = false; ps.duration = 0.5f; ps.startLifetime = 0.5f;
+        go.AddComponent<ParticleSystemAutoDestroy>();
+        Frames(50);
+        Assert.True(go != null);
+        Frames(20);
+        Assert.True(go == null);
+    }
+
+    [Fact]
+    public void AutoDestroyByCondition_removes_its_object_after_the_countdown()
+    {
+        var a = Make<AutoDestroyByCondition>("a");
+        a.podla_odpoctu = true; a.odpocet = 10;
+        Frames(11);
+        Assert.True(a.gameObject != null);
+        Frames(2);
+        Assert.True(a.gameObject == null);
+    }
+
+    [Fact]
+    public void AutoDestroyByCondition_removes_its_object_when_it_shrinks_below_the_limit()
+    {
+        var parent = new GameObject("parent");
+        var a = Make<AutoDestroyByCondition>("a");
+        a.transform.SetParent(parent.transform);
+        a.podla_scale = true;
+        Frames(5);
+        Assert.True(a.gameObject != null);
+        parent.transform.localScale = Vector3.one * 0.005f;
+        Frames(3);
+        Assert.True(a.gameObject == null);
+    }
+
+    [Fact]
+    public void PS_self_disable_emission_stops_emitting_after_its_countdown()
+    {
+        var s = Make<PS_self_disable_emission>("ps");
+        var ps = s.gameObject.AddComponent<ParticleSystem>();
+        s.odpocet = 5;
+        Frames(4);
+        Assert.True(ps.enableEmission);
+        Frames(4);
+        Assert.False(ps.enableEmission);
+    }
+
+    [Fact]
+    public void Pulzovanie_pulses_and_returns_to_its_scale()
+    {
+        var p = Make<Pulzovanie>("p");
+        Frames(1);
+        p.start_pulz_todo();
+        Frames(20);
+        Assert.True(p.transform.localScale.x > 1.01f);
+        Frames(130);
+        Assert.Equal(0, p.pulz_todo);
+        Assert.Equal(Vector3.one, p.transform.localScale);
+    }
+
+    [Fact]
+    public void Pulzovanie3_scales_toward_the_scale_of_its_state_and_cycles_states()
+    {
+        var p = Make<Pulzovanie3>("p");
+        p.list_of_scales = new float[] { 1, 2 };
+        p.state = 1;
+        Frames(400);
+        Assert.InRange(p.transform.localScale.x, 1.99f, 2.01f);
+
+        p.auto_increase = true; p.auto_increase_timer = 1; p.auto_increase_timer_max = 10000;
+        Frames(3);
+        Assert.Equal(0, p.state);
+    }
+
+    [Fact]
+    public void ALL_screenshot_writes_a_png_when_P_is_pressed()
+    {
+        Make<ALL_screenshot>("shot");
+        var before = Directory.GetFiles(".", "SCREEN_*.png");
+        Input.SetKey(KeyCode.P, true);
+        Frames(2);
+        Input.SetKey(KeyCode.P, false);
+        var made = Directory.GetFiles(".", "SCREEN_*.png").Except(before).ToArray();
+        Assert.Single(made);
+        foreach (var f in made) File.Delete(f);
+    }
+}
