@@ -95,3 +95,55 @@ public class SmallComponentsTests : Scene
         foreach (var f in made) File.Delete(f);
     }
 }
+
+public class MotionComponentsTests : Scene
+{
+    [Fact]
+    public void goTo2_moves_its_object_to_the_position_of_its_state()
+    {
+        var g = Make<goTo2>("okno");
+        g.list_of_pos[1] = new Vector3(3, -2, 0);
+        g.state = 1;
+        Frames(200);
+        Assert.Equal(new Vector3(3, -2, 0), g.transform.localPosition);
+        g.state = 0;
+        Frames(200);
+        Assert.Equal(Vector3.zero, g.transform.localPosition);
+    }
+
+    [Fact]
+    public void scale_by_state_scales_to_its_state_and_moves_away_when_too_small()
+    {
+        var s = Make<scale_by_state>("okno");
+        s.list_of_scales[1] = Vector3.one * 2;
+        s.state = 1;
+        Frames(300);
+        Assert.Equal(Vector3.one * 2, s.transform.localScale);
+        s.move_away_when_too_small = true;
+        s.state = 0;
+        Frames(300);
+        Assert.Equal(-1000, s.transform.position.x);
+    }
+
+    [Fact]
+    public void SelfDestroyTimer_destroys_its_object_when_the_countdown_ends()
+    {
+        var t = Make<SelfDestroyTimer>("fx");
+        t.odpocet = 5;
+        Frames(5);
+        Assert.True(t.gameObject != null);
+        Frames(3);
+        Assert.True(t.gameObject == null);
+    }
+
+    [Fact]
+    public void color_by_state_moves_the_colour_to_its_state()
+    {
+        var sr = Make<SpriteRenderer>("nebula");
+        var c = sr.gameObject.AddComponent<color_by_state>();
+        c.color_to_go[1] = Color.red;
+        c.state = 1;
+        Frames(300);
+        Assert.Equal(Color.red, sr.color);
+    }
+}
