@@ -147,3 +147,33 @@ public class MotionComponentsTests : Scene
         Assert.Equal(Color.red, sr.color);
     }
 }
+
+public class ClickRecordingTests : Scene
+{
+    [Fact]
+    public void A_press_is_recorded_with_its_position_and_a_fast_release_counts_as_a_tap()
+    {
+        Make<SystemZaznamenaniaKliknutia2>("Main Camera");
+        Input.SetPointer(new Vector3(100, 200, 0), true);
+        Frames(1);
+        Assert.True(SystemZaznamenaniKliknutia.isCurrentClickClicked());
+        Assert.Equal(new Vector3(100, 200, 0), SystemZaznamenaniKliknutia.zaznamenanyKlikNaNejakejPozicii());
+        Assert.True(SystemZaznamenaniaKliknutia2.klik_first);
+        Input.SetPointer(new Vector3(100, 200, 0), false);
+        Frames(1);
+        Assert.False(SystemZaznamenaniKliknutia.isCurrentClickClicked());
+        Assert.Equal(new Vector2(100, 200), SystemZaznamenaniaKliknutia2.click_down_and_up_fast);
+    }
+
+    [Fact]
+    public void A_long_press_is_not_a_tap()
+    {
+        Make<SystemZaznamenaniaKliknutia2>("Main Camera");
+        Input.SetPointer(new Vector3(5, 5, 0), true);
+        Frames(30);
+        Input.SetPointer(new Vector3(5, 5, 0), false);
+        Frames(1);
+        Assert.True(SystemZaznamenaniaKliknutia2.klik_up);
+        Assert.Equal(Vector2.zero, SystemZaznamenaniaKliknutia2.click_down_and_up_fast);
+    }
+}
