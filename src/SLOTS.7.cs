@@ -1,5 +1,6 @@
 using UnityEngine;
 using TMPro;
+using AndroidVibration;
 
 public partial class SLOTS : MonoBehaviour
 {

@@ -61,6 +61,7 @@ namespace UnityEngine
         public float duration = 5;
         public float startLifetime = 5;
         public float emissionRate = 10;
+        public float startSize = 1;
         public bool enableEmission = true;
 
         public ParticleSystem() { systems.Add(this); }
@@ -177,4 +178,10 @@ namespace UnityEngine
     }
 
     public partial class Canvas : Behaviour { }
+
+    public partial class AudioListener : Behaviour
+    {
+        public static float volume = 1f;
+        public static bool pause;
+    }
 }

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class SPACESHIP_BUILD_MANAGER : MonoBehaviour {
+}
