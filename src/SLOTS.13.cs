@@ -169,8 +169,8 @@ public partial class SLOTS : MonoBehaviour
 	// valce: rozostup itemov (line_distances2: 4 itemy = 9), hranica spawnu nad oknom, zotrvacnost rozbehu a dobehu
 	public float ITEMS_POSUN = 2.25f;
 	public float ITEMS_EXTRA_POSUN;
-	public float ITEMS_SPAWN = 5.75f;
-	public float item_line_moving_speed = 12f;
+	public float ITEMS_SPAWN = 4f;
+	public float item_line_moving_speed = 8f;
 	public float item_line_moving_speed_zarazka;
 	public bool ZARAZKOVANIE;
 	public float rychlost_tocenia_delitel;

@@ -54,7 +54,7 @@ namespace UnityEngine
                 return o;
             }
             GameObject src = original is Component ? ((Component)original).gameObject : original as GameObject;
-            if (src == null)
+            if (ReferenceEquals(src, null))
             {
                 Object o = (Object)((Object)original).MemberwiseClone();
                 o.name = original.name + "(Clone)";
@@ -112,6 +112,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         readonly Transform trans;
         bool active = true;
+        bool asset;
         public string tag = "Untagged";
         public int layer;
 
@@ -128,6 +129,16 @@ namespace UnityEngine
         }
 
         internal static GameObject MakePlaceholder(string name) { return new GameObject(name, true); }
+
+        // A prefab, as the scene's inspector fields hold them: an asset outside the scene (no searches,
+        // no callbacks) whose Instantiate clones are real scene objects.
+        public static GameObject Prefab(string name)
+        {
+            var go = new GameObject(name, false);
+            go.asset = true;
+            all.Remove(go);
+            return go;
+        }
         internal static GameObject PlaceholderNamed(string key)
         {
             GameObject go;
@@ -148,7 +159,7 @@ namespace UnityEngine
         public Transform transform { get { return trans; } }
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
-        public bool activeInHierarchy { get { return active && !destroyed && (trans.parent == null || trans.parent.gameObject.activeInHierarchy); } }
+        public bool activeInHierarchy { get { return active && !destroyed && !asset && (trans.parent == null || trans.parent.gameObject.activeInHierarchy); } }
         public void SetActive(bool value)
         {
             active = value;
@@ -170,7 +181,12 @@ namespace UnityEngine
             if (!placeholder || type.IsAbstract || type.IsInterface || !typeof(Component).IsAssignableFrom(type)) return null;
             return AddComponent(type);
         }
-        public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
+        public T[] GetComponents<T>()
+        {
+            // A placeholder holds a blank one of every component asked for.
+            if (placeholder && typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsAbstract) GetComponent(typeof(T));
+            return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
+        }
         public T GetComponentInChildren<T>()
         {
             foreach (T t in GetComponentsInChildren<T>()) return t;
@@ -296,10 +312,10 @@ namespace UnityEngine
         internal void Attach(GameObject go) { owner = go; }
         internal Component CloneComponent() { Component c = (Component)MemberwiseClone(); c.ResetClone(); return c; }
         internal virtual void ResetClone() { }
-        internal override bool IsPlaceholder { get { return placeholder || owner == null || owner.placeholder; } }
+        internal override bool IsPlaceholder { get { return placeholder || ReferenceEquals(owner, null) || owner.placeholder; } }
         public GameObject gameObject { get { return owner; } }
-        public Transform transform { get { return owner == null ? null : owner.transform; } }
-        public override string name { get { return owner == null ? base.name : owner.name; } set { if (owner == null) base.name = value; else owner.name = value; } }
+        public Transform transform { get { return ReferenceEquals(owner, null) ? null : owner.transform; } }
+        public override string name { get { return ReferenceEquals(owner, null) ? base.name : owner.name; } set { if (ReferenceEquals(owner, null)) base.name = value; else owner.name = value; } }
         public string tag { get { return owner.tag; } set { owner.tag = value; } }
         public bool CompareTag(string t) { return owner.tag == t; }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
@@ -313,7 +329,7 @@ namespace UnityEngine
         {
             if (this is Transform) { owner.DestroyNow(); return; }
             destroyed = true;
-            if (owner != null) owner.components.Remove(this);
+            if (!ReferenceEquals(owner, null)) owner.components.Remove(this);
         }
     }
 
@@ -364,11 +380,11 @@ namespace UnityEngine
         public Vector3 TransformPoint(Vector3 p)
         {
             Vector3 q = lp + lr * Vector3.Scale(ls, p);
-            return parentT == null ? q : parentT.TransformPoint(q);
+            return ReferenceEquals(parentT, null) ? q : parentT.TransformPoint(q);
         }
         public Vector3 InverseTransformPoint(Vector3 w)
         {
-            Vector3 q = parentT == null ? w : parentT.InverseTransformPoint(w);
+            Vector3 q = ReferenceEquals(parentT, null) ? w : parentT.InverseTransformPoint(w);
             return InverseScale(ls, Quaternion.Inverse(lr) * (q - lp));
         }
         static Vector3 InverseScale(Vector3 s, Vector3 v)
@@ -378,36 +394,36 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get { return parentT == null ? lp : parentT.TransformPoint(lp); }
-            set { lp = parentT == null ? value : parentT.InverseTransformPoint(value); }
+            get { return ReferenceEquals(parentT, null) ? lp : parentT.TransformPoint(lp); }
+            set { lp = ReferenceEquals(parentT, null) ? value : parentT.InverseTransformPoint(value); }
         }
         public Quaternion rotation
         {
-            get { return parentT == null ? lr : parentT.rotation * lr; }
-            set { lr = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
+            get { return ReferenceEquals(parentT, null) ? lr : parentT.rotation * lr; }
+            set { lr = ReferenceEquals(parentT, null) ? value : Quaternion.Inverse(parentT.rotation) * value; }
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 lossyScale { get { return parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls); } }
+        public Vector3 lossyScale { get { return ReferenceEquals(parentT, null) ? ls : Vector3.Scale(parentT.lossyScale, ls); } }
         public Vector3 right { get { return rotation * Vector3.right; } }
         public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
 
         public Transform parent { get { return parentT; } set { SetParent(value, true); } }
-        public Transform root { get { return parentT == null ? this : parentT.root; } }
+        public Transform root { get { return ReferenceEquals(parentT, null) ? this : parentT.root; } }
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (gameObject.placeholder) return;
             Vector3 wp = position, lossy = lossyScale;
             Quaternion wr = rotation;
-            if (parentT != null) parentT.kids.Remove(this);
-            parentT = Missing(p) ? null : p;
-            if (parentT != null) parentT.kids.Add(this);
+            if (!ReferenceEquals(parentT, null)) parentT.kids.Remove(this);
+            parentT = ReferenceEquals(p, null) || p.destroyed ? null : p;   // a placeholder parent keeps its children too
+            if (!ReferenceEquals(parentT, null)) parentT.kids.Add(this);
             if (worldPositionStays)
             {
                 position = wp;
                 rotation = wr;
-                ls = parentT == null ? lossy : InverseScale(parentT.lossyScale, lossy);
+                ls = ReferenceEquals(parentT, null) ? lossy : InverseScale(parentT.lossyScale, lossy);
             }
         }
 
@@ -420,9 +436,9 @@ namespace UnityEngine
             foreach (string part in n.Split('/'))
             {
                 t = t.kids.FirstOrDefault(k => k.name == part && !k.destroyed);
-                if (t == null) break;
+                if (ReferenceEquals(t, null)) break;
             }
-            if (t != null) return t;
+            if (!ReferenceEquals(t, null)) return t;
             GameObject ph;
             if (!placeholderKids.TryGetValue(n, out ph) || ph.destroyed) placeholderKids[n] = ph = GameObject.MakePlaceholder(n.Split('/').Last());
             return ph.transform;

@@ -60,14 +60,48 @@ namespace UnityEngine
         // Ends the loop as Unity's player does: PlayerPrefs are written.
         public static void End() { PlayerPrefs.Save(); }
 
-        // A new empty scene and clock (PlayerPrefs stay as they are stored).
+        // A new empty scene and clock, and the scripts' static fields as at launch, as when the app
+        // starts again (PlayerPrefs stay as they are stored).
         public static void Reset()
         {
+            RestoreStatics();
             GameObject.ClearScene();
             behaviours.Clear(); invokes.Clear(); destroys.Clear(); exceptions.Clear();
             quit = false;
             Time.Reset();
             Input.Reset();
+        }
+
+        static List<KeyValuePair<FieldInfo, object>> launchStatics;
+
+        // The game's scripts are in the global namespace; their static fields are kept as at launch.
+        static void RestoreStatics()
+        {
+            if (launchStatics == null)
+            {
+                launchStatics = new List<KeyValuePair<FieldInfo, object>>();
+                foreach (Type t in typeof(PlayerLoop).Assembly.GetTypes())
+                {
+                    if (t.Namespace != null || t.Name.StartsWith("<") || t.IsGenericTypeDefinition) continue;
+                    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if (!f.IsLiteral && !f.IsInitOnly && !f.Name.Contains("<")) launchStatics.Add(new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))));
+                }
+                return;
+            }
+            foreach (var kv in launchStatics) kv.Key.SetValue(null, Copy(kv.Value));
+        }
+
+        static object Copy(object v)
+        {
+            if (v is Array) return ((Array)v).Clone();
+            if (v is System.Collections.IList && v.GetType().IsGenericType)
+            {
+                var l = (System.Collections.IList)Activator.CreateInstance(v.GetType());
+                foreach (object e in (System.Collections.IList)v) l.Add(e);
+                return l;
+            }
+            return v;
         }
 
         static bool Runs(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }

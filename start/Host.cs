@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+// The Unity host's part for this game, and no more: it builds what the scene would have held and
+// the scripts don't find by name (the main camera with the game's main scripts, ALL's holder),
+// runs the stand-in's player loop, and clicks the game's buttons through Input.
+public static class Host
+{
+    public static GameObject camera;
+    const int WORLDS = 71;   // open_world_0 .. open_world_70
+
+    // Loads the "scene": every object exists before any Awake runs, as in Unity.
+    public static void Load()
+    {
+        PlayerLoop.Reset();
+        camera = new GameObject("Main Camera");
+        camera.SetActive(false);
+        camera.tag = "MainCamera";
+        camera.transform.position = new Vector3(0, 0, -10);
+        camera.AddComponent<Camera>();
+        SLOTS slots = camera.AddComponent<SLOTS>();
+        camera.AddComponent<GameEngine>();
+        camera.AddComponent<SOUND_MANAGER>().zvuky_postupne_itemy = new[] { Clip("posun1"), Clip("posun2"), Clip("posun3") };
+        camera.AddComponent<goTo2>();
+        camera.AddComponent<BM_MANAGER>();
+        camera.AddComponent<SystemZaznamenaniaKliknutia2>();
+        GameObject all = new GameObject("ALL");
+        all.SetActive(false);
+        all.AddComponent<ALL>();
+        // The managers that ALL.Awake and the buttons find by type, not by name.
+        foreach (Type manager in new[] { typeof(QUESTS_MANAGER), typeof(Soundtrack), typeof(FX_MANAGER), typeof(SLOT_WORLDS_MANAGER),
+            typeof(zapni_vypni_blur), typeof(RESORT_MANAGER), typeof(Purchaser) })
+        {
+            GameObject holder = new GameObject(manager.Name);
+            holder.transform.SetParent(all.transform);
+            holder.AddComponent(manager);
+        }
+        Inspector(slots, all.GetComponentsInChildren<RESORT_MANAGER>(true)[0], all.GetComponentsInChildren<SLOT_WORLDS_MANAGER>(true)[0]);
+        foreach (MonoBehaviour script in camera.GetComponents<MonoBehaviour>().Concat(all.GetComponentsInChildren<MonoBehaviour>(true)))
+            BlankArt(script);
+        // What the scene shows before any script writes it: the title screen (world menu) is up,
+        // the statistics tool is off, the experience bar reads 0%.
+        GameObject.Find("STATISTIKA").GetComponent<STATISTIKA>().enabled = false;
+        GameObject.Find("txt_experience").GetComponent<TextMesh>().text = "0%";
+        GameObject.Find("txt_total_win").GetComponent<TextMesh>().text = "$ 0";
+
+        camera.SetActive(true);
+        all.SetActive(true);
+        Settle();
+    }
+
+    // Inspector fields that the scene sets and the jobs need: blank art, prefabs carrying their scripts.
+    static void Inspector(SLOTS slots, RESORT_MANAGER resort, SLOT_WORLDS_MANAGER worlds)
+    {
+        // The lobby's slot worlds: their pictures, ten symbols each, and their buttons, which the
+        // worlds manager finds by type and locks or unlocks.
+        worlds.slot_worlds = Enumerable.Range(0, WORLDS).Select(p => Blank("world_" + p)).ToArray();
+        for (int p = 0; p < WORLDS; p++)
+        {
+            GameObject b = new GameObject("world_button_" + p);
+            b.SetActive(false);
+            b.AddComponent<SpriteRenderer>().sprite = worlds.slot_worlds[p];
+            b.AddComponent<BoxCollider>();
+            b.AddComponent<Button>().akciaPoKliknuti = "open_world_" + p;
+            b.transform.position = new Vector3(-1000, 0, 0);
+            b.transform.SetParent(worlds.transform);
+            b.SetActive(true);
+        }
+        slots.item_prefab = Prefab("item", typeof(SpriteRenderer), typeof(item_showoff), typeof(Recycle));
+        slots.item_prefab.tag = "item";
+        Prefab("za", typeof(SpriteRenderer)).transform.SetParent(slots.item_prefab.transform);
+        Prefab("pred", typeof(SpriteRenderer)).transform.SetParent(slots.item_prefab.transform);
+        slots.item_sprites = Enumerable.Range(0, WORLDS * 10).Select(i => Blank("item_" + i / 10 + "_" + i % 10)).ToList();
+        slots.items_win_ramiky = new List<Sprite> { Blank("win_frame_1"), Blank("win_frame_2"), Blank("win_frame_3") };
+        slots.start_spin_btn = Blank("start_spin_btn");
+        slots.stop_spin_btn = Blank("stop_spin_btn");
+        slots.resume_spin_btn = Blank("resume_spin_btn");
+        foreach (var f in typeof(RESORT_MANAGER).GetFields())
+            if (f.GetValue(resort) == null && f.FieldType.IsGenericType) f.SetValue(resort, Activator.CreateInstance(f.FieldType));
+    }
+
+    // The art, sounds and scene objects that the scene gives a script's fields: a blank one of each,
+    // named as the field (a scene object no script made is the stand-in's placeholder).
+    static void BlankArt(MonoBehaviour script)
+    {
+        foreach (var f in script.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static))
+        {
+            if (f.FieldType == typeof(Sprite) && f.GetValue(script) == null) f.SetValue(script, Blank(f.Name));
+            if (f.FieldType == typeof(AudioClip) && f.GetValue(script) == null) f.SetValue(script, Clip(f.Name));
+            if (f.FieldType == typeof(GameObject) && ReferenceEquals(f.GetValue(script), null)) f.SetValue(script, GameObject.Find(f.Name));
+        }
+    }
+
+    static AudioClip Clip(string name) { return new AudioClip { name = name }; }
+
+    // A blank sprite, as the scene's art would be.
+    static Sprite Blank(string name) { return new Sprite { name = name }; }
+
+    // A prefab carrying the components that the code expects on its clones.
+    static GameObject Prefab(string name, params Type[] components)
+    {
+        GameObject go = GameObject.Prefab(name);
+        foreach (Type t in components) go.AddComponent(t);
+        return go;
+    }
+
+    // Runs frames until no spin, reward or button lock is in progress for two seconds.
+    public static int Settle(int maxFrames = 60 * 120)
+    {
+        int quiet = 0, frames = 0;
+        while (quiet < 120 && frames < maxFrames && !PlayerLoop.quit)
+        {
+            PlayerLoop.Frame();
+            frames++;
+            bool busy = SLOTS.spinning_in_progress || SLOTS.rewarding_in_progress || SLOTS.auto_spin_TODO > 0 || Button.min_time_to_press_any_button_again > 0;
+            quiet = busy ? 0 : quiet + 1;
+        }
+        return frames;
+    }
+
+    // Puts a Button of this action in the camera's view and taps it through Input.
+    // A button of the scene with that action (a world of the lobby) is brought into view instead.
+    public static void Click(string action)
+    {
+        Button scene = UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.akciaPoKliknuti == action);
+        GameObject go = scene != null ? scene.gameObject : new GameObject(action);
+        Vector3 was = go.transform.position;
+        if (scene == null)
+        {
+            go.AddComponent<BoxCollider>();
+            go.AddComponent<SpriteRenderer>();
+            go.AddComponent<Button>().akciaPoKliknuti = action;
+        }
+        go.transform.position = camera.transform.position + new Vector3(0, 0, 10);
+        PlayerLoop.Frame();
+        Vector3 point = Camera.main.WorldToScreenPoint(go.transform.position);
+        Input.SetPointer(point, true);
+        PlayerLoop.Frame();
+        Input.SetPointer(point, false);
+        PlayerLoop.Frame();
+        Settle();
+        if (scene == null) UnityEngine.Object.Destroy(go);
+        else go.transform.position = was;
+        PlayerLoop.Frame();
+    }
+
+    public static string Report()
+    {
+        return "money " + PlayerPrefs.GetInt("money")
+            + ", total bet " + GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text
+            + " (bet " + PlayerPrefs.GetInt("bet") + ", lines " + PlayerPrefs.GetInt("lines") + ")"
+            + ", level " + PlayerPrefs.GetInt("level") + ", experience " + GameObject.Find("txt_experience").GetComponent<TextMesh>().text
+            + " (spins " + PlayerPrefs.GetInt("spin_counter") + ")"
+            + ", jackpot " + PlayerPrefs.GetInt("jackpot")
+            + ", world " + PlayerPrefs.GetInt("world");
+    }
+
+    // The PlayerPrefs keys whose value differs between two snapshots.
+    public static IEnumerable<string> Changes(Dictionary<string, object> before, Dictionary<string, object> after)
+    {
+        foreach (var kv in after.OrderBy(kv => kv.Key, StringComparer.Ordinal))
+        {
+            object old;
+            if (!before.TryGetValue(kv.Key, out old)) yield return kv.Key + " = " + kv.Value;
+            else if (!old.Equals(kv.Value)) yield return kv.Key + ": " + old + " -> " + kv.Value;
+        }
+        foreach (string key in before.Keys.Where(k => !after.ContainsKey(k))) yield return key + " deleted";
+    }
+}
