@@ -6,7 +6,7 @@ using UnityEngine;
 // The Unity host's part for this game, and no more: it builds what the scene would have held and
 // the scripts don't find by name (the main camera with the game's main scripts, ALL's holder),
 // runs the stand-in's player loop, and clicks the game's buttons through Input.
-public static class Host
+public static partial class Host
 {
     public static GameObject camera;
     const int WORLDS = 71;   // open_world_0 .. open_world_70
@@ -38,6 +38,14 @@ public static class Host
             holder.AddComponent(manager);
         }
         Inspector(slots, all.GetComponentsInChildren<RESORT_MANAGER>(true)[0], all.GetComponentsInChildren<SLOT_WORLDS_MANAGER>(true)[0]);
+        // Each part of the game adds what its jobs need of the scene (start/Host.*.cs).
+        SceneSpins(slots, all);
+        SceneWorlds(slots, all);
+        SceneMinigames(slots, all);
+        SceneBonusGames(slots, all);
+        SceneQuestsResort(slots, all);
+        SceneShopAds(slots, all);
+        SceneSpace(slots, all);
         foreach (MonoBehaviour script in camera.GetComponents<MonoBehaviour>().Concat(all.GetComponentsInChildren<MonoBehaviour>(true)))
             BlankArt(script);
         // What the scene shows before any script writes it: the title screen (world menu) is up,
@@ -94,6 +102,14 @@ public static class Host
     }
 
     static AudioClip Clip(string name) { return new AudioClip { name = name }; }
+
+    static partial void SceneSpins(SLOTS slots, GameObject all);
+    static partial void SceneWorlds(SLOTS slots, GameObject all);
+    static partial void SceneMinigames(SLOTS slots, GameObject all);
+    static partial void SceneBonusGames(SLOTS slots, GameObject all);
+    static partial void SceneQuestsResort(SLOTS slots, GameObject all);
+    static partial void SceneShopAds(SLOTS slots, GameObject all);
+    static partial void SceneSpace(SLOTS slots, GameObject all);
 
     // A blank sprite, as the scene's art would be.
     static Sprite Blank(string name) { return new Sprite { name = name }; }
