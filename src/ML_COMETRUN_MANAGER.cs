@@ -177,6 +177,11 @@ public class ML_COMETRUN_MANAGER : MonoBehaviour
         FX_MANAGER.vypis_text_na_screen_DEFAULT_MIDDLE_OVERRIDE_NOBLUR("WAITING TOO LONG WAS A RISK..", null, 1);
     }
 
+    public void delayed_end2()
+    {
+        SOUND_MANAGER.play_sound("CHEER_fail1", 1f);
+    }
+
     public void delayed_end3()
     {
         active = false;

@@ -201,7 +201,7 @@ public partial class SLOTS : MonoBehaviour
 	public static List<List<int>> next_winnings_items_list_rows2;
 	public static int best_result_so_far;
 	public static float vyherny_pomer;
-	public static float WIN_MULTIPLIER;
+	public static float WIN_MULTIPLIER = 1.25f;
 	public static bool resolve_rewards;
 	public static bool rewarding_in_progress;
 	public static int win_index;

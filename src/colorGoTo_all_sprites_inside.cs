@@ -29,5 +29,7 @@ public class colorGoTo_all_sprites_inside : MonoBehaviour
 		{
 			if (s != null) s.color = (s.color * rychlost + farba) / (rychlost + 1);
 		}
+		// zhasnute do priehladna (koniec bonusovej hry): objekt zmizne
+		if (farba.a == 0 && sprity.TrueForAll(s => s == null || s.color.a < 0.01f)) Destroy(gameObject);
 	}
 }

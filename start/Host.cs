@@ -140,7 +140,10 @@ public static partial class Host
     // A button of the scene with that action (a world of the lobby) is brought into view instead.
     public static void Click(string action)
     {
-        Button scene = UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.akciaPoKliknuti == action);
+        if (Keys(action)) return;
+        // Of the scene's buttons with that action, one that can be tapped (its collider on) first.
+        Button scene = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.akciaPoKliknuti == action)
+            .OrderBy(b => b.GetComponent<BoxCollider>() != null && b.GetComponent<BoxCollider>().enabled ? 0 : 1).FirstOrDefault();
         GameObject go = scene != null ? scene.gameObject : new GameObject(action);
         Vector3 was = go.transform.position;
         if (scene == null)

@@ -163,10 +163,11 @@ namespace UnityEngine
         public float volume = 1, pitch = 1;
         public bool mute, loop;
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = clip != null; }
+        // A clip that Resources.Load gives stands for an asset of the game: it plays.
+        public void Play() { isPlaying = !ReferenceEquals(clip, null); }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float volumeScale) { }
+        public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1); }
+        public void PlayOneShot(AudioClip c, float volumeScale) { if (!ReferenceEquals(c, null)) isPlaying = true; }
     }
 
     public partial class Animator : Behaviour

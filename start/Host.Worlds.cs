@@ -1,0 +1,140 @@
+using System;
+using System.Linq;
+using UnityEngine;
+
+// The lobby, menus, help, options, rating and exit part of the scene (issue 8): the objects whose
+// scripts must run or whose buttons the code reaches through their parent, and the scene values
+// the code reads before any script writes them. All sit away from the camera's middle (x = -2000),
+// so that they catch no tap meant for another button; Click brings the tapped one into view.
+public static partial class Host
+{
+    static partial void SceneWorlds(SLOTS slots, GameObject all)
+    {
+        // The lobby world buttons: each has its "buy this world" button below it (priced by buy_sprites).
+        SLOT_WORLDS_MANAGER worlds = all.GetComponentsInChildren<SLOT_WORLDS_MANAGER>(true)[0];
+        worlds.buy_sprites = new[] { 2000, 10000, 25000, 50000, 100000, 250000, 750000, 2000000, 5000000 }.Select(c => Blank("buy_" + c)).ToArray();
+        foreach (Button world in worlds.GetComponentsInChildren<Button>(true).Where(b => b.akciaPoKliknuti.StartsWith("open_world_")).ToList())
+            Child(world.gameObject, "buy this world", new Vector3(0, -1.5f, 0), "buy this world");
+
+        // The scene opens at the title screen: the menu's screens are hidden (goTo2 state 1, shown at 0),
+        // and so is the menu's tab bar (its subwindow, shown at 1), which the code finds both by name and under NEW_MENU.
+        foreach (string screen in new[] { "SCREEN_CAMPAIGN", "SCREEN_ACTIONS", "SCREEN_WORLDS", "SCREEN_WHEELS", "SCREEN_CHESTS", "SCREEN_RESORT" })
+            GameObject.Find(screen).GetComponent<goTo2>().state = 1;
+        Real(Real(all, "NEW_MENU"), "subwindow", typeof(goTo2));
+
+        // The fake loading screen that prepare_world shows while a world opens.
+        GameObject loading = Real(all, "fake_loading", typeof(goTo2), typeof(FAKE_LOADING_MANAGER));
+        loading.GetComponent<goTo2>().list_of_pos[1] = new Vector3(0, 0, -100);
+
+        // The modes screen: six map buttons, each open from the level written under it (req/txt).
+        GameObject modes = Real(all, "SCREEN_MODES", typeof(goTo2));
+        modes.GetComponent<goTo2>().state = 1;
+        modes.GetComponent<goTo2>().list_of_pos = Enumerable.Repeat(new Vector3(-2000, 0, 0), 18).ToArray();
+        for (int i = 1; i <= 6; i++)
+        {
+            Button mode = Child(modes, "bg_" + i, new Vector3(3 * i, 0, 0),
+                "mapka_bg=" + (10 * i) + ";sada_symbolov=" + (10 * i) + ";aktivne_bonusy=," + SLOT_WORLDS_MANAGER.vyber6modov(10 * i * 89) + ";vypnute_bonusy=,");
+            mode.transform.Find("req").Find("txt").GetComponent<TextMesh>().text = "" + new[] { 1, 5, 10, 15, 20, 25 }[i - 1];
+        }
+
+        // The collectables' award window and its button; hidden until five collectables are gathered.
+        GameObject award = Real(all, "AWARD_COLLECTABLES", typeof(scale_by_state));
+        award.GetComponent<scale_by_state>().list_of_scales[1] = Vector3.one;
+        Real(award, "bg", typeof(SpriteRenderer));
+        Child(award, "button_award", Vector3.zero, "AWARD COLLECTABLES").GetComponent<BoxCollider>().enabled = false;
+
+        // The popup that a level up shows when it unlocks a world.
+        FX_MANAGER fx = all.GetComponentsInChildren<FX_MANAGER>(true)[0];
+        fx.new_world_unlocked_prefab = Prefab("new_world_unlocked", typeof(SpriteRenderer), typeof(BoxCollider), typeof(goTo2), typeof(Button));
+        fx.new_world_unlocked_prefab.tag = "new_world_unlocked";
+        fx.new_world_unlocked_prefab.transform.position = new Vector3(-2000, 0, 0);
+        fx.new_world_unlocked_prefab.GetComponent<Button>().akciaPoKliknuti = "new world unlocked bonus2";
+        Prefab("tittle", typeof(SpriteRenderer)).transform.SetParent(fx.new_world_unlocked_prefab.transform);
+
+        // The level up window's arrow, which the level up sets to the newly unlocked world's place.
+        FX_CONTINUITY arrow = GameObject.Find("levelup_progress").transform.Find("selector_sipka").GetComponent<FX_CONTINUITY>();
+        if (arrow.list_of_positions == null) arrow.list_of_positions = new Vector3[2];
+
+        // The help popups that the first games show; each closes (fades out and goes) by its button.
+        slots.napoveda_change_bet = Help("napoveda_change_bet", "close napoveda bet");
+        slots.napoveda_fast_spin = Help("napoveda_fast_spin", "close napoveda spin");
+        slots.napoveda_get_coins = Help("napoveda_get_coins", "close napoveda get coins");
+        slots.napoveda_max_bet = Help("napoveda_max_bet", "close napoveda max bet");
+        slots.napoveda_use_only_1finger = Help("napoveda_use_only_1finger", "close napoveda");
+
+        // The options window with its four switches, each showing "on" by its setting.
+        GameObject options = Real(all, "options_screen", typeof(scale_by_state));
+        options.GetComponent<scale_by_state>().list_of_scales[1] = Vector3.one;
+        string[] switches = { "music", "sounds", "vibration", "notifications" };
+        for (int i = 0; i < switches.Length; i++)
+            Real(Child(options, switches[i], new Vector3(0, -1.5f * i, 0), switches[i]).gameObject, "on", typeof(SpriteRenderer));
+        // The chests that a service code gives show their pictures (bronze, epic, legendary).
+        if (slots.chest_preview == null) slots.chest_preview = new[] { Blank("chest_bronze"), Blank("chest_epic"), Blank("chest_legendary") };
+        // The service code field shows this until the player types a code (the code writes it back).
+        GameObject.Find("player_name_input").GetComponent<UnityEngine.UI.Text>().text = "ENTER_CODE_HERE";
+
+        // The rate game window: up (hidden) at state 0, down at state 1; its stars and buttons.
+        GameObject rate = Real(all, "rate_game_window", typeof(goTo2), typeof(DateTime_CHECKER), typeof(RATE_GAME_SCRIPT));
+        rate.GetComponent<goTo2>().list_of_pos[0] = new Vector3(-2000, 10, 0);
+        rate.GetComponent<goTo2>().list_of_pos[1] = new Vector3(-2000, 0, 0);
+        for (int i = 1; i <= 5; i++) Child(rate, "star" + i, new Vector3(1.5f * i, 0, 0), "rate game star " + i);
+        Child(rate, "bg_over4", new Vector3(0, -2, 0), "open google play for rate game");
+        Child(rate, "not_now", new Vector3(0, -4, 0), "not rate game now");
+
+        // The goodbye window after "exit confirm yes", whose countdown ends the game.
+        GameObject end = Real(all, "ACTION_END_RETURN", typeof(scale_by_state), typeof(GAME_ENDING_LAST_SECS));
+        end.GetComponent<scale_by_state>().list_of_scales[1] = Vector3.one;
+        all.AddComponent<ALL_screenshot>();
+    }
+
+    // A real scene object under a parent (created inactive, so its Awake runs when the scene starts).
+    static GameObject Real(GameObject parent, string name, params Type[] components)
+    {
+        GameObject go = new GameObject(name);
+        go.SetActive(false);
+        foreach (Type t in components) go.AddComponent(t);
+        go.transform.SetParent(parent.transform);
+        go.transform.localPosition = parent.transform.parent == null ? new Vector3(-2000, 0, 0) : Vector3.zero;
+        go.SetActive(true);
+        return go;
+    }
+
+    // A button of the scene under a parent.
+    static Button Child(GameObject parent, string name, Vector3 at, string action)
+    {
+        GameObject go = Real(parent, name, typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button));
+        go.transform.localPosition = at;
+        go.GetComponent<Button>().akciaPoKliknuti = action;
+        return go.GetComponent<Button>();
+    }
+
+    // A help popup prefab: it is its own close button and goes when faded out.
+    static GameObject Help(string name, string action)
+    {
+        GameObject help = Prefab(name, typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button), typeof(FX_FADE_IN_OUT_ALL));
+        help.tag = "napoveda";
+        help.transform.position = new Vector3(-2000, 0, 0);
+        help.GetComponent<Button>().akciaPoKliknuti = action;
+        help.GetComponent<FX_FADE_IN_OUT_ALL>().FADE_OUT_also_destroy_object = true;
+        return help;
+    }
+
+    // Keys and typing, as the device gives them: "key P" presses a key for a frame,
+    // "type TEXT" writes into the text field (the game has one: the service code's).
+    static bool Keys(string action)
+    {
+        if (action.StartsWith("type "))
+        {
+            GameObject.Find("player_name_input").GetComponent<UnityEngine.UI.Text>().text = action.Substring(5);
+            return true;
+        }
+        if (!action.StartsWith("key ")) return false;
+        KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), action.Substring(4));
+        Input.SetKey(key, true);
+        PlayerLoop.Frame();
+        Input.SetKey(key, false);
+        PlayerLoop.Frame();
+        Settle();
+        return true;
+    }
+}
