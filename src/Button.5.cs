@@ -129,6 +129,7 @@ public partial class Button : MonoBehaviour
             return;
         }
 
+        SLOTS.refresh_bet();   // the total bet shown is what the spin stakes (end_rewarding may have raised a max bet)
         if (PlayerPrefs.GetInt("FREE SPINS COUNTER") > 0)
         {
             PlayerPrefs.SetInt("FREE SPINS COUNTER", PlayerPrefs.GetInt("FREE SPINS COUNTER") - 1);
@@ -173,6 +174,9 @@ public partial class Button : MonoBehaviour
         }
         SLOTS.refresh_action_bonuses();
 
+        ALL.SLOTS_LINK.STOP_SPINNING_AWARDING();
+        SLOTS.post_refresh_total_win_hodnota = 0;
+        ALL.SLOTS_LINK.refresh_total_win(true);
         SLOTS.DEFAULT_WORLDS_start_spinning_proces();
     }
 
@@ -208,6 +212,8 @@ public partial class Button : MonoBehaviour
     // ---------------- svety ----------------
 
     // nastavenie = "mapka_bg=..;sada_symbolov=..;aktivne_bonusy=,..;vypnute_bonusy=,.." (volitelne aj "valce=N")
+    // mody hry SPIN_STRATEGY_REELS sa menuju v bonusoch (aktivne_bonusy=,mixage_mod_hry / collector_mod_hry, vypnute_bonusy=,classic_mod_hry);
+    // 6 a 7 valcov (OCCURENCES) hraju v collector mode bez classic: "valce=6;aktivne_bonusy=,collector_mod_hry;vypnute_bonusy=,classic_mod_hry"
     public static void prepare_world(string nastavenie, int index)
     {
         if (nastavenie == string.Empty)

@@ -167,6 +167,12 @@ public class GameEngine : MonoBehaviour {
 
     public void spawni_preletajuci_svet()
     {
+        // svety preletuju, kym intro ide svetelnou rychlostou (stav 4 az 7)
+        if (!GameObject.Find("fx_lightspeed_inside2").GetComponent<ParticleSystem>().enableEmission)
+        {
+            CancelInvoke("spawni_preletajuci_svet");
+            return;
+        }
         GameObject svet = Instantiate(preletajuci_svet_prefab, transform.position + ALL.newVector3(Random.Range(-8f, 8f), Random.Range(-5f, 5f), 50), default(Quaternion));
         svet.transform.localScale = Vector3.one * 0.05f;
         GameObject.Find("WORLD").GetComponent<WORLD_MANAGER>().set_RANDOM_world_visual(svet, Color.white);

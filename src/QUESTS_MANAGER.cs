@@ -910,10 +910,13 @@ public class QUESTS_MANAGER : MonoBehaviour
 
     public void abadon_quest_and_get_different(int id)
     {
-        PlayerPrefs.SetInt("last abadonned quest id", int.Parse(PlayerPrefs.GetString("player_quest" + (id + 1))));
+        // id je poradie questu v okne (player_current_quests[id]), ulozeny je v player_quest<slot>
+        int slot = 1;
+        while (PlayerPrefs.GetString("player_quest" + slot) != "" + ALL.QUESTS_MANAGER_LINK.player_current_quests[id]) slot++;
+        PlayerPrefs.SetInt("last abadonned quest id", int.Parse(PlayerPrefs.GetString("player_quest" + slot)));
 
-        ALL.QUESTS_MANAGER_LINK.player_current_quests.Remove(int.Parse(PlayerPrefs.GetString("player_quest" + (id + 1))));
-        PlayerPrefs.SetString("player_quest" + (id + 1), "");
+        ALL.QUESTS_MANAGER_LINK.player_current_quests.Remove(int.Parse(PlayerPrefs.GetString("player_quest" + slot)));
+        PlayerPrefs.SetString("player_quest" + slot, "");
 
          ALL.pom_int6 = ALL.QUESTS_MANAGER_LINK.player_current_quests.Count;
 

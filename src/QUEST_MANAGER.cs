@@ -78,7 +78,7 @@ public class QUEST_MANAGER : MonoBehaviour
 
                     zapni_quest_item(1, "Build Planet Surfaces", "Outer parts Completed", ALL.pom_int, 6);
                     zapni_quest_item(2, "Craft Dune Elements", "3 Dune Elements", ALL.pom_int2, 10);
-                    zapni_quest_item(3, "Mission Victories", "Win Five Missions", ALL.pom_int2, 5);
+                    zapni_quest_item(3, "Mission Victories", "Win Five Missions", ALL.pom_int3, 5);
                     break;
                 }
             case 2:
@@ -94,7 +94,7 @@ public class QUEST_MANAGER : MonoBehaviour
                     ALL.pom_int3 = PlayerPrefs.GetInt("player_ELEMENTS" + 2);
 
                     zapni_quest_item(1, "Colonize Planet", "World parts Completed", ALL.pom_int, 12);
-                    zapni_quest_item(2, "Defend Your Planet", "Shields Deployed", ALL.pom_int3, 5);
+                    zapni_quest_item(2, "Defend Your Planet", "Shields Deployed", ALL.pom_int2, 5);
                     zapni_quest_item(3, "Heat Isolation", "Craft Ice Elements", ALL.pom_int3, 10);
                     break;
                 }

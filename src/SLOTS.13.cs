@@ -234,8 +234,8 @@ public partial class SLOTS : MonoBehaviour
 	public GameObject minigame_fx_obj;
 	public static GameObject gigantic_item_this_spin;
 	public static GameObject gigantic_chest_this_spin;
-	public GameObject gigantic_spin_this_spin;
-	public GameObject gigantic_777_this_spin;
+	public static GameObject gigantic_spin_this_spin;
+	public static GameObject gigantic_777_this_spin;
 	public static int exp_stars_in_last_spin;
 	public static int minigame_not_present_at_in_prev_spins;
 

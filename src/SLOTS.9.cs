@@ -296,7 +296,7 @@ public partial class SLOTS : MonoBehaviour
 	public static bool pridaj_gigantic_spin_do_vyhier(float multi = 0.2f)
 	{
 		bool ispom = false;
-		gigantic_chest_this_spin = null;
+		gigantic_spin_this_spin = null;
 		if (best_result_so_far == 0 && RANDOM_CAN_AWARD_THIS(multi*1f))
 		{
 			ALL.pom_int2 = UnityEngine.Random.Range(1, 3);
@@ -315,7 +315,7 @@ public partial class SLOTS : MonoBehaviour
 	public static bool pridaj_777_do_vyhier(float multi = 1f)
 	{
 		bool ispom = false;
-		gigantic_chest_this_spin = null;
+		gigantic_777_this_spin = null;
 		if (best_result_so_far == 0 && RANDOM_CAN_AWARD_THIS(multi*2f))
 		{
 			ALL.pom_int2 = UnityEngine.Random.Range(1, 3);

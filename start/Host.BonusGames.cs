@@ -8,8 +8,25 @@ using UnityEngine;
 // manager needs real: its buttons, the texts it reads, the animated parts whose end it waits for.
 // This part's events: 3 comet run, 5 cosmos, 6 fire woman, 11 djin, 16 circus gun, 20 dragon,
 // 21 dragons, 25..30 egypt gods 1..6, 31..35 pharaohs 1..5, 41 bar girl.
+// The start opens one when MEGALINE=m is set: the megaline m comes in as soon as a world is open
+// (no world of the start brings megalines by its spins: the bonus worlds of "RA bonusgame N" run
+// with button_bonus_game2 on, which SLOTS.10 keeps megalines from).
 public static partial class Host
 {
+    // A megaline of MEGALINE_sprites[m] has come in on the reels: SLOTS's next tick in a world
+    // starts its event (SLOTS.4, "start megaline eventu"), as after a spin that brought it.
+    public static void Megaline(int m)
+    {
+        SLOTS slots = camera.GetComponent<SLOTS>();
+        GameObject item = new GameObject("megaline_item");
+        GameObject pred = new GameObject("pred");
+        pred.AddComponent<SpriteRenderer>().sprite = slots.MEGALINE_sprites[m];
+        pred.transform.SetParent(item.transform);
+        item.transform.position = new Vector3(-1000, 0, 0);
+        slots.minigame_fx_obj = item;
+        slots.DE_megaline_start_special = 60;
+    }
+
     // The win ladder that the card-like games show (vyhry_txt1..5).
     static readonly string[] VYHRY = { "1000", "2500", "5000", "10000", "25000" };
 
@@ -20,6 +37,15 @@ public static partial class Host
         SceneBonusGames2(slots, all);
         if (slots.MEGALINE_sprites == null || slots.MEGALINE_sprites.Length == 0)
             slots.MEGALINE_sprites = Enumerable.Range(0, 50).Select(m => Blank("MEGALINE_" + m)).ToArray();
+        // the collectables of the bonus worlds' megalines (pyramids, lamps, tickets...), SLOTS.4 up to [41]
+        if (slots.MEGALINE_collectables == null || slots.MEGALINE_collectables.Length == 0)
+            slots.MEGALINE_collectables = Enumerable.Range(0, 42).Select(m => Blank("MEGALINE_collectable_" + m)).ToArray();
+        // and the pictures that show their count (SLOTS.4: cisla_do_3[k % 4], _5[k % 6], _10[k % 11]) on their backgrounds
+        if (slots.cisla_do_3 == null) slots.cisla_do_3 = Enumerable.Range(0, 4).Select(m => Blank("cislo_" + m)).ToArray();
+        if (slots.cisla_do_5 == null) slots.cisla_do_5 = Enumerable.Range(0, 6).Select(m => Blank("cislo_" + m)).ToArray();
+        if (slots.cisla_do_10 == null) slots.cisla_do_10 = Enumerable.Range(0, 11).Select(m => Blank("cislo_" + m)).ToArray();
+        FX_MANAGER fxm = all.GetComponentsInChildren<FX_MANAGER>(true)[0];
+        if (fxm.collectable_backgrounds == null) fxm.collectable_backgrounds = Enumerable.Range(0, 4).Select(m => Blank("collectable_bg_" + m)).ToArray();
         if (slots.MEGALINE_EVENTS == null || slots.MEGALINE_EVENTS.Length == 0)
             slots.MEGALINE_EVENTS = new GameObject[slots.MEGALINE_sprites.Length];
         GameObject[] ev = slots.MEGALINE_EVENTS;
@@ -78,9 +104,13 @@ public static partial class Host
         Cover(Btn(ev[20], "button_black", "dragon game defend", 0), false);
         Cover(Btn(ev[20], "button_cards_end", "dragon game collect", 3), false).name = "button_stop_dark";
 
-        // dragons: the coin on the table (side1 up), the marker of wins
+        // dragons: the coin on its table (down under the screen, where the game reads it landed: y < -29.1),
+        // tossed by physics; the marker of wins
         ev[21] = Event("MEGALINIA_EVENT_DRAGONS_GAME", typeof(ML_DRAGONS_MANAGER));
-        GameObject coin = Part(ev[21], "coin", new Vector3(0, -29.5f, 0), typeof(Rigidbody));
+        Part(ev[21], "table", new Vector3(0, -30.05f, 0), typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(1000, 1, 1000);
+        GameObject coin = Part(ev[21], "coin", new Vector3(0, -29.5f, 0), typeof(Rigidbody), typeof(BoxCollider));
+        coin.GetComponent<BoxCollider>().size = new Vector3(1, 0.1f, 1);
+        coin.GetComponent<Rigidbody>().mass = 3;
         Part(coin, "side1", new Vector3(0, 0.05f, 0));
         Part(coin, "side2", new Vector3(0, -0.05f, 0));
         Part(ev[21], "dicewin_selected", Vector3.zero, typeof(SpriteRenderer), typeof(goTo2));
@@ -100,6 +130,9 @@ public static partial class Host
         ev[41] = Event("MEGALINIA_EVENT_BARGIRL_GAME", typeof(ML_BARGIRL_MANAGER));
         Shells(ev[41], "bargirl_shell_", 5);
         Btn(ev[41], "button_shuffle", "start bargirl game", 0);
+
+        string megaline = Environment.GetEnvironmentVariable("MEGALINE");
+        if (!string.IsNullOrEmpty(megaline)) Megaline(int.Parse(megaline));
     }
 
     // An event's prefab: its manager, and the fading of all its sprites that the manager starts at the end.

@@ -3,10 +3,11 @@ using System.Linq;
 using UnityEngine;
 
 // The space world's part of the scene (issue 12).
-// What the slot game reaches of it: the machine's shake (FX_MANAGER's zemetrasenie -> SLOT_MACHINE's
-// Zemetras). The space world itself (WORLD_MAIN, WORLD, the world-part, nebula and warp managers,
-// GameEngine's prefabs) is reached by no button or script of the slot game: LoadSpace() builds it
-// into the scene as the space game's scene held it, for the parts whose code only runs there.
+// What the slot game reaches of it: FX_MANAGER's win effects, the machine that shakes (SLOT_MACHINE's
+// Zemetras), the coin rains and the experience stars (FX_CONTINUITY). The space world itself
+// (WORLD_MAIN, WORLD, the world-part and warp managers, GameEngine's prefabs) is reached by no button
+// or script of the slot game: LoadSpace() builds it into the scene as the space game's scene held it,
+// for the parts whose code only runs there.
 public static partial class Host
 {
     static bool space;

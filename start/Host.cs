@@ -130,7 +130,7 @@ public static partial class Host
         {
             PlayerLoop.Frame();
             frames++;
-            bool busy = SLOTS.spinning_in_progress || SLOTS.rewarding_in_progress || SLOTS.auto_spin_TODO > 0 || Button.min_time_to_press_any_button_again > 0;
+            bool busy = SLOTS.spinning_in_progress || SLOTS.auto_spin_TODO > 0 || Button.min_time_to_press_any_button_again > 0;
             quiet = busy ? 0 : quiet + 1;
         }
         return frames;
@@ -140,10 +140,11 @@ public static partial class Host
     // A button of the scene with that action (a world of the lobby) is brought into view instead.
     public static void Click(string action)
     {
-        if (Keys(action)) return;
+        if (Keys(action) || ReelsChance(action)) return;
         // Of the scene's buttons with that action, one that can be tapped (its collider on) first.
         Button scene = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.akciaPoKliknuti == action)
-            .OrderBy(b => b.GetComponent<BoxCollider>() != null && b.GetComponent<BoxCollider>().enabled ? 0 : 1).FirstOrDefault();
+            .OrderBy(b => b.GetComponent<BoxCollider>() != null && b.GetComponent<BoxCollider>().enabled ? 0 : 1).FirstOrDefault()
+            ?? UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.name == action);   // else one named so (a resort building)
         GameObject go = scene != null ? scene.gameObject : new GameObject(action);
         Vector3 was = go.transform.position;
         if (scene == null)

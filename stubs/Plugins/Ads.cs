@@ -1,6 +1,7 @@
 // Stand-in for the ad services (Unity Ads: UnityEngine.Advertisements; AdMob: admob). No ad
-// service is rebuilt: Initialize makes Unity ads ready, Show answers the caller's callback with
-// ShowResult.Finished; AdMob calls are recorded and do nothing (no interstitial is ever loaded).
+// service is rebuilt: Initialize makes Unity ads ready, Show plays a video (the app paused for its
+// length, stubs/UnityEngine/ShopAds.cs), then answers the caller's callback with ShowResult.Finished;
+// AdMob calls are recorded and do nothing (no interstitial is ever loaded).
 using System;
 using System.Collections.Generic;
 
@@ -26,7 +27,8 @@ namespace UnityEngine.Advertisements
         {
             shown.Add(placementId);
             Debug.Log("Advertisement.Show: " + placementId);
-            if (options != null && options.resultCallback != null) options.resultCallback(ShowResult.Finished);
+            // the video plays full screen, the game paused behind it; back in front, the caller hears it finished
+            PlayerLoop.Pause(videoSeconds, () => { if (options != null && options.resultCallback != null) options.resultCallback(ShowResult.Finished); });
         }
     }
 }

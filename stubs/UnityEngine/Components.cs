@@ -166,8 +166,8 @@ namespace UnityEngine
         // A clip that Resources.Load gives stands for an asset of the game: it plays.
         public void Play() { isPlaying = !ReferenceEquals(clip, null); }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip c) { PlayOneShot(c, 1); }
-        public void PlayOneShot(AudioClip c, float volumeScale) { if (!ReferenceEquals(c, null)) isPlaying = true; }
+        public void PlayOneShot(AudioClip c) { }
+        public void PlayOneShot(AudioClip c, float volumeScale) { }
     }
 
     public partial class Animator : Behaviour

@@ -26,6 +26,7 @@ namespace UnityEngine
         // Runs one frame.
         public static void Frame()
         {
+            Resume();
             Input.BeginFrame();
             Time.Advance(FrameTime);
             behaviours.RemoveAll(b => b.destroyed);
@@ -36,6 +37,7 @@ namespace UnityEngine
             {
                 Time.BeginFixed();
                 foreach (MonoBehaviour b in now) if (b.started && Runs(b)) Call(b, "FixedUpdate");
+                Physics.Simulate(Time.fixedDeltaTime);
                 Time.EndFixed();
             }
             foreach (MonoBehaviour b in now) if (b.started && Runs(b)) Call(b, "Update");
@@ -68,6 +70,7 @@ namespace UnityEngine
             GameObject.ClearScene();
             behaviours.Clear(); invokes.Clear(); destroys.Clear(); exceptions.Clear();
             quit = false;
+            pausedFor = 0; onResume = null;
             Time.Reset();
             Input.Reset();
         }

@@ -1,0 +1,247 @@
+using System;
+using System.Linq;
+using UnityEngine;
+
+// The bonus games of issue 9's second part: the MEGALINIA events that SLOTS spawns from
+// MEGALINE_EVENTS[m] (see Host.BonusGames.cs), m by the world's megaline ids of SLOTS.10
+// (10000 + 10 * world + k): 0 oracle, 2 poseidon (greece), 4 superwoman (cosmos), 7 the inferno
+// phoenix tap game, 8 underwater roll chests, 10 underwater pearls, 14 masquarade, 15 masks,
+// 23 tiki, 24 world tree (amazon tribe), 37 pirate cannon, 38 treasure hunt (pirates),
+// 42 paradise coin (cruise), 45 pony shells, 46 ponies roll chests; and the tap events that five
+// fragments start (SLOTS.TAP_MONEY_EVENT, TAP_EXP_EVENT). Each is a prefab carrying its game's
+// script and those of its parts that the script needs real.
+public static partial class Host
+{
+    static partial void SceneBonusGames2(SLOTS slots, GameObject all)
+    {
+        if (slots.MEGALINE_sprites == null || slots.MEGALINE_sprites.Length == 0)
+            slots.MEGALINE_sprites = Enumerable.Range(0, 50).Select(m => Blank("MEGALINE_" + m)).ToArray();
+        if (slots.MEGALINE_EVENTS == null || slots.MEGALINE_EVENTS.Length == 0)
+            slots.MEGALINE_EVENTS = new GameObject[slots.MEGALINE_sprites.Length];
+        GameObject[] ev = slots.MEGALINE_EVENTS;
+
+        // oracle: four fortune cards, one ticket (LISTKY) each; the last of the twelve pictures is money
+        ev[0] = Event("MEGALINIA_EVENT_ORACLE_GAME", typeof(ML_ORACLE_MANAGER));
+        Islands(ev[0], 12, 0);
+        ev[0].GetComponent<ML_ORACLE_MANAGER>().island_rewards[11] = 2500;
+        for (int i = 1; i <= 4; i++)
+            Part(Tap(ev[0], "chest" + i, "oracle_chestky " + i, i - 1, 4, typeof(levitovanie)), "lamp_cost_" + i, Vector3.zero, typeof(TextMesh));
+        Part(ev[0], "life_lamps", new Vector3(-6, 3, 0), typeof(TextMesh));
+        Part(ev[0], "pirate_win_txt", new Vector3(0, 3, 0), typeof(TextMesh));
+        PopText(ev[0]);
+        Cover(Btn(ev[0], "button_end", "oracle game end", 0), true);
+
+        // poseidon: three wheels, each a wheel of fortune
+        ev[2] = Event("MEGALINIA_EVENT_POSEIDON_GAME", typeof(ML_POSEIDON_MANAGER));
+        for (int i = 1; i <= 3; i++) Btn(ev[2], "ML_KOLESO" + i, "poseidon koleso " + i, 3 * i - 6);
+
+        // superwoman: attack or defend five times; each move's animation ends by removing its picture
+        ev[4] = Event("MEGALINIA_EVENT_SUPERWOMAN_GAME", typeof(ML_SUPERWOMAN_MANAGER));
+        for (int i = 1; i <= 5; i++)
+        {
+            Fx(Part(ev[4], "ATTACK_" + i, new Vector3(-4, 0, 0), typeof(SpriteRenderer)), 60).enabled = false;
+            Fx(Part(ev[4], "DEFEND_" + i, new Vector3(4, 0, 0), typeof(SpriteRenderer)), 60).enabled = false;
+        }
+        Ladder(ev[4], 5);
+        Cover(Btn(ev[4], "button_red", "superwoman game attack", -3), false);
+        Cover(Btn(ev[4], "button_black", "superwoman game defend", 0), false);
+        Cover(Btn(ev[4], "button_cards_end", "superwoman game collect", 3), true).name = "button_stop_dark";   // no win to take yet
+
+        // the inferno tap game: tap the phoenix while the time runs, then one of three chests multiplies the taps
+        ev[7] = Prefab("MEGALINIA_EVENT_INFERNO_TAP_GAME", typeof(ML_TAP_AWAKE_PHOENIX));
+        GameObject inside = Part(ev[7], "inside", Vector3.zero, typeof(scale_by_state), typeof(goTo2));
+        inside.GetComponent<scale_by_state>().enabled = false;
+        inside.GetComponent<goTo2>().enabled = false;
+        TapBg(inside, "tap inferno speedup");
+        GameObject inside2 = Part(ev[7], "inside2", Vector3.zero, typeof(scale_by_state), typeof(goTo2));
+        inside2.GetComponent<scale_by_state>().enabled = false;
+        inside2.GetComponent<goTo2>().enabled = false;
+        Part(inside2, "txt_time", new Vector3(0, 4, 0), typeof(TextMesh));
+        Part(inside2, "txt_info", new Vector3(0, -4, 0), typeof(TextMesh));
+        Part(ev[7], "win_txt", new Vector3(0, 4, 0), typeof(TextMesh));
+        GameObject chests = Part(ev[7], "chests", new Vector3(0, -2, 0));
+        for (int i = 1; i <= 3; i++)
+        {
+            GameObject chest = Part(chests, "phoenix_chest" + i, new Vector3(4 * i - 8, 0, 0), typeof(SpriteRenderer), typeof(scale_by_state));
+            chest.transform.localScale = Vector3.zero;   // until the chests pop up
+            chest.GetComponent<scale_by_state>().list_of_scales[0] = Vector3.one;
+            chest.GetComponent<scale_by_state>().enabled = false;
+            GameObject opened = Part(chests, "phoenix_chest" + i + "_opened", new Vector3(4 * i - 8, 0, 0), typeof(SpriteRenderer));
+            opened.GetComponent<SpriteRenderer>().enabled = false;
+            GameObject bonus = Part(opened, "bonus", Vector3.zero, typeof(SpriteRenderer));
+            bonus.GetComponent<SpriteRenderer>().sprite = Blank("phoenix_bonus_" + i);
+            bonus.GetComponent<SpriteRenderer>().enabled = false;
+            GameObject b = Part(chests, "button_phoenix_chest_" + i, new Vector3(4 * i - 8, 0, 0), typeof(BoxCollider), typeof(Button));
+            b.GetComponent<BoxCollider>().enabled = false;   // until the chests pop up
+            b.GetComponent<Button>().akciaPoKliknuti = "phoenix" + i;
+        }
+
+        // underwater: the roll chests, and the pearls in one of three shells
+        ev[8] = Roll("MEGALINIA_EVENT_UNDERWATER1_GAME", typeof(ML_UNDERWATER1_MANAGER), "underwater");
+        ev[10] = Event("MEGALINIA_EVENT_UNDERWATER2_GAME", typeof(ML_UNDERWATER2_MANAGER));
+        Pearls(ev[10], "underwater pearl ");
+        Ladder(ev[10], 5);
+        PopText(ev[10]);
+        Cover(Btn(ev[10], "button_cards_end", "underwater pearl collect", 6), false).name = "button_stop_dark";
+
+        // masquarade: whose mask is it (three masks to choose, five rounds); the masks to pick on the left
+        ev[14] = Event("MEGALINIA_EVENT_MASQUARADE_GAME", typeof(ML_MASQUARADE_MANAGER));
+        ev[14].GetComponent<ML_MASQUARADE_MANAGER>().cards = Enumerable.Range(0, 7).Select(i => Blank("mask_" + i)).ToArray();
+        for (int i = 1; i <= 5; i++)
+        {
+            GameObject deck = Part(ev[14], "CARD_DECK_" + i, new Vector3(2 * i - 6, 2, 0), typeof(SpriteRenderer), typeof(destroyed_fx_animator));
+            deck.GetComponent<destroyed_fx_animator>().enabled = false;
+            Fx(deck, 60).enabled = false;   // the drawn card's animation, which ends by removing it
+        }
+        Pearls(ev[14], "masquarade ");
+        for (int i = 1; i <= 3; i++) Part(ev[14].transform.Find("button_pearl" + i).gameObject, "bg", Vector3.zero, typeof(SpriteRenderer));
+        Ladder(ev[14], 5);
+        GameObject collect = Btn(ev[14], "button_cards_end", "masquarade collect", 6);
+        collect.GetComponent<BoxCollider>().enabled = false;   // until the first mask is found
+        Cover(collect, false).name = "button_stop_dark";
+
+        // the chest games: twelve chests, three lives, the win so far
+        ev[15] = Chests("MEGALINIA_EVENT_MASKY_GAME", typeof(ML_MASKY_MANAGER), "masky_chestky ", "masky game end");
+        ev[23] = Chests("MEGALINIA_EVENT_TIKY_GAME", typeof(ML_TIKY_MANAGER), "tiky_chestky ", "tiky game end");
+        ev[24] = Chests("MEGALINIA_EVENT_WORLDTREE_GAME", typeof(ML_WORLDTREE_MANAGER), "worldtree_chestky ", "worldtree game end");
+        ev[38] = Chests("MEGALINIA_EVENT_TREASUREHUNT_GAME", typeof(ML_TREASUREHUNT_MANAGER), "p_chestky ", "treasurehunt game end");
+
+        // pirate cannon: each shot fires three balls at three ships (2, 2 and 1 hits); the sight shakes about them
+        ev[37] = Event("MEGALINIA_EVENT_PIRATECANNON_GAME", typeof(ML_PIRATECANNON_MANAGER));
+        ev[37].GetComponent<ML_PIRATECANNON_MANAGER>().shot_hit = Prefab("shot_hit", typeof(SpriteRenderer));
+        for (int i = 1; i <= 3; i++) Part(ev[37], "ammo" + i, new Vector3(-6 + i, -4, 0), typeof(SpriteRenderer));
+        Part(ev[37], "gunmieritko", new Vector3(0, 1, 0), typeof(SpriteRenderer), typeof(Zemetras3)).GetComponent<Zemetras3>().time = int.MaxValue;
+        Part(ev[37], "gunstred1", new Vector3(-1.2f, 1.4f, 0));
+        Part(ev[37], "gunstred2", new Vector3(0, 1.9f, 0));
+        Part(ev[37], "gunstred3", new Vector3(1.2f, 1.4f, 0));
+        Ladder(ev[37], 5);
+        Cover(Btn(ev[37], "button_red", "piratecannon shot", -3), false);
+        Cover(Btn(ev[37], "button_cards_end", "gunshot collect end", 3), true).name = "button_stop_dark";   // until the first hit
+
+        // paradise coin: odd or even, the coin tossed on the table (side1 up), four wins
+        ev[42] = Event("MEGALINIA_EVENT_PARADISE2COIN_GAME", typeof(ML_PARADISECOIN_MANAGER));
+        GameObject coin = Part(ev[42], "coin", new Vector3(0, -29.5f, 0), typeof(Rigidbody), typeof(BoxCollider));
+        coin.GetComponent<BoxCollider>().size = new Vector3(1, 0.1f, 1);
+        Part(coin, "side1", new Vector3(0, 0.05f, 0));
+        Part(coin, "side2", new Vector3(0, -0.05f, 0));
+        Part(ev[42], "table", new Vector3(0, -30.05f, 0), typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(200, 1, 200);
+        Part(ev[42], "dicewin_selected", Vector3.zero, typeof(SpriteRenderer), typeof(goTo2));
+        Ladder(ev[42], 4);
+        Cover(Btn(ev[42], "button_odd_numbers", "paradise coin game odd", -3), false);
+        Cover(Btn(ev[42], "button_even_numbers", "paradise coin game even", 0), false);
+        Cover(Btn(ev[42], "button_dice_end", "paradise coin game end", 3), true);   // no win to take yet
+
+        // ponies: find the ponies under the five shells (four rounds, three lives), and the roll chests
+        ev[45] = Event("MEGALINIA_EVENT_PONY1_GAME", typeof(ML_PONY1_MANAGER));
+        Shells(ev[45], "pony1_shell_", 5);
+        for (int i = 1; i <= 3; i++) Part(ev[45], "shell_ball" + i, new Vector3(0, 6, -1), typeof(SpriteRenderer));
+        Btn(ev[45], "button_shuffle", "start pony1 game", 0);
+        ev[46] = Roll("MEGALINIA_EVENT_PONIESROLL_GAME", typeof(ML_PONIESROLL_MANAGER), "ponies");
+        Part(ev[46], "character1", new Vector3(-6, 0, 0), typeof(SpriteRenderer));
+        Part(ev[46], "character2", new Vector3(-6, 0, 0), typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
+
+        // the tap events of five fragments: tap while the time runs, the event then pays and fades away
+        slots.TAP_MONEY_EVENT = TapEvent("TAP_MONEY_EVENT", typeof(ML_TAP_AWAKE), "tap money speedup");
+        slots.TAP_EXP_EVENT = TapEvent("TAP_EXP_EVENT", typeof(ML_TAP_AWAKE_EXP), "tap exp speedup");
+    }
+
+    // Start actions for what comes in on the reels by chance (a slot world must be open):
+    // "megaline N": a symbol on the reels turns into the megaline MEGALINE_sprites[N] (as SLOTS.4 turns
+    // them) and SLOTS.4 starts its event; "fragments money" / "fragments exp": the fifth fragment is
+    // found and SLOTS starts the tap event, as SLOTS.4 does after it.
+    static bool ReelsChance(string action)
+    {
+        SLOTS slots = camera.GetComponent<SLOTS>();
+        if (action.StartsWith("megaline "))
+        {
+            GameObject item = GameObject.FindGameObjectsWithTag("item")[0];
+            item.transform.Find("pred").GetComponent<SpriteRenderer>().sprite = slots.MEGALINE_sprites[int.Parse(action.Substring(9))];
+            slots.minigame_fx_obj = item;
+            slots.DE_megaline_start_special = 1;
+        }
+        else if (action == "fragments money") slots.delayed_money_event_start();
+        else if (action == "fragments exp") slots.delayed_exp_event_start();
+        else return false;
+        Settle();
+        return true;
+    }
+
+    // The pictures under a chest game's chests, the win of each, and the pictures of the blow.
+    static void Islands(GameObject ev, int n, int win)
+    {
+        MonoBehaviour manager = ev.GetComponents<MonoBehaviour>()[0];
+        Type t = manager.GetType();
+        t.GetField("island_sprites").SetValue(manager, Enumerable.Range(0, n).Select(i => Blank("island_" + i)).ToArray());
+        t.GetField("island_rewards").SetValue(manager, Enumerable.Range(0, n).Select(i => win * (i + 1)).ToArray());
+        t.GetField("island_scales").SetValue(manager, Enumerable.Repeat(1f, n).ToArray());
+        t.GetField("vulcano").SetValue(manager, Blank("vulcano"));
+        if (t.GetField("skull") != null) t.GetField("skull").SetValue(manager, Blank("skull"));
+    }
+
+    static GameObject Chests(string name, Type manager, string action, string end)
+    {
+        GameObject ev = Event(name, manager);
+        Islands(ev, 6, 250);   // 250 .. 1500
+        for (int i = 1; i <= 12; i++) Tap(ev, "chest" + i, action + i, i - 1, 12, typeof(levitovanie));
+        for (int i = 1; i <= 3; i++) Part(ev, "p_life" + i, new Vector3(6 + i, 4, 0), typeof(SpriteRenderer));
+        Part(ev, "pirate_win_txt", new Vector3(0, 3, 0), typeof(TextMesh));
+        PopText(ev);
+        Cover(Btn(ev, "button_end", end, 0), true);   // until the first chest is opened
+        return ev;
+    }
+
+    // Five chests on a rotor: one shows the treasure, then they spin and stop.
+    static GameObject Roll(string name, Type manager, string action)
+    {
+        GameObject ev = Event(name, manager);
+        foreach (string s in new[] { "chest_closed_prefab", "chest_opened_gold_prefab", "chest_opened_nothing_prefab" })
+            manager.GetField(s).SetValue(ev.GetComponent(manager), Blank(s));
+        GameObject rotor = Part(ev, "rotor", Vector3.zero, typeof(rotateThis));
+        for (int i = 1; i <= 5; i++)
+        {
+            float a = i * Mathf.PI * 2 / 5;
+            GameObject chest = Part(rotor, "rollchest" + i, new Vector3(4 * Mathf.Sin(a), 4 * Mathf.Cos(a), 0), typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button));
+            chest.GetComponent<Button>().akciaPoKliknuti = "open " + action + " rollchest" + i;
+            Part(chest, "heart", Vector3.zero, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
+        }
+        Btn(ev, "button_shuffle", "start " + action + " roll game", 0).AddComponent<_2dxFX_Shiny_Reflect>();
+        Part(ev, "txt_choose_is_ready", new Vector3(0, 5, 0), typeof(MeshRenderer)).GetComponent<MeshRenderer>().enabled = false;
+        Part(ev, "win_txt", new Vector3(0, -4, 0), typeof(TextMesh));
+        return ev;
+    }
+
+    // Three shells to pick (button_pearl1..3), each with its pearl, its dark cover and its light.
+    static void Pearls(GameObject ev, string action)
+    {
+        for (int i = 1; i <= 3; i++)
+        {
+            GameObject b = Btn(ev, "button_pearl" + i, action + i, 3 * i - 9);
+            Part(b, "pearl", Vector3.zero, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
+            Cover(b, false);
+            Part(b, b.name + "_light", Vector3.zero, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
+        }
+    }
+
+    // The tapped picture (inside/bg), above the middle of the screen: it pulses and tilts at each tap.
+    static void TapBg(GameObject inside, string action)
+    {
+        GameObject bg = Part(inside, "bg", new Vector3(0, 5, 0), typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button), typeof(rotateThis));
+        bg.GetComponent<BoxCollider>().size = new Vector3(4, 4, 1);
+        bg.GetComponent<Button>().akciaPoKliknuti = action;
+        FX_CONTINUITY fx = Fx(bg, 5, 5);
+        fx.list_of_scales = new[] { Vector3.one, Vector3.one };
+        fx.list_of_scales_SPEED = new[] { 2f, 2f };
+        fx.cyclic = true;
+    }
+
+    static GameObject TapEvent(string name, Type manager, string action)
+    {
+        GameObject ev = Prefab(name, manager);
+        FX_CONTINUITY end = Fx(ev, 30);   // the event's fading out when the time is up
+        end.enabled = false;
+        TapBg(Part(ev, "inside", Vector3.zero), action);
+        Part(ev, "txt_time", new Vector3(0, 4, 0), typeof(TextMesh));
+        Part(ev, "txt_info", new Vector3(0, -4, 0), typeof(TextMesh));
+        return ev;
+    }
+}

@@ -1,0 +1,231 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// Issue 9, the bonus games of start/Host.BonusGames2.cs: each opened in a slot world as the game opens
+// it (a megaline on the reels starts its event, five fragments start a tap event), then played by its
+// buttons to the win that it adds to the money.
+public class JobsBonusGames2Tests : Scene
+{
+    static int Money { get { return PlayerPrefs.GetInt("money"); } }
+    static int Number(string name) { return int.Parse(GameObject.Find(name).GetComponent<TextMesh>().text); }
+
+    static GameObject Open(string chance)
+    {
+        Host.Load();
+        Host.Click("open_world_0");
+        Host.Click(chance);
+        return chance.StartsWith("megaline ") ? GameObject.Find(Host.camera.GetComponent<SLOTS>().MEGALINE_EVENTS[int.Parse(chance.Substring(9))].name) : null;
+    }
+
+    // What the player sees on the screen and the manager keeps to itself (where the treasure went).
+    static object Seen(MonoBehaviour game, string field)
+    {
+        return game.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+    }
+
+    [Theory]
+    [InlineData(15, "masky_chestky ", "masky game end")]
+    [InlineData(23, "tiky_chestky ", "tiky game end")]
+    [InlineData(24, "worldtree_chestky ", "worldtree game end")]
+    [InlineData(38, "p_chestky ", "treasurehunt game end")]
+    public void A_chest_game_ended_pays_the_islands_found(int m, string chest, string end)
+    {
+        GameObject ev = Open("megaline " + m);
+        int before = Money;
+        for (int i = 1; i <= 3; i++) Host.Click(chest + i);
+        int win = Number("pirate_win_txt");
+        Host.Click(end);
+        Assert.True(win > 0);
+        Assert.Equal(before + win, Money);
+        Host.Settle(600);
+        Assert.True(ev == null);   // faded away
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void A_chest_game_lost_with_its_three_lives_pays_nothing()
+    {
+        GameObject ev = Open("megaline 38");
+        int before = Money;
+        for (int i = 1; i <= 12 && ev != null; i++) Host.Click("p_chestky " + i);
+        Assert.True(ev == null);
+        Assert.Equal(before, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void The_oracle_takes_a_ticket_a_card_and_pays_the_money_card()
+    {
+        Open("megaline 0");
+        int before = Money;
+        Assert.Equal(1, PlayerPrefs.GetInt("LISTKY"));   // the ticket that the oracle gives
+        Host.Click("oracle_chestky 2");
+        Assert.Equal(0, PlayerPrefs.GetInt("LISTKY"));
+        Assert.Equal(2500, Number("pirate_win_txt"));
+        Host.Click("oracle game end");
+        Assert.Equal(before + 2500, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void Superwoman_collects_the_win_of_her_right_moves()
+    {
+        ML_SUPERWOMAN_MANAGER game = Open("megaline 4").GetComponent<ML_SUPERWOMAN_MANAGER>();
+        int before = Money;
+        for (int i = 0; i < 2; i++) Host.Click(game.farby[i] == 0 ? "superwoman game attack" : "superwoman game defend");
+        int win = Number("vyhry_txt2");
+        Host.Click("superwoman game collect");
+        Assert.Equal(before + win, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void The_phoenix_pays_75_a_tap_times_its_chest()
+    {
+        Open("megaline 7");
+        int before = Money;
+        for (int i = 0; i < 3; i++) Host.Click("tap inferno speedup");
+        Assert.Equal(3, PlayerPrefs.GetInt("tap_money"));
+        PlayerLoop.Run(900);   // the time runs out, the chests pop up
+        Host.Click("phoenix2");
+        Host.Settle(300);
+        int taps = PlayerPrefs.GetInt("tap_money");
+        Assert.Contains(taps, new[] { (int)(3 * 1.25f), (int)(3 * 1.5f), (int)(3 * 1.75f) });
+        Assert.Equal(before + 75 * (1 + taps), Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Theory]
+    [InlineData(8, "underwater")]
+    [InlineData(46, "ponies")]
+    public void The_roll_chest_with_the_treasure_pays_5000_and_the_bet(int m, string name)
+    {
+        MonoBehaviour game = Open("megaline " + m).GetComponents<MonoBehaviour>()[0];
+        int before = Money;
+        Assert.Equal(5000 + 10, Number("win_txt"));
+        Host.Click("start " + name + " roll game");
+        PlayerLoop.Run(600);   // the rotor spins and stops
+        Host.Click("open " + name + " rollchest" + Seen(game, "treasure_at_index"));
+        Host.Settle(300);
+        Assert.Equal(before + 5010, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void A_pearl_found_is_collected_by_the_first_win()
+    {
+        Open("megaline 10");
+        int before = Money;
+        int win = Number("vyhry_txt1");
+        Host.Click("underwater pearl 3");
+        PlayerLoop.Run(200);
+        Host.Click("underwater pearl collect");
+        Assert.Equal(before + win, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void A_mask_found_is_collected_by_the_first_win()
+    {
+        ML_MASQUARADE_MANAGER game = Open("megaline 14").GetComponent<ML_MASQUARADE_MANAGER>();
+        int before = Money;
+        Host.Click("masquarade 1");
+        PlayerLoop.Run(300);   // the card is drawn and taken away
+        Assert.Equal(1, game.state);
+        int win = Number("vyhry_txt1");
+        Host.Click("masquarade collect");
+        Assert.Equal(before + win, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void The_pirate_cannon_pays_the_win_of_its_hits()
+    {
+        ML_PIRATECANNON_MANAGER game = Open("megaline 37").GetComponent<ML_PIRATECANNON_MANAGER>();
+        int before = Money;
+        Host.Click("piratecannon shot");   // three balls
+        Assert.InRange(game.state, 1, 3);
+        int win = Number("vyhry_txt" + game.state);
+        Host.Click("gunshot collect end");
+        Assert.Equal(before + win, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void The_paradise_coin_guessed_pays_its_win_and_a_wheel()
+    {
+        Open("megaline 42");
+        int before = Money, wheels = PlayerPrefs.GetInt("WHEEL_1_SPINS");
+        Host.Click("paradise coin game odd");
+        PlayerLoop.Run(400);   // the coin flies, lands and settles on a side
+        GameObject coin = GameObject.Find("coin");
+        Assert.Equal(1, GameObject.Find("dicewin_selected").GetComponent<goTo2>().state);
+        Assert.Equal(-29.5f, coin.transform.localPosition.y, 2);
+        Assert.True(coin.transform.Find("side1").position.y > coin.transform.Find("side2").position.y);   // side 1 (odd) up
+        int win = Number("vyhry_txt1");
+        Host.Click("paradise coin game end");
+        Assert.Equal(before + win, Money);
+        Assert.Equal(wheels + 1, PlayerPrefs.GetInt("WHEEL_1_SPINS"));
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void The_ponies_found_in_four_rounds_pay_their_win()
+    {
+        ML_PONY1_MANAGER game = Open("megaline 45").GetComponent<ML_PONY1_MANAGER>();
+        int before = Money;
+        for (int phase = 1; phase <= 4; phase++)
+        {
+            Host.Click("start pony1 game");
+            PlayerLoop.Run(900);   // the shells are shuffled
+            foreach (GameObject shell in (List<GameObject>)Seen(game, "win_items"))
+                Host.Click("pony1_shell_" + shell.name.Substring(5));
+        }
+        Host.Settle(300);
+        Assert.Equal(before + 5000 + 10 + 4 * (10 / 4) + 1000 * (1 + 2 + 3 + 4), Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void A_poseidon_wheel_pays_its_spin_and_the_back_button_ends_the_game()
+    {
+        GameObject ev = Open("megaline 2");
+        int before = Money;
+        Host.Click("poseidon koleso 3");
+        Assert.Equal(2, SLOTS.LAST_KOLESO_NUMBER);
+        WHEEL_OF_FORTUNE_MANAGER wheel = Object.FindObjectOfType<WHEEL_OF_FORTUNE_MANAGER>();
+        Host.Click("wheel of fortune spin");
+        PlayerLoop.Run(600);
+        Assert.Equal(5000, wheel.total_koleso_vyhra);
+        Assert.Equal(before + 5000, Money);
+        Host.Click("STEP BACK");
+        Host.Settle(300);
+        Assert.True(ev == null);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void The_money_tap_event_pays_100_a_tap()
+    {
+        Open("fragments money");
+        int before = Money;
+        for (int i = 0; i < 3; i++) Host.Click("tap money speedup");
+        PlayerLoop.Run(600);
+        Assert.Equal(before + 100 * (1 + 3), Money);
+        Assert.True(GameObject.Find("FX_X_TAP_MONEY_CLAIM") == null);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void The_experience_tap_event_gives_a_spin_a_tap()
+    {
+        Open("fragments exp");
+        int before = PlayerPrefs.GetInt("spin_counter");
+        for (int i = 0; i < 3; i++) Host.Click("tap exp speedup");
+        PlayerLoop.Run(900);
+        Assert.Equal(before + 1 + 3, PlayerPrefs.GetInt("spin_counter"));
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+}

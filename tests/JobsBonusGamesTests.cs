@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The bonus games (issue 9, first part): each opened in a world by its megaline as SLOTS opens it,
+// played by its buttons, paying by its own rules.
+public class JobsBonusGamesTests : Scene
+{
+    static int Money { get { return PlayerPrefs.GetInt("money"); } }
+    static int Bet { get { return int.Parse(GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text); } }
+    static int Ladder(int i) { return int.Parse(GameObject.Find("vyhry_txt" + i).GetComponent<TextMesh>().text); }
+
+    // A world is open and the megaline m has come in: its event is up.
+    static T Open<T>(int m) where T : MonoBehaviour
+    {
+        Host.Load();
+        Host.Click("open_world_0");
+        Host.Megaline(m);
+        Host.Settle();
+        return UnityEngine.Object.FindObjectOfType<T>();
+    }
+
+    // A shell game's round: the player watches the relics go under their shells, follows the shuffle
+    // (the test reads where they went) and taps those shells once the shuffle is over.
+    static void Round(MonoBehaviour game, string start)
+    {
+        Host.Click(start);
+        var relics = (List<GameObject>)game.GetType().GetField("win_items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game);
+        while (!relics[0].GetComponent<BoxCollider>().enabled) PlayerLoop.Frame();
+        Host.Settle();
+        foreach (GameObject shell in relics.ToList()) Host.Click(shell.GetComponent<Button>().akciaPoKliknuti);
+    }
+
+    // The guess games: the cards (moves) are dealt face down; the test knows the deck.
+    static void Guess(MonoBehaviour game, string red, string black, bool right = true)
+    {
+        var deck = (List<int>)game.GetType().GetField("farby").GetValue(game);
+        int turn = (int)game.GetType().GetField("state").GetValue(game);
+        Host.Click((deck[turn] % 2 == 0) == right ? red : black);
+    }
+
+    [Fact]
+    public void Egypt_gods_four_rounds_of_relics_pay_the_last_rounds_win()
+    {
+        var game = Open<ML_EGYPTGODS_MANAGER>(25);
+        Assert.Equal("WIN " + Bet / 2, GameObject.Find("win_txt").GetComponent<TextMesh>().text);
+        for (int round = 1; round <= 4; round++) Round(game, "start egyptgods game");
+        PlayerLoop.Run(240);
+        Assert.Equal(4000 + 4 * Bet + 2500, Money);
+        Assert.True(UnityEngine.Object.FindObjectOfType<ML_EGYPTGODS_MANAGER>() == null);   // the event has closed
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void Bar_girl_five_rounds_of_drinks_add_up_their_wins()
+    {
+        var game = Open<ML_BARGIRL_MANAGER>(41);
+        for (int round = 1; round <= 5; round++) Round(game, "start bargirl game");
+        PlayerLoop.Run(240);
+        Assert.Equal(4000 + Bet + 5 * (Bet / 4) + 1000 * (1 + 2 + 3 + 4 + 5), Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void Comet_run_collected_in_time_pays_the_money_run_up_so_far()
+    {
+        Open<ML_COMETRUN_MANAGER>(3);
+        PlayerLoop.Run(300);
+        Host.Click("comet end collect");
+        int shown = int.Parse(GameObject.Find("comet_text").GetComponent<TextMesh>().text.Replace("$", "").Replace(".", "").Trim());
+        Assert.True(shown > 1000);
+        Assert.Equal(4000 + shown, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void Comet_run_left_too_long_meets_an_anticomet_and_ends_unpaid()
+    {
+        Open<ML_COMETRUN_MANAGER>(3);
+        var err = Console.Error;
+        var log = new StringWriter();
+        Console.SetError(log);
+        try { PlayerLoop.Run(60 * 25); }
+        finally { Console.SetError(err); }
+        Assert.Equal(4000, Money);
+        Assert.True(UnityEngine.Object.FindObjectOfType<ML_COMETRUN_MANAGER>() == null);
+        Assert.DoesNotContain("couldn't be called", log.ToString());   // its last step, delayed_end2, is there
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void Cosmos_five_right_guesses_then_end_pay_the_top_win()
+    {
+        var game = Open<ML_COSMOS_MANAGER>(5);
+        for (int i = 0; i < 5; i++) Guess(game, "cosmos game day", "cosmos game night");
+        int top = Ladder(5);
+        Host.Click("cosmos game end");
+        Assert.Equal(4000 + top, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void Pharaohs_two_right_guesses_then_end_pay_the_second_win()
+    {
+        var game = Open<ML_EGYPTPHARAONS_MANAGER>(33);
+        Guess(game, "pharaohs game day", "pharaohs game night");
+        Guess(game, "pharaohs game day", "pharaohs game night");
+        int second = Ladder(2);
+        Host.Click("pharaohs game end");
+        Assert.Equal(4000 + second, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void Fire_woman_wrong_guess_loses_all_and_end_pays_nothing()
+    {
+        var game = Open<ML_FIREWOMEN_MANAGER>(6);
+        Guess(game, "firewoman fire", "firewoman ice");
+        Guess(game, "firewoman fire", "firewoman ice", false);
+        Host.Click("firewoman game end");
+        Assert.Equal(4000, Money);
+        Assert.True(UnityEngine.Object.FindObjectOfType<ML_FIREWOMEN_MANAGER>() == null);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void Dragon_three_right_moves_then_collect_pay_the_third_win()
+    {
+        var game = Open<ML_DRAGON_MANAGER>(20);
+        for (int i = 0; i < 3; i++) Guess(game, "dragon game attack", "dragon game defend");
+        int third = Ladder(3);
+        Host.Click("dragon game collect");
+        Assert.Equal(4000 + third, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void Dragons_coin_called_right_then_collected_pays_the_first_win()
+    {
+        // the coin flies by physics: a player who calls it wrong loses all, so plays again until the first call is right
+        while (true)
+        {
+            Open<ML_DRAGONS_MANAGER>(21);
+            Host.Click("dragon coin game odd");
+            if (GameObject.Find("dicewin_selected").GetComponent<goTo2>().state == 1) break;
+            Assert.Equal(4000, Money);
+        }
+        int first = Ladder(1);
+        Host.Click("dragon coin game end");
+        Assert.Equal(4000 + first, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void Djin_chests_opened_with_lamps_pay_their_islands_on_end()
+    {
+        Open<ML_DJIN1_MANAGER>(11);
+        PlayerPrefs.SetInt("LAMPS", 10);
+        for (int i = 1; i <= 3; i++) Host.Click("djin_chestky " + i);
+        int found = int.Parse(GameObject.Find("pirate_win_txt").GetComponent<TextMesh>().text);
+        Host.Click("djin game end");
+        Assert.Equal(4000 + found, Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void Circus_gun_hits_collected_are_paid_once_and_the_game_closes()
+    {
+        var game = Open<ML_CIRCUSGUN_MANAGER>(16);
+        Host.Click("circusgun shot");
+        Host.Click("circusgun shot");
+        int hits = game.state;
+        int win = hits == 0 ? 0 : Ladder(hits);
+        Host.Click("circusgun collect end");
+        PlayerLoop.Run(60 * 20);   // past the game's own time
+        Assert.Equal(4000 + win, Money);
+        Assert.True(UnityEngine.Object.FindObjectOfType<ML_CIRCUSGUN_MANAGER>() == null);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+}

@@ -1,0 +1,225 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Quests, the resort, chests, daily and timed bonuses, boosts and offers, and moving the clock,
+// each through the game as the start runs it (issue 10).
+public class JobsQuestsResortTests : Scene
+{
+    // A new player collects the first daily bonus (the window is up at the start) and closes the
+    // quest screen that it opens, so that the game is calm again.
+    static void NewPlayer()
+    {
+        Host.Load();
+        Host.Click("daily bonus 1");
+        Host.Click("close bonus");
+    }
+
+    // Offers that play a video ad: tapped again until a video really played (the code says "TRY AGAIN.." else).
+    static void UntilAd(string action, Func<bool> done)
+    {
+        for (int i = 0; i < 30 && !done(); i++) Host.Click(action);
+        Assert.True(done(), action);
+    }
+
+    // A timer's countdown has these seconds left (the clock runs on meanwhile).
+    static void Left(int seconds, string timer)
+    {
+        Assert.InRange((ALL.load_date("DateTime_CHECKER_" + timer) - ALL.DATETIME_NOW).TotalSeconds, seconds - 5, seconds);
+    }
+
+    [Fact]
+    public void A_finished_quest_pays_its_reward_and_the_quest_screen_shows_three_quests()
+    {
+        NewPlayer();
+        PlayerPrefs.SetInt("SPIN 250x \nWITH ANY BET", 249);   // one spin left of "SPIN 250x WITH ANY BET" (10000 $)
+        Host.Click("open_world_0");
+        int money = PlayerPrefs.GetInt("money");
+        Host.Click("start spin");
+        Assert.Equal("", PlayerPrefs.GetString("player_quest1"));
+        Assert.Equal(money - 10 + SLOTS.post_refresh_total_win_hodnota + 10000, PlayerPrefs.GetInt("money"));
+
+        Host.Click("open quests");   // a new quest comes in the empty place (the first one is scripted)
+        Assert.Equal(new[] { "40", "35", "31" }, new[] { 1, 2, 3 }.Select(i => PlayerPrefs.GetString("player_quest" + i)));
+        Assert.Equal(new[] { "Earn 40.000$", "SPIN FAST 150x", "Bet 100.000$" },
+            new[] { 1, 2, 3 }.Select(i => GameObject.Find("openup_quest" + i).transform.Find("txt_nadpis").GetComponent<TextMesh>().text.Trim()));
+
+        Host.Click("abadon quest0");   // the first one shown, "Earn 40.000$", is replaced (by the second scripted quest)
+        Assert.Equal(35, PlayerPrefs.GetInt("last abadonned quest id"));
+        Assert.Equal(new[] { "40", "39", "31" }, new[] { 1, 2, 3 }.Select(i => PlayerPrefs.GetString("player_quest" + i)));
+        Assert.Equal("Bet 50.000$", GameObject.Find("openup_quest1").transform.Find("txt_nadpis").GetComponent<TextMesh>().text.Trim());
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void Selling_a_resort_item_pays_half_its_price_and_buying_its_plan_back_costs_the_price()
+    {
+        NewPlayer();
+        Host.Click("NEW_MENU_resort");
+        Assert.Equal(28, GameObject.FindGameObjectsWithTag("building").Length);
+        int money = PlayerPrefs.GetInt("money");
+        Host.Click("resort_item");   // building_0: PLECIE, a small item (1000 $), bought
+        Host.Click("resort sell button");
+        Host.Click("resort sell button CONFIRM");
+        Assert.Equal(money + 500, PlayerPrefs.GetInt("money"));
+        Assert.Equal("owned", PlayerPrefs.GetString("RESORT_items_0_STATUS"));
+
+        Host.Click("resort_item");
+        Host.Click("resort buy button");
+        Host.Click("resort buy button CONFIRM");
+        Assert.Equal(money - 500, PlayerPrefs.GetInt("money"));
+        Assert.Equal("bought", PlayerPrefs.GetString("RESORT_items_0_STATUS"));
+        Assert.Equal(20, PlayerPrefs.GetInt("spin_counter"));   // the first purchase of an item gives experience
+
+        Host.Click("resort zoom in");
+        Assert.Equal(105, UnityEngine.Object.FindObjectOfType<resort_zooming>().zoom_goto_vyska);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void A_resort_action_item_pays_when_its_timer_allows()
+    {
+        NewPlayer();
+        Host.Click("NEW_MENU_resort");
+        Host.Click("building_15");   // the new player's RESORT TAX (purple timer), ready
+        Assert.Equal(1, GameObject.Find("RESORT_ACTION_START").GetComponent<goTo2>().state);
+        int money = PlayerPrefs.GetInt("money");
+        Host.Click("resort use action");
+        Assert.Equal(money + 2000, PlayerPrefs.GetInt("money"));   // 1000 + (level + 1) * 1000
+        Left(5 * 3600, "CD_PURPLE");
+
+        Host.Click("NEW_MENU_resort");
+        Host.Click("building_15");   // not ready: its countdown shows, no offer
+        Assert.Equal(0, GameObject.Find("RESORT_ACTION_START").GetComponent<goTo2>().state);
+        Assert.Matches(@"^(5:00:00|4:59:\d\d)$", GameObject.Find("building_15").transform.Find("txt").GetComponent<TextMesh>().text);
+        Host.Click("building_15");
+        for (int h = 0; h < 5; h++) Host.Click("posun cas 1 hod");
+        Host.Click("building_15");
+        Assert.Equal(1, GameObject.Find("RESORT_ACTION_START").GetComponent<goTo2>().state);
+    }
+
+    [Fact]
+    public void An_owned_chest_opens_into_four_rewards_that_its_collect_pays()
+    {
+        NewPlayer();
+        Host.Click("OPEN PLAYER CHEST 1");   // none owned: nothing opens
+        Assert.True(GameObject.Find("CHEST_REWARDING_ANIMATION") == null);
+        Host.Click("SECOND DAY RETURN");
+        Assert.Equal(1, PlayerPrefs.GetInt("OWNED_CHEST_3"));
+        Host.Click("OPEN PLAYER CHEST 3");
+        Assert.Equal(0, PlayerPrefs.GetInt("OWNED_CHEST_3"));
+        Assert.Equal(2, GameObject.Find("CHEST_REWARDING_ANIMATION").GetComponent<Type_of_rewarding_chest>().type);
+
+        Host.Click("collect summary chest2");   // not before the chest is open
+        Assert.Equal("", PlayerPrefs.GetString("chest_reward_in_slot_1"));
+        Host.Click("collect summary chest");
+        Host.Click("reward item 1");
+        string[] slots = new[] { 1, 2, 3, 4 }.Select(i => PlayerPrefs.GetString("chest_reward_in_slot_" + i)).ToArray();
+        Assert.All(slots, s => Assert.NotEqual("", s));
+        int money = PlayerPrefs.GetInt("money");
+        int wheels = Enumerable.Range(1, 5).Sum(w => PlayerPrefs.GetInt("WHEEL_" + w + "_SPINS"));
+        Host.Click("collect summary chest2");
+        Assert.Equal(money + slots.Where(s => s.StartsWith("money|")).Sum(s => int.Parse(s.Split('|')[1])), PlayerPrefs.GetInt("money"));
+        Assert.Equal(wheels + slots.Count(s => s == "WHEEL|1"), Enumerable.Range(1, 5).Sum(w => PlayerPrefs.GetInt("WHEEL_" + w + "_SPINS")));
+        Assert.True(GameObject.Find("CHEST_REWARDING_ANIMATION") == null);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void The_daily_bonus_comes_once_a_day_and_a_watched_ad_doubles_it()
+    {
+        Host.Load();
+        Assert.Equal(1, GameObject.Find("daily_bonus_window").GetComponent<goTo2>().state);
+        int money = PlayerPrefs.GetInt("money");
+        UntilAd("DAILY DOUBLE AWARD", () => PlayerPrefs.GetInt("daily bonus 1") == 1);
+        Assert.Equal(money + 2 * 1000, PlayerPrefs.GetInt("money"));
+        Host.Click("close bonus");
+
+        Host.Click("posun cas 1 hod");
+        Host.Click("daily bonus");   // not before its day
+        Assert.Equal(0, GameObject.Find("daily_bonus_window").GetComponent<goTo2>().state);
+        Host.Click("posun cas 1 den");
+        Host.Click("daily bonus");
+        Assert.Equal(1, GameObject.Find("daily_bonus_window").GetComponent<goTo2>().state);
+        Assert.Equal("daily bonus 2", GameObject.Find("daily_bonus_window").transform.Find("bg").GetComponent<Button>().akciaPoKliknuti);
+        Host.Click("daily bonus 2");
+        Assert.Equal(money + 2000 + 2000, PlayerPrefs.GetInt("money"));
+    }
+
+    [Fact]
+    public void The_hourly_bonus_and_the_12h_levelup_wait_for_their_time()
+    {
+        NewPlayer();
+        Host.Click("12h levelup");
+        Assert.Equal(100, PlayerPrefs.GetInt("spin_counter"));   // the spins of the next level
+        Left(12 * 3600, "level_up");
+        Host.Click("hourly bonus");
+        Left(3600, "hourly_bonus");
+        Host.Click("posun cas 1 min");
+        Host.Click("hourly bonus");
+        Left(3540, "hourly_bonus");   // not again before its hour
+        Host.Click("posun cas 1 hod");
+        Host.Click("hourly bonus");
+        Left(3600, "hourly_bonus");
+        Left(11 * 3600 - 60, "level_up");
+    }
+
+    [Fact]
+    public void Boosts_and_offers_give_their_rewards_once_the_ad_played()
+    {
+        NewPlayer();
+        Host.Click("open boost");
+        Assert.Equal(1, GameObject.Find("boost_screen").GetComponent<goTo2>().state);
+        Left(24 * 3600, "boost_screen_reseter");
+        UntilAd("boost 1", () => PlayerPrefs.GetInt("boost 1") == 1);
+        Assert.Equal(1, PlayerPrefs.GetInt("current boost"));
+        Assert.Equal(1, Enumerable.Range(1, 5).Sum(w => PlayerPrefs.GetInt("WHEEL_" + w + "_SPINS")));
+        Host.Click("close boost");
+
+        int money = PlayerPrefs.GetInt("money");
+        UntilAd("ACTION 500 YES", () => PlayerPrefs.GetInt("money") > money);
+        Assert.Equal(money + 2500, PlayerPrefs.GetInt("money"));
+        UntilAd("ACTION XP BOOST YES", () => PlayerPrefs.GetInt("XP BOOST COUNTER") > 0);
+        Assert.Equal(20, PlayerPrefs.GetInt("XP BOOST COUNTER"));
+        Host.Click("ACTION 2X LUCK NOT NOW");   // asked again twice as late
+        Left(2 * 3600, "ACTION_2X_LUCK");
+        Host.Click("shouw count xp boost");
+        Assert.Equal("20 XP BOOST", ALL.pom_obj.GetComponent<TextMesh>().text);
+    }
+
+    [Fact]
+    public void Moving_the_clock_and_a_timewarp_giving_the_last_bet_back()
+    {
+        NewPlayer();
+        Host.Click("posun cas 1 min");
+        Host.Click("posun cas 1 hod");
+        Host.Click("posun cas 1 den");
+        Assert.Equal(60 + 3600 + 86400, PlayerPrefs.GetInt("DATETIME_PLUS"));
+        Assert.Equal(60 + 3600 + 86400, (ALL.DATETIME_NOW - DateTime.Now).TotalSeconds, 0);
+
+        PlayerPrefs.SetInt("TIMEWARP", 1);
+        Host.Click("open_world_0");
+        Host.Click("start spin");
+        int money = PlayerPrefs.GetInt("money");
+        Host.Click("timewarp_get_bet_back");
+        Assert.Equal(0, PlayerPrefs.GetInt("TIMEWARP"));
+        Host.Click("giga win collect");
+        Assert.Equal(money + 10, PlayerPrefs.GetInt("money"));
+        Host.Click("timewarp_get_bet_back");   // none left
+        Assert.True(GameObject.FindGameObjectWithTag("giga win") == null);
+    }
+
+    [Fact]
+    public void A_found_treasure_map_is_claimed_by_its_button()
+    {
+        NewPlayer();
+        ALL.FX_MANAGER_LINK.fx_a_map = true;   // five maps in a spin
+        Host.Settle();
+        Host.Click("collect map reward");
+        GameObject button = UnityEngine.Object.FindObjectsOfType<Button>().First(b => b.akciaPoKliknuti == "collect map reward").gameObject;
+        Assert.False(button.GetComponent<BoxCollider>().enabled);
+        Assert.True(button.GetComponent<scale_by_state>().enabled);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+}
