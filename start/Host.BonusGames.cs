@@ -102,7 +102,7 @@ public static partial class Host
         Ladder(ev[20], 5);
         Cover(Btn(ev[20], "button_red", "dragon game attack", -3), false);
         Cover(Btn(ev[20], "button_black", "dragon game defend", 0), false);
-        Cover(Btn(ev[20], "button_cards_end", "dragon game collect", 3), false).name = "button_stop_dark";
+        Cover(Btn(ev[20], "button_cards_end", "dragon game collect", 3), true).name = "button_stop_dark";   // no win to take yet
 
         // dragons: the coin on its table (down under the screen, where the game reads it landed: y < -29.1),
         // tossed by physics; the marker of wins
@@ -151,7 +151,8 @@ public static partial class Host
         return go;
     }
 
-    // A button of the event; its slot is one of `count` places in a row above the middle of the screen.
+    // A button of the event; its slot is one of `count` places in a row above the middle of the screen
+    // (a tap brings the button to the middle: there it is the only one).
     static GameObject Tap(GameObject parent, string name, string action, int slot, int count, params Type[] more)
     {
         GameObject go = Part(parent, name, Slot(slot, count), new[] { typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button) }.Concat(more).ToArray());
@@ -225,7 +226,7 @@ public static partial class Host
         PopText(ev);
         Cover(Btn(ev, "button_red", red, -3), false);
         Cover(Btn(ev, "button_black", black, 0), false);
-        Cover(Btn(ev, "button_cards_end", end, 3), false).name = "button_stop_dark";
+        Cover(Btn(ev, "button_cards_end", end, 3), true).name = "button_stop_dark";   // no win to take yet
         return ev;
     }
 

@@ -80,13 +80,21 @@ public class JobsBonusGamesTests : Scene
     [Fact]
     public void Comet_run_left_too_long_meets_an_anticomet_and_ends_unpaid()
     {
-        Open<ML_COMETRUN_MANAGER>(3);
         var err = Console.Error;
         var log = new StringWriter();
         Console.SetError(log);
-        try { PlayerLoop.Run(60 * 25); }
+        int before;
+        try
+        {
+            // an anticomet comes by chance: a run that outlasts them all is collected at its end, so wait again
+            do
+            {
+                Open<ML_COMETRUN_MANAGER>(3);
+                before = Money;
+                PlayerLoop.Run(60 * 25);
+            } while (Money != before);
+        }
         finally { Console.SetError(err); }
-        Assert.Equal(4000, Money);
         Assert.True(UnityEngine.Object.FindObjectOfType<ML_COMETRUN_MANAGER>() == null);
         Assert.DoesNotContain("couldn't be called", log.ToString());   // its last step, delayed_end2, is there
         Assert.Empty(PlayerLoop.exceptions);

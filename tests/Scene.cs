@@ -15,6 +15,7 @@ public abstract class Scene : IDisposable
     {
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefsFile);
         PlayerLoop.Reset();
+        Application.internetReachability = NetworkReachability.NotReachable;
         UnityEngine.Random.InitState(1);
     }
 
