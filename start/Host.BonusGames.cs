@@ -8,7 +8,7 @@ using UnityEngine;
 // manager needs real: its buttons, the texts it reads, the animated parts whose end it waits for.
 // This part's events: 3 comet run, 5 cosmos, 6 fire woman, 11 djin, 16 circus gun, 20 dragon,
 // 21 dragons, 25..30 egypt gods 1..6, 31..35 pharaohs 1..5, 41 bar girl.
-// The start opens one when MEGALINE=m is set: the megaline m comes in as soon as a world is open
+// The start's action "megaline m" opens one: the megaline m comes in as soon as a world is open
 // (no world of the start brings megalines by its spins: the bonus worlds of "RA bonusgame N" run
 // with button_bonus_game2 on, which SLOTS.10 keeps megalines from).
 public static partial class Host
@@ -130,9 +130,6 @@ public static partial class Host
         ev[41] = Event("MEGALINIA_EVENT_BARGIRL_GAME", typeof(ML_BARGIRL_MANAGER));
         Shells(ev[41], "bargirl_shell_", 5);
         Btn(ev[41], "button_shuffle", "start bargirl game", 0);
-
-        string megaline = Environment.GetEnvironmentVariable("MEGALINE");
-        if (!string.IsNullOrEmpty(megaline)) Megaline(int.Parse(megaline));
     }
 
     // An event's prefab: its manager, and the fading of all its sprites that the manager starts at the end.

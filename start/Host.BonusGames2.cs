@@ -152,13 +152,7 @@ public static partial class Host
     static bool ReelsChance(string action)
     {
         SLOTS slots = camera.GetComponent<SLOTS>();
-        if (action.StartsWith("megaline "))
-        {
-            GameObject item = GameObject.FindGameObjectsWithTag("item")[0];
-            item.transform.Find("pred").GetComponent<SpriteRenderer>().sprite = slots.MEGALINE_sprites[int.Parse(action.Substring(9))];
-            slots.minigame_fx_obj = item;
-            slots.DE_megaline_start_special = 1;
-        }
+        if (action.StartsWith("megaline ")) Megaline(int.Parse(action.Substring(9)));
         else if (action == "fragments money") slots.delayed_money_event_start();
         else if (action == "fragments exp") slots.delayed_exp_event_start();
         else return false;
