@@ -26,14 +26,18 @@ public static partial class Host
         GameObject loading = Real(all, "fake_loading", typeof(goTo2), typeof(FAKE_LOADING_MANAGER));
         loading.GetComponent<goTo2>().list_of_pos[1] = new Vector3(0, 0, -100);
 
-        // The modes screen: six map buttons, each open from the level written under it (req/txt).
+        // The modes screen: six map buttons, each open from the level written under it (req/txt), each
+        // a world played in one of the reel strategies besides the classic five reels.
+        string[] mody = { "valce=3", "valce=4", "aktivne_bonusy=,mixage_mod_hry", "aktivne_bonusy=,collector_mod_hry",
+            "valce=6;aktivne_bonusy=,collector_mod_hry;vypnute_bonusy=,classic_mod_hry",
+            "valce=7;aktivne_bonusy=,collector_mod_hry;vypnute_bonusy=,classic_mod_hry" };
         GameObject modes = Real(all, "SCREEN_MODES", typeof(goTo2));
         modes.GetComponent<goTo2>().state = 1;
         modes.GetComponent<goTo2>().list_of_pos = Enumerable.Repeat(new Vector3(-2000, 0, 0), 18).ToArray();
         for (int i = 1; i <= 6; i++)
         {
             Button mode = Child(modes, "bg_" + i, new Vector3(3 * i, 0, 0),
-                "mapka_bg=" + (10 * i) + ";sada_symbolov=" + (10 * i) + ";aktivne_bonusy=," + SLOT_WORLDS_MANAGER.vyber6modov(10 * i * 89) + ";vypnute_bonusy=,");
+                "mapka_bg=" + (10 * i) + ";sada_symbolov=" + (10 * i) + ";" + mody[i - 1]);
             mode.transform.Find("req").Find("txt").GetComponent<TextMesh>().text = "" + new[] { 1, 5, 10, 15, 20, 25 }[i - 1];
         }
 
