@@ -264,4 +264,19 @@ public class JobsWorldsTests : Scene
         Assert.Single(made);
         File.Delete(made[0]);
     }
+
+    // The fifth collectable of a kind opens the award window with that kind's award (SLOTS.4); its button gives it.
+    [Fact]
+    public void The_collectables_award_gives_what_its_window_shows_and_closes()
+    {
+        Host.Load();
+        Of<SpriteRenderer>("AWARD_COLLECTABLES/bg").sprite = ALL.SLOTS_LINK.collectable_award_2x_win;
+        Button.setAllButtonsInMainHangarActive("AWARD_COLLECTABLES", true);
+        Of<scale_by_state>("AWARD_COLLECTABLES").state = 1;
+        PlayerLoop.Run(60);
+        Host.Click("AWARD COLLECTABLES");
+        Assert.Equal(10, PlayerPrefs.GetInt("2X WINS COUNTER"));
+        Assert.Equal(0, Of<scale_by_state>("AWARD_COLLECTABLES").state);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
 }
