@@ -151,7 +151,11 @@ namespace UnityEngine
         }
         internal static void ClearScene()
         {
-            foreach (GameObject go in all.ToArray()) go.destroyed = true;
+            foreach (GameObject go in all.ToArray())
+            {
+                go.destroyed = true;
+                foreach (Component c in go.components) c.destroyed = true;
+            }
             all.Clear();
             placeholders.Clear();
         }
