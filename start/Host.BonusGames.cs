@@ -178,9 +178,11 @@ public static partial class Host
     static Vector3 Slot(int slot, int count) { return new Vector3(3 * (slot - (count - 1) / 2f), 6, 0); }
 
     // An animation of its object: states of these lengths (in fixed updates), nothing else animated.
-    static FX_CONTINUITY Fx(GameObject go, params int[] timers)
+    static FX_CONTINUITY Fx(GameObject go, params int[] timers) { return Steps(go.AddComponent<FX_CONTINUITY>(), timers); }
+
+    // An animation's states of these lengths, nothing else animated.
+    static FX_CONTINUITY Steps(FX_CONTINUITY fx, int[] timers)
     {
-        FX_CONTINUITY fx = go.AddComponent<FX_CONTINUITY>();
         fx.list_of_state_timer = timers;
         fx.list_of_positions = new Vector3[0];
         fx.list_of_positions_SPEED = new float[0];

@@ -19,9 +19,9 @@ public static partial class Host
         slots.CARDS_GAME.GetComponent<CARD_MANAGER>().cards = Enumerable.Range(0, 4).Select(i => Blank("card_" + i)).ToArray();
         for (int i = 1; i <= 4; i++)
         {
-            GameObject deck = MgPart(slots.CARDS_GAME, "CARD_DECK_" + i, new Vector3(-5 + 2 * i, 0, 0), typeof(SpriteRenderer));
-            MgFx(deck, new[] { 60 }).enabled = false;
-            MgPart(deck, "undercard", Vector3.zero, typeof(SpriteRenderer));
+            GameObject deck = Part(slots.CARDS_GAME, "CARD_DECK_" + i, new Vector3(-5 + 2 * i, 0, 0), typeof(SpriteRenderer));
+            Fx(deck, new[] { 60 }).enabled = false;
+            Part(deck, "undercard", Vector3.zero, typeof(SpriteRenderer));
         }
         MgLadder(slots.CARDS_GAME);
         MgButton(slots.CARDS_GAME, "button_red", "card game red", "button_red_dark");
@@ -31,11 +31,11 @@ public static partial class Host
         // coin and dice: tossed onto the table, read by the side that ends up highest
         slots.COIN_GAME = MgGame("COIN_GAME", typeof(COIN_MANAGER));
         MgTable(slots.COIN_GAME);
-        GameObject coin = MgPart(slots.COIN_GAME, "coin", new Vector3(0, TABLE + 0.05f, 0), typeof(Rigidbody), typeof(BoxCollider));
+        GameObject coin = Part(slots.COIN_GAME, "coin", new Vector3(0, TABLE + 0.05f, 0), typeof(Rigidbody), typeof(BoxCollider));
         coin.GetComponent<BoxCollider>().size = new Vector3(1, 0.1f, 1);
         coin.GetComponent<Rigidbody>().mass = 3;
-        MgPart(coin, "side1", new Vector3(0, 0.05f, 0));
-        MgPart(coin, "side2", new Vector3(0, -0.05f, 0));
+        Part(coin, "side1", new Vector3(0, 0.05f, 0));
+        Part(coin, "side2", new Vector3(0, -0.05f, 0));
         MgLadder(slots.COIN_GAME);
         MgButton(slots.COIN_GAME, "button_odd_numbers", "coin game odd", "button_odd_numbers_dark");
         MgButton(slots.COIN_GAME, "button_even_numbers", "coin game even", "button_even_numbers_dark");
@@ -46,9 +46,9 @@ public static partial class Host
         Vector3[] faces = { Vector3.up, Vector3.right, Vector3.forward, Vector3.back, Vector3.left, Vector3.down };   // opposite sides make 7
         for (int k = 1; k <= 2; k++)
         {
-            GameObject dice = MgPart(slots.DICE_GAME, "dice" + k, new Vector3(2 * k - 3, TABLE + 0.5f, 0), typeof(Rigidbody), typeof(BoxCollider));
+            GameObject dice = Part(slots.DICE_GAME, "dice" + k, new Vector3(2 * k - 3, TABLE + 0.5f, 0), typeof(Rigidbody), typeof(BoxCollider));
             dice.GetComponent<Rigidbody>().mass = 3;
-            for (int s = 1; s <= 6; s++) MgPart(dice, "side" + s, faces[s - 1] * 0.5f);
+            for (int s = 1; s <= 6; s++) Part(dice, "side" + s, faces[s - 1] * 0.5f);
         }
         MgLadder(slots.DICE_GAME);
         MgButton(slots.DICE_GAME, "button_odd_numbers", "dice game odd", "button_odd_numbers_dark");
@@ -61,7 +61,7 @@ public static partial class Host
         treasure.chest_opened_gold_prefab = Blank("chest_opened_gold");
         treasure.chest_opened_nothing_prefab = Blank("chest_opened_nothing");
         for (int i = 1; i <= 3; i++) MgButton(slots.HOURLY_REWARD_GAME, "chest" + i, "chest" + i);
-        MgPart(slots.HOURLY_REWARD_GAME, "win_txt", Vector3.zero, typeof(TextMesh));
+        Part(slots.HOURLY_REWARD_GAME, "win_txt", Vector3.zero, typeof(TextMesh));
 
         // roll: five chests on a rotor that the manager spins
         slots.ROLL_GAME = MgGame("ROLL_GAME", typeof(ROLL_MANAGER));
@@ -69,23 +69,23 @@ public static partial class Host
         roll.chest_closed_prefab = Blank("chest_closed");
         roll.chest_opened_gold_prefab = Blank("chest_opened_gold");
         roll.chest_opened_nothing_prefab = Blank("chest_opened_nothing");
-        GameObject rotor = MgPart(slots.ROLL_GAME, "rotor", new Vector3(-1000, 0, 0), typeof(rotateThis));
+        GameObject rotor = Part(slots.ROLL_GAME, "rotor", new Vector3(-1000, 0, 0), typeof(rotateThis));
         for (int i = 1; i <= 5; i++)
         {
             GameObject chest = MgButton(rotor, "rollchest" + i, "open rollchest" + i);
             chest.transform.localPosition = Quaternion.Euler(0, 0, 72 * i) * new Vector3(0, 3, 0);
-            MgPart(chest, "heart", Vector3.zero, typeof(SpriteRenderer));
+            Part(chest, "heart", Vector3.zero, typeof(SpriteRenderer));
         }
         MgButton(slots.ROLL_GAME, "button_shuffle", "start roll game");
-        MgPart(slots.ROLL_GAME, "win_txt", Vector3.zero, typeof(TextMesh));
+        Part(slots.ROLL_GAME, "win_txt", Vector3.zero, typeof(TextMesh));
 
         // shells: the ball lies under shell2, which lifts to show it; the buttons pick a place
         slots.SHELL_GAME = MgGame("SHELL_GAME", typeof(SHELL_MANAGER));
         for (int i = 1; i <= 3; i++)
         {
             float x = 4.59f * (i - 2);
-            GameObject shell = MgPart(slots.SHELL_GAME, "shell" + i, new Vector3(x, 0.25f, -0.7f), typeof(SpriteRenderer));
-            FX_CONTINUITY lift = MgFx(shell, new[] { 50, 50 });
+            GameObject shell = Part(slots.SHELL_GAME, "shell" + i, new Vector3(x, 0.25f, -0.7f), typeof(SpriteRenderer));
+            FX_CONTINUITY lift = Fx(shell, new[] { 50, 50 });
             lift.list_of_positions = new[] { new Vector3(x, 2.18f, -0.7f), new Vector3(x, 0.25f, -0.7f) };
             lift.list_of_positions_SPEED = new[] { 10f, 10f };
             lift.dont_destroy = true;
@@ -93,20 +93,20 @@ public static partial class Host
             MgButton(slots.SHELL_GAME, "button_shell_" + i, "shell" + i);
         }
         MgButton(slots.SHELL_GAME, "button_shuffle", "start shell game");
-        MgPart(slots.SHELL_GAME, "win_txt", Vector3.zero, typeof(TextMesh));
+        Part(slots.SHELL_GAME, "win_txt", Vector3.zero, typeof(TextMesh));
 
         // many chests: twelve chests to open nine of
         slots.MANY_CHESTS_GAME = MgGame("MANY_CHESTS_GAME", typeof(MANY_CHESTS_MANAGER));
         slots.MANY_CHESTS_GAME.GetComponent<MANY_CHESTS_MANAGER>().chest_opened_prefab = Blank("chest_opened");
         for (int i = 1; i <= 12; i++) MgButton(slots.MANY_CHESTS_GAME, "chestky_" + i, "chestky " + i);
-        MgPart(slots.MANY_CHESTS_GAME, "win_txt", Vector3.zero, typeof(TextMesh));
+        Part(slots.MANY_CHESTS_GAME, "win_txt", Vector3.zero, typeof(TextMesh));
 
         // wheel of fortune: the wheel that turns to the angle of its win, the spin and collect buttons
         // (collect shown by the first spin)
         slots.WHEEL_OF_FORTUNE_GAME = MgGame("WHEEL_OF_FORTUNE_GAME", typeof(WHEEL_OF_FORTUNE_MANAGER));
-        MgPart(slots.WHEEL_OF_FORTUNE_GAME, "koleso", new Vector3(0, 0, 5), typeof(SpriteRenderer), typeof(KOLESO_ROTATION_SCRIPT));
-        MgPart(slots.WHEEL_OF_FORTUNE_GAME, "koleso_sipka", new Vector3(0, 4, 5), typeof(SpriteRenderer));
-        MgPart(slots.WHEEL_OF_FORTUNE_GAME, "win_txt", Vector3.zero, typeof(TextMesh));
+        Part(slots.WHEEL_OF_FORTUNE_GAME, "koleso", new Vector3(0, 0, 5), typeof(SpriteRenderer), typeof(KOLESO_ROTATION_SCRIPT));
+        Part(slots.WHEEL_OF_FORTUNE_GAME, "koleso_sipka", new Vector3(0, 4, 5), typeof(SpriteRenderer));
+        Part(slots.WHEEL_OF_FORTUNE_GAME, "win_txt", Vector3.zero, typeof(TextMesh));
         MgButton(slots.WHEEL_OF_FORTUNE_GAME, "button_wheel_start_spin", "wheel of fortune spin", "button_wheel_start_spin_dark");
         GameObject collect = MgButton(slots.WHEEL_OF_FORTUNE_GAME, "button_wheel_collect", "wheel of fortune 5 COLLECT", "button_wheel_collect_dark");
         collect.GetComponent<SpriteRenderer>().enabled = false;
@@ -132,29 +132,21 @@ public static partial class Host
     // A minigame's prefab: its manager, and the fading of all its sprites that the manager starts at the end.
     static GameObject MgGame(string name, Type manager)
     {
-        GameObject go = Prefab(name, manager, typeof(colorGoTo_all_sprites_inside));
+        GameObject go = Event(name, manager);
         go.tag = "minigame";
-        go.GetComponent<colorGoTo_all_sprites_inside>().enabled = false;
         return go;
     }
 
-    static GameObject MgPart(GameObject parent, string name, Vector3 at, params Type[] components)
-    {
-        GameObject go = Prefab(name, components);
-        go.transform.SetParent(parent.transform, false);
-        go.transform.localPosition = at;
-        return go;
-    }
 
     // A button of the minigame, out of sight until the start taps it, and its dark cover, which the
     // manager switches on over it while the button may not be pressed.
     static GameObject MgButton(GameObject parent, string name, string action, string dark = null, bool covered = false)
     {
-        GameObject go = MgPart(parent, name, new Vector3(-1000, 0, 0), typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button));
+        GameObject go = Part(parent, name, new Vector3(-1000, 0, 0), typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button));
         go.GetComponent<Button>().akciaPoKliknuti = action;
         if (dark != null)
         {
-            GameObject cover = MgPart(go, dark, new Vector3(0, 0, -0.1f), typeof(SpriteRenderer), typeof(BoxCollider));
+            GameObject cover = Part(go, dark, new Vector3(0, 0, -0.1f), typeof(SpriteRenderer), typeof(BoxCollider));
             cover.GetComponent<SpriteRenderer>().enabled = covered;
             cover.GetComponent<BoxCollider>().enabled = covered;
         }
@@ -176,28 +168,15 @@ public static partial class Host
     // The wins by the number of right guesses (vyhry_txt1..4), which the manager writes.
     static void MgLadder(GameObject game)
     {
-        for (int i = 1; i <= 4; i++) MgPart(game, "vyhry_txt" + i, new Vector3(-7, i - 3, 0), typeof(TextMesh));
+        for (int i = 1; i <= 4; i++) Part(game, "vyhry_txt" + i, new Vector3(-7, i - 3, 0), typeof(TextMesh));
     }
 
     // The table that the coin or dice land on, under them and away from the screen.
     static void MgTable(GameObject game)
     {
-        GameObject table = MgPart(game, "table", new Vector3(0, TABLE - 0.5f, 0), typeof(BoxCollider));
+        GameObject table = Part(game, "table", new Vector3(0, TABLE - 0.5f, 0), typeof(BoxCollider));
         table.GetComponent<BoxCollider>().size = new Vector3(1000, 1, 1000);
     }
 
     // An animation of its object: states of these lengths (in fixed updates), nothing else animated.
-    static FX_CONTINUITY MgFx(GameObject go, int[] timers)
-    {
-        FX_CONTINUITY fx = go.AddComponent<FX_CONTINUITY>();
-        fx.list_of_state_timer = timers;
-        fx.list_of_positions = new Vector3[0];
-        fx.list_of_positions_SPEED = new float[0];
-        fx.list_of_scales = new Vector3[0];
-        fx.list_of_scales_SPEED = new float[0];
-        fx.list_of_rotations = new Vector3[0];
-        fx.list_of_rotations_SPEED = new float[0];
-        fx.list_of_colors = new Color[0];
-        return fx;
-    }
 }

@@ -47,13 +47,6 @@ public static partial class Host
     static void Still(FX_CONTINUITY fx)
     {
         fx.dont_destroy = true;
-        fx.list_of_state_timer = new int[0];
-        fx.list_of_positions = new Vector3[0];
-        fx.list_of_positions_SPEED = new float[0];
-        fx.list_of_scales = new Vector3[0];
-        fx.list_of_scales_SPEED = new float[0];
-        fx.list_of_rotations = new Vector3[0];
-        fx.list_of_rotations_SPEED = new float[0];
-        fx.list_of_colors = new Color[0];
+        Steps(fx, new int[0]);
     }
 }
