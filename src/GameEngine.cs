@@ -106,7 +106,7 @@ public class GameEngine : MonoBehaviour {
             AdventureItemScript misia = obj.GetComponent<AdventureItemScript>();
             misia.mission_index = i;
             misia.total_time_needed = int.Parse(casti[5]);
-            misia.odpocet_plnenia = casti[7] == "2";
+            misia.odpocet_plnenia = casti[7] == "2" || casti[7] == "3";
             misia._Start();
             pocet++;
         }

@@ -203,8 +203,6 @@ public class WPI_MANAGER : MonoBehaviour
                 {
                     if (peniaze_kontroluj_max_raz_za_kolko_tickov_counter == 0 || money_override) //pokazde ked je money override aktivny vyseli pocitacku, inak len max raz za x tickov
                     {
-                        peniaze_kontroluj_max_raz_za_kolko_tickov_counter = peniaze_kontroluj_max_raz_za_kolko_tickov_max;
-
                         //kontrola money
                         if (ALL.je_load_date_nenastaveny("player_world_" + WORLD_MANAGER.CURRENT_WORLD + "_index_" + i + "_MONEY_COLLECTION_DATE"))
                         {
@@ -342,6 +340,7 @@ public class WPI_MANAGER : MonoBehaviour
                     }
                 }
             }
+            if (peniaze_kontroluj_max_raz_za_kolko_tickov_counter == 0 || money_override) peniaze_kontroluj_max_raz_za_kolko_tickov_counter = peniaze_kontroluj_max_raz_za_kolko_tickov_max;
         }
     }
 
