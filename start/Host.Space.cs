@@ -12,11 +12,42 @@ public static partial class Host
 {
     static bool space;
 
-    // Loads the scene with the space world in it.
+    // Loads the scene with the space world in it; the scene opens with its intro, which plays to its end.
     public static void LoadSpace()
     {
         space = true;
         try { Load(); } finally { space = false; }
+        BIG_BANG_INTRO intro = UnityEngine.Object.FindObjectOfType<BIG_BANG_INTRO>();
+        for (int f = 0; f < 60 * 60 && intro != null && !PlayerLoop.quit; f++) PlayerLoop.Frame();
+    }
+
+    // A tap on an object of the space world that is no Button (NEBULA_BG), where it is on screen.
+    public static bool SpaceTap(string action)
+    {
+        Collider c = UnityEngine.Object.FindObjectsOfType<Collider>().FirstOrDefault(o => o.name == action && o.GetComponent<Button>() == null);
+        if (c == null) return false;
+        Vector3 point = Camera.main.WorldToScreenPoint(c.transform.position);
+        Input.SetPointer(point, true);
+        PlayerLoop.Frame();
+        Input.SetPointer(point, false);
+        PlayerLoop.Frame();
+        Settle();
+        return true;
+    }
+
+    // What the space jobs change that PlayerPrefs does not hold.
+    public static string SpaceReport()
+    {
+        BIG_BANG_INTRO intro = UnityEngine.Object.FindObjectOfType<BIG_BANG_INTRO>();
+        Transform world = GameObject.Find("WORLD").transform;
+        Func<int, SpriteRenderer> part = n => (n <= 6 ? world : world.Find("bg_" + (n - 6))).Find("bg_" + n).GetComponent<SpriteRenderer>();
+        Func<Func<int, bool>, string> parts = on => string.Join(" ", Enumerable.Range(1, 12).Where(on).Select(n => "bg_" + n).DefaultIfEmpty("none"));
+        return ", score " + GameEngine.SCORE + ", phase " + PlayerPrefs.GetInt("Faza hry")
+            + (intro == null ? ", intro over" : ", intro at state " + intro.state)
+            + ", parts drawn: " + parts(n => part(n).enabled && part(n).sprite != null)
+            + ", money icons on: " + parts(n => GameObject.Find("bg_" + n + "_money_collect").GetComponent<scale_by_state>().state == 1
+                && GameObject.Find("bg_" + n + "_money_collect").GetComponent<SpriteRenderer>().sprite == ALL.WPI_MANAGER_LINK.money_collect_sprite)
+            + ", nebula map at " + GameObject.Find("NEBULA").transform.position;
     }
 
     static partial void SceneSpace(SLOTS slots, GameObject all)
@@ -51,13 +82,33 @@ public static partial class Host
         WORLD_MANAGER manager = world.GetComponent<WORLD_MANAGER>();
         manager.grafika_in = Enumerable.Range(0, 33).Select(i => Blank("world_in_" + i)).ToArray();
         manager.grafika_out = Enumerable.Range(0, 7).Select(i => Blank("world_out_" + i)).ToArray();
+        // Each inner part holds its outer part bg_7..bg_12 and that part's placement, one unit further out
+        // (the scene's own offset is not known).
         Vector3[] layout = { new Vector3(0.5f, 1, 0), new Vector3(1, 0, 0), new Vector3(0.5f, -1, 0), new Vector3(-0.5f, -1, 0), new Vector3(-1, 0, 0), new Vector3(-0.5f, 1, 0) };
         for (int i = 0; i < 6; i++)
         {
             GameObject part = SpaceChild(world, "bg_" + (i + 1), typeof(SpriteRenderer));
             part.transform.localPosition = layout[i] * 2;
-            SpaceChild(part, "bg_" + (i + 7) + "_placement");
+            SpaceChild(part, "bg_" + (i + 7), typeof(SpriteRenderer));
+            SpaceChild(part, "bg_" + (i + 7) + "_placement").transform.localPosition = layout[i];
         }
+
+        // The intro, an object of the scene that plays by itself. Its steps (odpocty, in FixedUpdate ticks)
+        // are not known: they are set to meet its texts (the Big Bang at 150, nebulas at 550 and 710, light
+        // speed with worlds flying past at 800, the solar system at 1180), before it ends itself at 1801.
+        GameObject big = SpaceChild(all, "BIG_BANG_INTRO", typeof(BoxCollider), typeof(BIG_BANG_INTRO));
+        BIG_BANG_INTRO intro = big.GetComponent<BIG_BANG_INTRO>();
+        intro.odpocty = new[] { 149, 400, 160, 90, 200, 100, 80, 1 };
+        intro.intro_text_fx_prefab = Prefab("intro_text", typeof(Intro_Texts), typeof(SelfDestroyTimer));
+        foreach (string txt in new[] { "txt", "txt2" }) Prefab(txt, typeof(TextMesh)).transform.SetParent(intro.intro_text_fx_prefab.transform);
+
+        // The nebula map: its background NEBULA_BG, placed right above the world (its place in the scene is
+        // not known), and the holder NEBULA that Nebula_MANAGER moves to a tapped point.
+        GameObject bg = SpaceChild(all, "NEBULA_BG", typeof(BoxCollider), typeof(scale_by_state));
+        bg.transform.position = new Vector3(3, 1.5f, 20);
+        bg.GetComponent<BoxCollider>().size = new Vector3(4, 3, 1);
+        bg.GetComponent<scale_by_state>().list_of_scales = new[] { Vector3.one, Vector3.one, Vector3.one };
+        SpaceChild(all, "NEBULA", typeof(Nebula_MANAGER), typeof(goTo2));
 
         WPI_MANAGER wpi = SpaceChild(all, "WPI_MANAGER", typeof(WPI_MANAGER)).GetComponent<WPI_MANAGER>();
         wpi.loading_bgs = Enumerable.Range(0, 8).Select(i => Blank("loading_bg_" + i)).ToArray();
