@@ -2,12 +2,12 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-// The space world's part of the scene (issue 12).
+// The space world's part of the scene (issues 12, 19).
 // What the slot game reaches of it: FX_MANAGER's win effects, the machine that shakes (SLOT_MACHINE's
 // Zemetras), the coin rains and the experience stars (FX_CONTINUITY). The space world itself
-// (WORLD_MAIN, WORLD, the world-part and warp managers, GameEngine's prefabs) is reached by no button
-// or script of the slot game: LoadSpace() builds it into the scene as the space game's scene held it,
-// for the parts whose code only runs there.
+// (WORLD_MAIN, WORLD and its parts, the world-part and warp managers, the intro, the nebula map,
+// GameEngine's prefabs) is reached by no button or script of the slot game: LoadSpace() builds it into
+// the scene as the space game's scene held it, and the start loads it so (`space` as first argument).
 public static partial class Host
 {
     static bool space;
