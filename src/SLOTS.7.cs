@@ -313,6 +313,9 @@ public partial class SLOTS : MonoBehaviour
 				if (spin_pressed_while_spinning == false)			
 				tick(true); //simulacia menej lagu spavajucich quest ikon
 			}
+
+			if (fast_mode)
+				tick(true); //fast mode: rychlejsie tocenie
 		}
 		//********************************************************************************************************************
 

@@ -107,19 +107,35 @@ public class JobsSpinsTests : Scene
         Assert.Same(ALL.SLOTS_LINK.start_spin_btn, GameObject.Find("button_start_spin").transform.Find("B3").GetComponent<SpriteRenderer>().sprite);
     }
 
+    // Frames that a spin's reels roll, started in a settled game (bounded: reels that never stop fail).
+    static int SpinFrames()
+    {
+        Host.Settle();
+        Button.total_start_spin();
+        Assert.Contains(true, SLOTS.line_moving);
+        int frames = 0;
+        while (frames < 3000 && SLOTS.line_moving.Contains(true)) { PlayerLoop.Frame(); frames++; }
+        Assert.DoesNotContain(true, SLOTS.line_moving);
+        Host.Settle();
+        return frames;
+    }
+
     [Fact]
-    public void Fast_mode_switches_on_and_off_and_its_spins_count_for_the_fast_spin_quest()
+    public void Fast_mode_switches_on_and_off_and_its_spins_are_faster_and_count_for_the_fast_spin_quest()
     {
         Enter();
+        int slow = SpinFrames();
         Host.Click("fast mode");
         Assert.Equal(1, PlayerPrefs.GetInt("fast_mode"));
         Assert.True(SLOTS.fast_mode);
         Host.Click("start spin");
         Assert.Equal(1, PlayerPrefs.GetInt("SPIN FAST 150x  \n "));
+        int fast = SpinFrames();
+        Assert.True(fast < slow, fast + " frames in fast mode, " + slow + " without");
         Host.Click("fast mode");
         Host.Click("start spin");
         Assert.False(SLOTS.fast_mode);
-        Assert.Equal(1, PlayerPrefs.GetInt("SPIN FAST 150x  \n "));
+        Assert.Equal(2, PlayerPrefs.GetInt("SPIN FAST 150x  \n "));
     }
 
     [Fact]
