@@ -3101,6 +3101,7 @@ public partial class Button : MonoBehaviour {
                                             GameObject.Find("SALE_200").GetComponent<scale_by_state>().hide_faster_and_faster = true;
                                             ALL.ZAPNI_VYPNI_BLUR_LINK.vypni_blur = true;
                                             GameObject.Find("FX_sale_200").GetComponent<ParticleSystem>().enableEmission = false;
+                                            FindObjectOfType<Purchaser>().BuyConsumable("sale1");
                                             SLOTS.ANALYTIKY_LOG_EVENT(Application.productName + Application.version, "GA SALE 200 YES", "GA SALE 200 YES", 1);
 
                                             break;
@@ -3109,6 +3110,7 @@ public partial class Button : MonoBehaviour {
                                             GameObject.Find("SALE_300").GetComponent<scale_by_state>().hide_faster_and_faster = true;
                                             ALL.ZAPNI_VYPNI_BLUR_LINK.vypni_blur = true;
                                             GameObject.Find("FX_sale_300").GetComponent<ParticleSystem>().enableEmission = false;
+                                            FindObjectOfType<Purchaser>().BuyConsumable("sale2");
                                             SLOTS.ANALYTIKY_LOG_EVENT(Application.productName + Application.version, "GA SALE 300 YES", "GA SALE 300 YES", 1);
                                             break;
                                         case "SALE 400 YES":
@@ -3116,12 +3118,14 @@ public partial class Button : MonoBehaviour {
                                             GameObject.Find("SALE_400").GetComponent<scale_by_state>().hide_faster_and_faster = true;
                                             ALL.ZAPNI_VYPNI_BLUR_LINK.vypni_blur = true;
                                             GameObject.Find("FX_sale_400").GetComponent<ParticleSystem>().enableEmission = false;
+                                            FindObjectOfType<Purchaser>().BuyConsumable("sale3");
                                             SLOTS.ANALYTIKY_LOG_EVENT(Application.productName + Application.version, "GA SALE 400 YES", "GA SALE 400 YES", 1);
                                             break;
                                         case "SALE 1000 YES":
                                             GameObject.Find("SALE_1000").GetComponent<scale_by_state>().state = 0;
                                             GameObject.Find("SALE_1000").GetComponent<scale_by_state>().hide_faster_and_faster = true;
                                             GameObject.Find("FX_sale_1000").GetComponent<ParticleSystem>().enableEmission = false;
+                                            FindObjectOfType<Purchaser>().BuyConsumable("sale4");
                                             SLOTS.ANALYTIKY_LOG_EVENT(Application.productName + Application.version, "GA SALE 1000 YES", "GA SALE 1000 YES", 1);
                                             break;
 

@@ -5,7 +5,7 @@ using UnityEngine.Purchasing;
 public class Purchaser : MonoBehaviour, IStoreListener
 {
     static string[] produkty = { "purchace1", "purchace2", "purchace3", "purchace4", "purchace5", "purchace6",
-                                 "spins1", "spins2", "chests1", "chests2", "bundle1" };
+                                 "spins1", "spins2", "chests1", "chests2", "bundle1", "sale1", "sale2", "sale3", "sale4" };
 
     IStoreController obchod;
 

@@ -182,4 +182,26 @@ public class JobsShopAdsTests : Scene
         finally { Application.internetReachability = NetworkReachability.NotReachable; }
         Assert.Empty(PlayerLoop.exceptions);
     }
+
+    // The sale offer's YES buys its product "sale1": declined, it credits nothing; paid, its reward.
+    [Fact]
+    public void The_sale_offer_credits_its_reward_only_when_paid()
+    {
+        Host.Load();
+        int spins = PlayerPrefs.GetInt("ANY_WHEEL_SPINS");
+        Host.Click("purchace sale");
+        Host.Click("SALE 200 YES");
+        Assert.Equal(0, State("SALE_200"));
+        Assert.Equal(4000, Money());
+        Assert.Equal(spins, PlayerPrefs.GetInt("ANY_WHEEL_SPINS"));
+        Assert.Equal(0, PlayerPrefs.GetInt("player has previously purchased"));
+        Host.Click("purchace sale");
+        Assert.Equal(1, State("SALE_200"));
+        UnityPurchasing.nextPurchasePaid = true;
+        Host.Click("SALE 200 YES");
+        Assert.Equal(4000 + 500000, Money());
+        Assert.Equal(spins + 2, PlayerPrefs.GetInt("ANY_WHEEL_SPINS"));
+        Assert.Equal(1, PlayerPrefs.GetInt("player has previously purchased"));
+        Assert.Empty(PlayerLoop.exceptions);
+    }
 }
