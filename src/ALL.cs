@@ -90,12 +90,8 @@ public class ALL : MonoBehaviour {
         POSUV_SCREENOV_LINK = FindObjectOfType<posuv_screenov>();
         FAKE_LOADING_MANAGER_LINK = FindObjectOfType<FAKE_LOADING_MANAGER>();
         WORLD_MANAGER_LINK = FindObjectOfType<WORLD_MANAGER>();
-        WORLD_LINK = WORLD_MANAGER_LINK.transform;
         WPI_MANAGER_LINK = FindObjectOfType<WPI_MANAGER>();
-        NEBULA_MANAGER_LINK = FindObjectOfType<Nebula_MANAGER>();
         WORLD_auto_sizer_LINK = FindObjectOfType<WORLD_auto_sizer>();
-        SPACESHIP_BUILD_MANAGER_LINK = FindObjectOfType<SPACESHIP_BUILD_MANAGER>();
-        TUTORIAL_MANAGER_LINK = FindObjectOfType<TUTORIAL_MANAGER>();
         pom_color = Color.white;
         ALL.COLOR_WHITE_EMPTY = Color.white;
         ALL.COLOR_WHITE_EMPTY.a = 0;
