@@ -911,8 +911,11 @@ public class QUESTS_MANAGER : MonoBehaviour
     public void abadon_quest_and_get_different(int id)
     {
         // id je poradie questu v okne (player_current_quests[id]), ulozeny je v player_quest<slot>
-        int slot = 1;
-        while (PlayerPrefs.GetString("player_quest" + slot) != "" + ALL.QUESTS_MANAGER_LINK.player_current_quests[id]) slot++;
+        int slot = id + 1;   // ak nie je v ziadnom, ako predtym slot id + 1
+        for (int i = 3; i >= 1; i--)
+        {
+            if (PlayerPrefs.GetString("player_quest" + i) == "" + ALL.QUESTS_MANAGER_LINK.player_current_quests[id]) slot = i;
+        }
         PlayerPrefs.SetInt("last abadonned quest id", int.Parse(PlayerPrefs.GetString("player_quest" + slot)));
 
         ALL.QUESTS_MANAGER_LINK.player_current_quests.Remove(int.Parse(PlayerPrefs.GetString("player_quest" + slot)));
