@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using UnityEngine;
+using REELS4 = SPIN_STRATEGY_DEFAULT_4REELS;
 
 // klasicky svet: 5 valcov, vyhry po liniach zlava (3, 4 alebo 5 rovnakych symbolov)
+// vyplatna tabulka, citanie matice a 2X WINS/LUCK su spolocne so SPIN_STRATEGY_DEFAULT_4REELS
 public class SPIN_STRATEGY_DEFAULT : MonoBehaviour
 {
     private static float LOCAL_WIN_MULTIPLIER = 0.2f;
@@ -11,38 +13,10 @@ public class SPIN_STRATEGY_DEFAULT : MonoBehaviour
 
     static int PERFORMANCE_PREMENNA;
 
-    static int xa = 10;
-    static int xb = 11;
-    static int xc = 12;
-    static int xd = 14;
-    static int xe = 15;
-    static int xf = 16;
-    static int xg = 17;
-    static int xh = 18;
-    static int xi = 19;
-    static int xj = 20;
-
-    static int aa = 1;
-    static int bb = 2;
-    static int cc = 3;
-
-    public static int[] DEFAULT_WORLDS_paytable_list = {
-            0,0,0,xa*aa,xa*bb,xa*cc ,
-            0,0,0,xb*aa,xb*bb,xb*cc ,
-            0,0,0,xc*aa,xc*bb,xc*cc ,
-            0,0,0,xd*aa,xd*bb,xd*cc ,
-            0,0,0,xe*aa,xe*bb,xe*cc ,
-            0,0,0,xf*aa,xf*bb,xf*cc ,
-            0,0,0,xg*aa,xg*bb,xg*cc ,
-            0,0,0,xh*aa,xh*bb,xh*cc ,
-            0,0,0,xi*aa,xi*bb,xi*cc ,
-            0,0,0,xj*aa,xj*bb,xj*cc
-    };
-
     public static int DEFAULT_WORLDS_paytable_tabulka(int index_itemu, int pom_zhod)
     {
         if (index_itemu == -1) return 0;
-        return (int)(DEFAULT_WORLDS_paytable_list[index_itemu * 6 + pom_zhod] * nasobok_vyhry);
+        return (int)(REELS4.DEFAULT_WORLDS_paytable_list[index_itemu * 6 + pom_zhod] * nasobok_vyhry);
     }
 
     static bool mega_nestastie = false;
@@ -108,23 +82,7 @@ public class SPIN_STRATEGY_DEFAULT : MonoBehaviour
                 return;
             }
         }
-        if (PlayerPrefs.GetInt("2X WINS COUNTER") > 0)
-        {
-            PlayerPrefs.SetInt("2X WINS COUNTER", PlayerPrefs.GetInt("2X WINS COUNTER") - 1);
-            ALL.BUTTON_LINK.wins2x_popup_text();
-        }
-
-        if (PlayerPrefs.GetInt("2X LUCK COUNTER") > 0)
-        {
-            PlayerPrefs.SetInt("2X LUCK COUNTER", PlayerPrefs.GetInt("2X LUCK COUNTER") - 1);
-            GameObject.Find("action_visual_2X_LUCK").GetComponent<goTo2>().state = 1;
-            if (PlayerPrefs.GetInt("2X LUCK COUNTER") == 0)
-            {
-                GameObject.Find("action_visual_2X_LUCK").GetComponent<goTo2>().state = 0;
-            }
-            SLOTS.extra_luck += SLOTS.vypocet_stastia();
-            ALL.BUTTON_LINK.luck2x_popup_text();
-        }
+        REELS4.pouzi_2x_wins_a_2x_luck();
 
         SLOTS.sem = SLOTS.sem_luck_bended;
         SLOTS.vyherny_pomer = Mathf.Round(SLOTS.WIN_MULTIPLIER * SLOTS.best_result_so_far / (float.Parse(GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text)) * 100) / 100f;
@@ -185,51 +143,39 @@ public class SPIN_STRATEGY_DEFAULT : MonoBehaviour
             {
                 for (int k = 0; k < 3; k++)
                 {
-                    if ((j == 0 && k == 2) || (j == 2 && k == 0) || DW_fse_m2(0, j) != DW_fse_m2(1, k)) continue;
+                    if ((j == 0 && k == 2) || (j == 2 && k == 0) || REELS4.DW_fse_m2(0, j) != REELS4.DW_fse_m2(1, k)) continue;
                     for (int l = 0; l < 3; l++)
                     {
-                        if ((k == 0 && l == 2) || (k == 2 && l == 0) || DW_fse_m2(1, k) != DW_fse_m2(2, l)) continue;
+                        if ((k == 0 && l == 2) || (k == 2 && l == 0) || REELS4.DW_fse_m2(1, k) != REELS4.DW_fse_m2(2, l)) continue;
                         if (i == 3)
                         {
                             SLOTS.last_fsem_sequence = new List<int>();
                             SLOTS.last_fsem_sequence2 = new List<int>();
-                            DEFAULT_WORLDS_sequence_winnings(index_actual++, DW_fsem(0, j), DW_fsem(1, k), DW_fsem(2, l), -99, -99);
+                            DEFAULT_WORLDS_sequence_winnings(index_actual++, REELS4.DW_fsem(0, j), REELS4.DW_fsem(1, k), REELS4.DW_fsem(2, l), -99, -99);
                             continue;
                         }
                         for (int m = 0; m < 3; m++)
                         {
-                            if ((l == 0 && m == 2) || (l == 2 && m == 0) || DW_fse_m2(2, l) != DW_fse_m2(3, m)) continue;
+                            if ((l == 0 && m == 2) || (l == 2 && m == 0) || REELS4.DW_fse_m2(2, l) != REELS4.DW_fse_m2(3, m)) continue;
                             if (i == 4)
                             {
                                 SLOTS.last_fsem_sequence = new List<int>();
                                 SLOTS.last_fsem_sequence2 = new List<int>();
-                                DEFAULT_WORLDS_sequence_winnings(index_actual++, DW_fsem(0, j), DW_fsem(1, k), DW_fsem(2, l), DW_fsem(3, m), -99);
+                                DEFAULT_WORLDS_sequence_winnings(index_actual++, REELS4.DW_fsem(0, j), REELS4.DW_fsem(1, k), REELS4.DW_fsem(2, l), REELS4.DW_fsem(3, m), -99);
                                 continue;
                             }
                             for (int n = 0; n < 3; n++)
                             {
-                                if ((m == 0 && n == 2) || (m == 2 && n == 0) || DW_fse_m2(3, m) != DW_fse_m2(4, n)) continue;
+                                if ((m == 0 && n == 2) || (m == 2 && n == 0) || REELS4.DW_fse_m2(3, m) != REELS4.DW_fse_m2(4, n)) continue;
                                 SLOTS.last_fsem_sequence = new List<int>();
                                 SLOTS.last_fsem_sequence2 = new List<int>();
-                                DEFAULT_WORLDS_sequence_winnings(index_actual++, DW_fsem(0, j), DW_fsem(1, k), DW_fsem(2, l), DW_fsem(3, m), DW_fsem(4, n));
+                                DEFAULT_WORLDS_sequence_winnings(index_actual++, REELS4.DW_fsem(0, j), REELS4.DW_fsem(1, k), REELS4.DW_fsem(2, l), REELS4.DW_fsem(3, m), REELS4.DW_fsem(4, n));
                             }
                         }
                     }
                 }
             }
         }
-    }
-
-    public static int DW_fsem(int sloupec, int riadok)
-    {
-        SLOTS.last_fsem_sequence.Add(riadok);
-        SLOTS.last_fsem_sequence2.Add(sloupec);
-        return SLOTS.sem[sloupec][riadok];
-    }
-
-    public static int DW_fse_m2(int sloupec, int riadok)
-    {
-        return SLOTS.sem[sloupec][riadok];
     }
 
     // a..e = symboly linie po stlpcoch (-99 = linia tam nepokracuje); zapocita sa rovnaky zaciatok zlava
@@ -258,7 +204,7 @@ public class SPIN_STRATEGY_DEFAULT : MonoBehaviour
                 poloha_symbolov.Add(SLOTS.last_fsem_sequence[poze[i]]);
             }
 
-            if (!this_sequence_used_before(poze, poloha_symbolov))
+            if (!REELS4.this_sequence_used_before(poze, poloha_symbolov))
             {
                 SLOTS.next_winnings.Add(index);
                 SLOTS.next_winnings_money.Add(win_vrat);
@@ -266,28 +212,5 @@ public class SPIN_STRATEGY_DEFAULT : MonoBehaviour
                 SLOTS.next_winnings_items_list.Add(poze);
             }
         }
-    }
-
-    public static bool this_sequence_used_before(List<int> stlpce, List<int> riadky)
-    {
-        ALL.pom_string6 = tt2(stlpce, riadky);
-        for (int j = 0; j < SLOTS.next_winnings_items_list.Count; j++)
-        {
-            if (tt2(SLOTS.next_winnings_items_list[j], SLOTS.next_winnings_items_list_rows2[j]).Contains(ALL.pom_string6))
-            {
-                return true;
-            }
-        }
-        return false;
-    }
-
-    public static string tt2(List<int> t, List<int> t2)
-    {
-        string vrat = "";
-        for (int i = 0; i < t.Count; i++)
-        {
-            vrat = vrat + "[" + t[i] + "," + t2[i] + "]";
-        }
-        return vrat;
     }
 }

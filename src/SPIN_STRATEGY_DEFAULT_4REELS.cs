@@ -84,6 +84,19 @@ public class SPIN_STRATEGY_DEFAULT_4REELS : MonoBehaviour
                 return;
             }
         }
+        pouzi_2x_wins_a_2x_luck();
+        
+        SLOTS.sem = SLOTS.sem_luck_bended;
+        SLOTS.vyherny_pomer = Mathf.Round(SLOTS.WIN_MULTIPLIER * SLOTS.best_result_so_far / (float.Parse(GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text))*100)/100f;
+        DEFAULT_WORLDS_check_whole_matrix_wins();
+        if (SLOTS.best_result_so_far > 0)
+        {
+            SLOTS.extra_luck3 = 0;
+        }
+
+    }
+    public static void pouzi_2x_wins_a_2x_luck()
+    {
         if (PlayerPrefs.GetInt("2X WINS COUNTER") > 0)
         {
             PlayerPrefs.SetInt("2X WINS COUNTER", PlayerPrefs.GetInt("2X WINS COUNTER") - 1);
@@ -101,15 +114,6 @@ public class SPIN_STRATEGY_DEFAULT_4REELS : MonoBehaviour
             SLOTS.extra_luck += SLOTS.vypocet_stastia();
             ALL.BUTTON_LINK.luck2x_popup_text();
         }
-        
-        SLOTS.sem = SLOTS.sem_luck_bended;
-        SLOTS.vyherny_pomer = Mathf.Round(SLOTS.WIN_MULTIPLIER * SLOTS.best_result_so_far / (float.Parse(GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text))*100)/100f;
-        DEFAULT_WORLDS_check_whole_matrix_wins();
-        if (SLOTS.best_result_so_far > 0)
-        {
-            SLOTS.extra_luck3 = 0;
-        }
-
     }
     public static void DEFAULT_WORLDS_generate_end_matrix()
     {
