@@ -17,16 +17,6 @@ public class JobsSpinsTests : Scene
     }
 
     [Fact]
-    public void The_default_quests_of_a_new_player_are_loaded_and_a_later_start_reloads_them()
-    {
-        Host.Load();
-        Assert.Equal(new[] { 23, 35, 31 }, ALL.QUESTS_MANAGER_LINK.player_current_quests);
-        PlayerLoop.End();
-        Host.Load();
-        Assert.Equal(new[] { 23, 35, 31 }, ALL.QUESTS_MANAGER_LINK.player_current_quests);
-    }
-
-    [Fact]
     public void Each_spin_pays_its_own_win_and_moves_the_counters_and_quests()
     {
         Enter();
@@ -267,9 +257,9 @@ public class JobsSpinsTests : Scene
         Assert.Empty(PlayerLoop.exceptions);
     }
 
-    // A gigantic spin symbol wins a wheel spin in its own spin only: a later 777 pays its money.
+    // Drawing a new spin's specials forgets the last spin's gigantic spin and 777 symbols (each its own, not the chest's).
     [Fact]
-    public void A_gigantic_spin_or_777_symbol_is_forgotten_when_a_new_spin_draws_its_specials()
+    public void Drawing_a_new_spins_specials_forgets_the_last_gigantic_spin_and_777_symbols()
     {
         Enter();
         GameObject item = GameObject.FindGameObjectsWithTag("item")[0];

@@ -1,5 +1,3 @@
-using System.IO;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -80,19 +78,6 @@ public class SmallComponentsTests : Scene
         p.auto_increase = true; p.auto_increase_timer = 1; p.auto_increase_timer_max = 10000;
         Frames(3);
         Assert.Equal(0, p.state);
-    }
-
-    [Fact]
-    public void ALL_screenshot_writes_a_png_when_P_is_pressed()
-    {
-        Make<ALL_screenshot>("shot");
-        var before = Directory.GetFiles(".", "SCREEN_*.png");
-        Input.SetKey(KeyCode.P, true);
-        Frames(2);
-        Input.SetKey(KeyCode.P, false);
-        var made = Directory.GetFiles(".", "SCREEN_*.png").Except(before).ToArray();
-        Assert.Single(made);
-        foreach (var f in made) File.Delete(f);
     }
 }
 

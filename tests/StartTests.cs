@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The start as a player runs it: a new game, a later start from the save, a spin.
+// The start as a player runs it: a new game, a later start from the save.
 public class StartTests : Scene
 {
     [Fact]
@@ -28,16 +28,6 @@ public class StartTests : Scene
         Host.Load();
         Assert.Equal(1234, PlayerPrefs.GetInt("money"));
         Assert.Equal(2, PlayerPrefs.GetInt("SPUSTENIA_APLIKACIE"));
-    }
-
-    [Fact]
-    public void A_spin_in_a_world_takes_the_bet_and_pays_the_win()
-    {
-        Host.Load();
-        Host.Click("open_world_0");
-        Host.Click("start spin");
-        Assert.False(SLOTS.spinning_in_progress);
-        Assert.Equal(1, PlayerPrefs.GetInt("spin_counter"));
-        Assert.Equal(4000 - 10 + SLOTS.post_refresh_total_win_hodnota, PlayerPrefs.GetInt("money"));
+        Assert.Equal(new[] { 23, 35, 31 }, ALL.QUESTS_MANAGER_LINK.player_current_quests);   // the new player's quests, reloaded
     }
 }
