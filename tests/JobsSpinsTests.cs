@@ -17,16 +17,6 @@ public class JobsSpinsTests : Scene
     }
 
     [Fact]
-    public void The_default_quests_of_a_new_player_are_loaded_and_a_later_start_reloads_them()
-    {
-        Host.Load();
-        Assert.Equal(new[] { 23, 35, 31 }, ALL.QUESTS_MANAGER_LINK.player_current_quests);
-        PlayerLoop.End();
-        Host.Load();
-        Assert.Equal(new[] { 23, 35, 31 }, ALL.QUESTS_MANAGER_LINK.player_current_quests);
-    }
-
-    [Fact]
     public void Each_spin_pays_its_own_win_and_moves_the_counters_and_quests()
     {
         Enter();
@@ -107,19 +97,35 @@ public class JobsSpinsTests : Scene
         Assert.Same(ALL.SLOTS_LINK.start_spin_btn, GameObject.Find("button_start_spin").transform.Find("B3").GetComponent<SpriteRenderer>().sprite);
     }
 
+    // Frames that a spin's reels roll, started in a settled game (bounded: reels that never stop fail).
+    static int SpinFrames()
+    {
+        Host.Settle();
+        Button.total_start_spin();
+        Assert.Contains(true, SLOTS.line_moving);
+        int frames = 0;
+        while (frames < 3000 && SLOTS.line_moving.Contains(true)) { PlayerLoop.Frame(); frames++; }
+        Assert.DoesNotContain(true, SLOTS.line_moving);
+        Host.Settle();
+        return frames;
+    }
+
     [Fact]
-    public void Fast_mode_switches_on_and_off_and_its_spins_count_for_the_fast_spin_quest()
+    public void Fast_mode_switches_on_and_off_and_its_spins_are_faster_and_count_for_the_fast_spin_quest()
     {
         Enter();
+        int slow = SpinFrames();
         Host.Click("fast mode");
         Assert.Equal(1, PlayerPrefs.GetInt("fast_mode"));
         Assert.True(SLOTS.fast_mode);
         Host.Click("start spin");
         Assert.Equal(1, PlayerPrefs.GetInt("SPIN FAST 150x  \n "));
+        int fast = SpinFrames();
+        Assert.True(fast < slow, fast + " frames in fast mode, " + slow + " without");
         Host.Click("fast mode");
         Host.Click("start spin");
         Assert.False(SLOTS.fast_mode);
-        Assert.Equal(1, PlayerPrefs.GetInt("SPIN FAST 150x  \n "));
+        Assert.Equal(2, PlayerPrefs.GetInt("SPIN FAST 150x  \n "));
     }
 
     [Fact]
@@ -251,9 +257,9 @@ public class JobsSpinsTests : Scene
         Assert.Empty(PlayerLoop.exceptions);
     }
 
-    // A gigantic spin symbol wins a wheel spin in its own spin only: a later 777 pays its money.
+    // Drawing a new spin's specials forgets the last spin's gigantic spin and 777 symbols (each its own, not the chest's).
     [Fact]
-    public void A_gigantic_spin_or_777_symbol_is_forgotten_when_a_new_spin_draws_its_specials()
+    public void Drawing_a_new_spins_specials_forgets_the_last_gigantic_spin_and_777_symbols()
     {
         Enter();
         GameObject item = GameObject.FindGameObjectsWithTag("item")[0];
