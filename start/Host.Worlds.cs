@@ -124,7 +124,9 @@ public static partial class Host
     }
 
     // Keys and typing, as the device gives them: "key P" presses a key for a frame,
-    // "type TEXT" writes into the text field (the game has one: the service code's).
+    // "type TEXT" writes into the text field (the game has one: the service code's),
+    // "network on"/"network off" connects or cuts the device (off at first), "two fingers"
+    // touches the screen with two fingers for a frame.
     static bool Keys(string action)
     {
         if (action.StartsWith("type "))
@@ -132,7 +134,30 @@ public static partial class Host
             GameObject.Find("player_name_input").GetComponent<UnityEngine.UI.Text>().text = action.Substring(5);
             return true;
         }
+        if (action == "network on" || action == "network off")
+        {
+            Application.internetReachability = action == "network on" ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+            PlayerLoop.Frame();
+            return true;
+        }
+        if (action == "two fingers")
+        {
+            // Two fingers at the screen's left and right edge, where no button of the game is.
+            Input.SetPointer(new Vector3(10, Screen.height / 2), true);
+            Input.SetSecondTouch(new Vector3(Screen.width - 10, Screen.height / 2), true);
+            PlayerLoop.Frame();
+            Input.SetPointer(new Vector3(10, Screen.height / 2), false);
+            Input.SetSecondTouch(new Vector3(Screen.width - 10, Screen.height / 2), false);
+            PlayerLoop.Frame();
+            Settle();
+            return true;
+        }
         if (!action.StartsWith("key ")) return false;
+        if (!Enum.GetNames(typeof(KeyCode)).Contains(action.Substring(4)))
+        {
+            Console.WriteLine("key " + action.Substring(4) + ": not a key this game reads (" + string.Join(", ", Enum.GetNames(typeof(KeyCode)).Skip(1)) + ")");
+            return true;
+        }
         KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), action.Substring(4));
         Input.SetKey(key, true);
         PlayerLoop.Frame();

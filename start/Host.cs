@@ -15,6 +15,7 @@ public static partial class Host
     public static void Load()
     {
         PlayerLoop.Reset();
+        Application.loadScene = () => Load();   // Application.LoadLevel(0) loads this scene again
         camera = new GameObject("Main Camera");
         camera.SetActive(false);
         camera.tag = "MainCamera";

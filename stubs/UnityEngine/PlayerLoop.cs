@@ -54,6 +54,7 @@ namespace UnityEngine
                 destroys.Remove(d);
                 d.Key.DestroyNow();
             }
+            LoadLevel();
         }
 
         // Runs frames while the game has not quit.
@@ -64,11 +65,14 @@ namespace UnityEngine
 
         // A new empty scene and clock, and the scripts' static fields as at launch, as when the app
         // starts again (PlayerPrefs stay as they are stored).
+        // (Within Application.LoadLevel only the scene goes: statics, clocks and input stay.)
         public static void Reset()
         {
-            RestoreStatics();
+            if (!loadingLevel) RestoreStatics();
             GameObject.ClearScene();
-            behaviours.Clear(); invokes.Clear(); destroys.Clear(); exceptions.Clear();
+            behaviours.Clear(); invokes.Clear(); destroys.Clear();
+            if (loadingLevel) return;
+            exceptions.Clear();
             quit = false;
             pausedFor = 0; onResume = null;
             Time.Reset();

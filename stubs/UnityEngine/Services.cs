@@ -1,5 +1,6 @@
-// Unity stand-in (engine services): Input (the start sets the pointer and keys for the next frame),
-// Camera (orthographic), Physics.Raycast over box and sphere colliders, Screen, Application, Debug,
+// Unity stand-in (engine services): Input (the start sets the pointer, a second finger and keys for
+// the next frame), Camera (orthographic), Physics.Raycast over box and sphere colliders, Screen,
+// Application (OpenURL pauses the app, LoadLevel runs the host's scene load again), Debug,
 // file-backed PlayerPrefs, Resources (placeholders), Handheld. Nothing is drawn, heard or sent.
 using System;
 using System.Collections.Generic;
@@ -21,28 +22,33 @@ namespace UnityEngine
 
     public static partial class Input
     {
-        static Vector3 nextPosition, position;
-        static bool nextHeld, held, wasHeld;
+        static Vector3 nextPosition, position, nextPosition2, position2;
+        static bool nextHeld, held, wasHeld, nextHeld2, held2, wasHeld2;
         static HashSet<KeyCode> nextKeys = new HashSet<KeyCode>(), keys = new HashSet<KeyCode>(), oldKeys = new HashSet<KeyCode>();
 
         // The start's hand: where the pointer is and whether its button is held, from the next frame on.
         public static void SetPointer(Vector3 screenPosition, bool buttonHeld) { nextPosition = screenPosition; nextHeld = buttonHeld; }
+        // A second finger on the screen besides the pointer's, from the next frame on.
+        public static void SetSecondTouch(Vector3 screenPosition, bool touching) { nextPosition2 = screenPosition; nextHeld2 = touching; }
         public static void SetKey(KeyCode key, bool down) { if (down) nextKeys.Add(key); else nextKeys.Remove(key); }
 
         internal static void BeginFrame()
         {
             wasHeld = held; held = nextHeld; position = nextPosition;
+            wasHeld2 = held2; held2 = nextHeld2; position2 = nextPosition2;
             oldKeys = keys; keys = new HashSet<KeyCode>(nextKeys);
         }
-        internal static void Reset() { nextHeld = held = wasHeld = false; nextPosition = position = Vector3.zero; nextKeys.Clear(); keys.Clear(); oldKeys.Clear(); }
+        internal static void Reset() { nextHeld = held = wasHeld = nextHeld2 = held2 = wasHeld2 = false; nextPosition = position = nextPosition2 = position2 = Vector3.zero; nextKeys.Clear(); keys.Clear(); oldKeys.Clear(); }
 
         public static Vector3 mousePosition { get { return position; } }
         public static bool GetMouseButton(int button) { return button == 0 && held; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && held && !wasHeld; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && !held && wasHeld; }
-        public static int touchCount { get { return held || wasHeld ? 1 : 0; } }
+        public static int touchCount { get { return (held || wasHeld ? 1 : 0) + (held2 || wasHeld2 ? 1 : 0); } }
         public static Touch GetTouch(int index)
         {
+            if (index == 1 || !(held || wasHeld))
+                return new Touch { position = position2, fingerId = 1, phase = !wasHeld2 ? TouchPhase.Began : held2 ? TouchPhase.Moved : TouchPhase.Ended };
             return new Touch { position = position, phase = !wasHeld ? TouchPhase.Began : held ? TouchPhase.Moved : TouchPhase.Ended };
         }
         public static bool GetKey(KeyCode key) { return keys.Contains(key); }
@@ -126,14 +132,34 @@ namespace UnityEngine
         public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
         public static NetworkReachability internetReachability = NetworkReachability.NotReachable;
         public static string persistentDataPath { get { return Directory.GetCurrentDirectory(); } }
-        public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
+        // The store or browser comes to the front: the app waits in the background (stubs/UnityEngine/ShopAds.cs).
+        public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); PlayerLoop.Pause(urlSeconds); }
         public static void Quit() { PlayerLoop.quit = true; }
-        public static void LoadLevel(int index) { Debug.Log("LoadLevel: " + index); }
-        public static void LoadLevel(string name) { Debug.Log("LoadLevel: " + name); }
+        // The scene's load, which the host gives (Unity's scene file): LoadLevel runs it again after this frame.
+        public static Action loadScene;
+        public static void LoadLevel(int index) { Debug.Log("LoadLevel: " + index); PlayerLoop.levelToLoad = loadScene; }
+        public static void LoadLevel(string name) { Debug.Log("LoadLevel: " + name); PlayerLoop.levelToLoad = loadScene; }
         // An empty 1x1 PNG named as asked.
         public static void CaptureScreenshot(string filename)
         {
             File.WriteAllBytes(filename, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg=="));
+        }
+    }
+
+    public static partial class PlayerLoop
+    {
+        internal static Action levelToLoad;
+        static bool loadingLevel;
+
+        // Application.LoadLevel at the end of the frame: the old scene goes and the host's load builds
+        // it again; the scripts' static fields, the clocks, the input and PlayerPrefs stay, as in Unity.
+        static void LoadLevel()
+        {
+            Action load = levelToLoad;
+            if (load == null) return;
+            levelToLoad = null;
+            loadingLevel = true;
+            try { load(); } finally { loadingLevel = false; }
         }
     }
 

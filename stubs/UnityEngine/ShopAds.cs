@@ -1,7 +1,7 @@
 // Unity stand-in (part of the player loop): the app paused behind the full screen of another
-// program (a video ad, the store that the game opened). While Unity's player is paused no frame
-// runs and game time stands, but real time (realtimeSinceStartup) goes on; back in front, what
-// waited for the return runs before the next frame.
+// program (a video ad, the store or browser that Application.OpenURL opened). While Unity's player
+// is paused no frame runs and game time stands, but real time (realtimeSinceStartup) goes on; back
+// in front, what waited for the return runs before the next frame.
 using System;
 
 namespace UnityEngine
@@ -27,6 +27,13 @@ namespace UnityEngine
             onResume = null;
             if (back != null) back();
         }
+    }
+
+    public static partial class Application
+    {
+        // How long the player stays in the store or browser that OpenURL brought to the front: long
+        // enough to install a game from the store (the stand-in's choice, as long as a video ad).
+        public static float urlSeconds = 30f;
     }
 
     public static partial class Time
