@@ -1,8 +1,9 @@
 // Unity stand-in (physics simulation), for the tossed coins and dice: rigid bodies with a box
 // collider fly under gravity and the forces given them, land on the static colliders under them
 // (Unity's default material: no bounce, friction 0.6), topple onto the face that their centre of
-// mass lies over, and fall asleep at rest. Bodies pass through each other. Run by the player loop
-// after each FixedUpdate. Written for this project from the scripts' calls; nothing of Unity's own code.
+// mass lies over (a thin one, a coin, onto a broad face), and fall asleep at rest. Bodies pass
+// through each other. Run by the player loop after each FixedUpdate. Written for this project from
+// the scripts' calls; nothing of Unity's own code.
 using System;
 using System.Collections.Generic;
 
@@ -64,6 +65,11 @@ namespace UnityEngine
             Vector3 d = Quaternion.Inverse(t.rotation) * down;
             int a = 0;
             for (int i = 1; i < 3; i++) if (Math.Abs(d[i]) / half[i] > Math.Abs(d[a]) / half[a]) a = i;
+            // A thin body (a coin: thinner than a quarter of its breadth) has a round rim, no face to
+            // stand on: it tips onto a broad face.
+            int thin = 0;
+            for (int i = 1; i < 3; i++) if (half[i] < half[thin]) thin = i;
+            if (half[thin] * 4 < Math.Min(half[(thin + 1) % 3], half[(thin + 2) % 3])) a = thin;
             Vector3 face = Vector3.zero;
             face[a] = Mathf.Sign(d[a]);
             face = t.rotation * face;
