@@ -85,35 +85,53 @@ public class JobsShopAdsTests : Scene
     }
 
     [Fact]
-    public void The_ninth_tap_on_purchace_0_wipes_the_save()
+    public void The_ninth_tap_on_purchace_0_starts_a_new_game_in_the_same_run()
     {
         Host.Load();
+        Host.Click("open_world_0");
+        Host.Click("start spin");
         for (int i = 0; i < 8; i++) Host.Click("purchace 0");
         Assert.Equal(8, PlayerPrefs.GetInt("reset_secret"));
-        Assert.Equal(4000, Money());
-        Host.Click("purchace 0");
-        Assert.False(PlayerPrefs.HasKey("money"));
+        Assert.Equal(1, PlayerPrefs.GetInt("spin_counter"));
+        Host.Click("purchace 0");   // the save is wiped and the scene loaded again
         Assert.False(PlayerPrefs.HasKey("reset_secret"));
+        Assert.Equal(0, PlayerPrefs.GetInt("spin_counter"));
+        Assert.Equal(4000, Money());
+        Host.Click("open_world_0");
+        Host.Click("start spin");
+        Assert.Equal(1, PlayerPrefs.GetInt("spin_counter"));
+        Assert.Equal(4000 - 10 + SLOTS.post_refresh_total_win_hodnota, Money());
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    // The offer of the maker's other slots (the second game's after the first is installed), from
+    // the second shop, and its yes: the store opens.
+    static void InstallOtherSlots(string second = "")
+    {
+        Host.Click("open purchace2");
+        Host.Click("purchace2 6");
+        Assert.Equal(0, State("purchase_screen2"));
+        Assert.Equal(1, State("ACTION_INSTALL_MY_OTHER_SLOTS_OFFER" + second));
+        Host.Click("INSTALL MY OTHER SLOTS" + second + " YES");
+        PlayerLoop.Run(120);   // the game looks 3 s after the tap
     }
 
     [Fact]
     public void Installing_the_other_slots_pays_only_when_the_player_stayed_in_the_store()
     {
         Host.Load();
-        Host.Click("open purchace2");
-        Host.Click("purchace2 6");
-        Assert.Equal(0, State("purchase_screen2"));
-        Assert.Equal(1, State("ACTION_INSTALL_MY_OTHER_SLOTS_OFFER"));
-        Host.Click("INSTALL MY OTHER SLOTS YES");   // back in the game at once
-        PlayerLoop.Run(120);
+        Application.urlSeconds = 5;   // back from the store at once
+        try { InstallOtherSlots(); }
+        finally { Application.urlSeconds = 30; }
         Assert.Equal(0, PlayerPrefs.GetInt("player_clicked_on_install_other_slots"));
         Assert.Equal(4000, Money());
-        Host.Click("INSTALL MY OTHER SLOTS YES");
-        PlayerLoop.Pause(20);   // twenty seconds in the store
-        PlayerLoop.Run(120);
+        InstallOtherSlots();   // the store stays in front for 30 s
         Assert.Equal(1, PlayerPrefs.GetInt("player_clicked_on_install_other_slots"));
         Assert.Equal(4000 + 100000, Money());
         Assert.Equal(3, PlayerPrefs.GetInt("OWNED_CHEST_3"));
+        InstallOtherSlots("2");   // the second game pays more
+        Assert.Equal(4000 + 100000 + 200000, Money());
+        Assert.Equal(6, PlayerPrefs.GetInt("OWNED_CHEST_3"));
         Assert.Empty(PlayerLoop.exceptions);
     }
 
