@@ -74,7 +74,7 @@ namespace UnityEngine
             if (loadingLevel) return;
             exceptions.Clear();
             quit = false;
-            pausedFor = 0; onResume = null;
+            pausedFor = 0; onResume = null; levelToLoad = null;
             Time.Reset();
             Input.Reset();
         }
