@@ -19,7 +19,47 @@ public static partial class Host
         SceneTimer(all, "quest_abadon_timer", 3600);
         foreach (string cd in new[] { "CD_YELLOW", "CD_BLUE", "CD_GREEN", "CD_PURPLE" }) SceneTimer(all, cd, 5 * 3600);
 
+        // The windows that the code shows by goTo2 state 1 and sends up off the screen at 0, with their
+        // buttons: the daily bonus (its bg carries the day's action, which the code writes), the level up
+        // (the code takes it as shown below y = 7) and the resort action's offer.
+        GameObject daily = SceneObject(all, "daily_bonus_window"), levelup = SceneObject(all, "level_up");
+        Shown(daily, 1);
+        Child(daily, "bg", Vector3.zero, "daily bonus 1");
+        Shown(levelup, 1);
+        Child(levelup, "button_collect", new Vector3(0, -2, 0), "levelup");
+        GameObject offer = SceneObject(all, "RESORT_ACTION_START", typeof(goTo2));
+        Shown(offer, 1);
+        Child(offer, "YES", new Vector3(0, -2, 0), "resort use action");
+        Real(offer, "FX", typeof(ParticleSystem));
+        Real(offer, "txt1", typeof(TextMesh));
+
+        // The quest screen (shown at scale_by_state 1) and its three quests, each with its abandon
+        // button, whose collider the code switches on only while the abandon timer allows.
+        GameObject quests = SceneObject(all, "quests_screen");
+        quests.GetComponent<scale_by_state>().list_of_scales[1] = Vector3.one;
+        for (int i = 1; i <= 3; i++)
+        {
+            GameObject quest = Real(quests, "openup_quest" + i, typeof(FX_CONTINUITY));   // its unfolding, which stays
+            Still(quest.GetComponent<FX_CONTINUITY>());
+            Child(quest, "bg_abadon", new Vector3(3, 0, 0), "abadon quest" + (i - 1));
+        }
+
         ResortCatalogue(all.GetComponentsInChildren<RESORT_MANAGER>(true)[0]);
+
+        // The bonus-game actions screen (shown at goTo2 state 0, as the other menu screens): twelve
+        // places, each with the picture of a BONUS GAME resort item, by which NEW_MENU_actions finds
+        // whether the player owns it; it then switches the place's button on and gives it the item's
+        // action. Until then each place carries its own game's action (the scene's value is unknown), off.
+        GameObject actions = Real(all, "SCREEN_ACTIONS", typeof(goTo2));
+        actions.GetComponent<goTo2>().state = 1;
+        Shown(actions, 0);
+        RESORT_MANAGER rm = all.GetComponentsInChildren<RESORT_MANAGER>(true)[0];
+        for (int i = 1; i <= 12; i++)
+        {
+            Button place = Child(actions, "bg_" + i, new Vector3(2 * (i - 6), 0, 0), "RA bonusgame " + i);
+            place.GetComponent<SpriteRenderer>().sprite = rm.resort_objekty_WITH_ACTION[Array.FindIndex(RESORT_ACTIONS, a => a[1] == "RA bonusgame " + i)];
+            place.enabled = false;
+        }
 
         // The resort screen, hidden until the menu opens it (goTo2 state 1), its zoom and the three
         // lines (SR_ziara 1..3) that carry the buildings.

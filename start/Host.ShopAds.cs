@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 // The shop's and the ads' part of the scene (issue 11). The shop windows, the sale popups and the
@@ -11,10 +12,38 @@ public static partial class Host
         // countdown, which the code gives in seconds (countdown_next(20 * 60)).
         ShopAdsReal(all, "ACTION_NO_INTERNET", typeof(scale_by_state), typeof(DateTime_CHECKER)).GetComponent<DateTime_CHECKER>().odpocet_sekund = 1;
 
-        // The buttons that open the maker's other slots in the store: they stay in the scene while
-        // the game waits (Invoke on the button) for the player to come back from the store.
-        foreach (string action in new[] { "INSTALL MY OTHER SLOTS YES", "INSTALL MY OTHER SLOTS2 YES", "BANNER INSTALL OTHER SLOTS" })
-            ShopAdsReal(all, action, typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button)).GetComponent<Button>().akciaPoKliknuti = action;
+        // The offers (scale_by_state: shown at 1, shrunk away at 0), each with its timer and its YES and
+        // NOT NOW buttons, so that an offer's button is tapped only while the code shows its window.
+        foreach (string offer in new[] { "500", "XP BOOST", "2X LUCK", "2X WINS", "HYPER SPINS", "FREE SPINS", "ANYSPINS",
+            "ALL BONUSES", "UNLOCK NEW WORLD", "UNLOCK MINIGAME", "LEVELUP" })
+        {
+            GameObject window = Offer(all, "ACTION_" + offer.Replace(' ', '_'), typeof(DateTime_CHECKER));
+            Child(window, "YES", new Vector3(-1, -2, 0), "ACTION " + offer + " YES");
+            Child(window, "NOT NOW", new Vector3(1, -2, 0), "ACTION " + offer + " NOT NOW");
+        }
+        Child(Offer(all, "ACTION_SECOND_DAY_RETURN"), "YES", new Vector3(0, -2, 0), "SECOND DAY RETURN");
+
+        // The offers of the maker's other slots: their buttons stay in the scene while the game waits
+        // (Invoke on the button) for the player to come back from the store. The banner is on the main screen.
+        foreach (string two in new[] { "", "2" })
+        {
+            GameObject window = Offer(all, "ACTION_INSTALL_MY_OTHER_SLOTS_OFFER" + two);
+            Child(window, "YES", new Vector3(-1, -2, 0), "INSTALL MY OTHER SLOTS" + two + " YES");
+            Child(window, "NOT NOW", new Vector3(1, -2, 0), "INSTALL MY OTHER SLOTS NOT NOW");
+        }
+        ShopAdsReal(all, "BANNER INSTALL OTHER SLOTS", typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button)).GetComponent<Button>().akciaPoKliknuti = "BANNER INSTALL OTHER SLOTS";
+        // Their store addresses (the scene's own list is unknown): the game's kind of address, as
+        // SLOTS gives RATE_GAME_URL, for 16 slots named by the game's identifier and a number.
+        for (int i = 0; i < slots.CROSS_16_PROMO_LINKY.Length; i++)
+            slots.CROSS_16_PROMO_LINKY[i] = "https://play.google.com/store/apps/details?id=" + Application.identifier + ".slots" + (i + 1);
+    }
+
+    // An offer's window, shrunk away until the code shows it.
+    static GameObject Offer(GameObject all, string name, params Type[] more)
+    {
+        GameObject window = ShopAdsReal(all, name, new[] { typeof(scale_by_state) }.Concat(more).ToArray());
+        window.GetComponent<scale_by_state>().list_of_scales[1] = Vector3.one;
+        return window;
     }
 
     // A real scene object under ALL's holder, away from the camera's middle (Click brings a button into view).

@@ -5,7 +5,8 @@ using UnityEngine;
 // The lobby, menus, help, options, rating and exit part of the scene (issue 8): the objects whose
 // scripts must run or whose buttons the code reaches through their parent, and the scene values
 // the code reads before any script writes them. All sit away from the camera's middle (x = -2000),
-// so that they catch no tap meant for another button; Click brings the tapped one into view.
+// or are windows that the code moves off the screen or into its middle (goTo2); Click brings the
+// tapped button in front of the rest.
 public static partial class Host
 {
     static partial void SceneWorlds(SLOTS slots, GameObject all)
@@ -33,7 +34,7 @@ public static partial class Host
             "valce=7;aktivne_bonusy=,collector_mod_hry;vypnute_bonusy=,classic_mod_hry" };
         GameObject modes = Real(all, "SCREEN_MODES", typeof(goTo2));
         modes.GetComponent<goTo2>().state = 1;
-        modes.GetComponent<goTo2>().list_of_pos = Enumerable.Repeat(new Vector3(-2000, 0, 0), 18).ToArray();
+        Shown(modes, 0);
         for (int i = 1; i <= 6; i++)
         {
             Button mode = Child(modes, "bg_" + i, new Vector3(3 * i, 0, 0),
@@ -53,6 +54,8 @@ public static partial class Host
         fx.new_world_unlocked_prefab.tag = "new_world_unlocked";
         fx.new_world_unlocked_prefab.transform.position = new Vector3(-2000, 0, 0);
         fx.new_world_unlocked_prefab.GetComponent<Button>().akciaPoKliknuti = "new world unlocked bonus2";
+        fx.new_world_unlocked_prefab.GetComponent<goTo2>().state = 1;   // comes into the middle; its tap sends it off (state 0)
+        Shown(fx.new_world_unlocked_prefab, 1);
         Prefab("tittle", typeof(SpriteRenderer)).transform.SetParent(fx.new_world_unlocked_prefab.transform);
 
         // The level up window's arrow, which the level up sets to the newly unlocked world's place.
@@ -65,6 +68,11 @@ public static partial class Host
         slots.napoveda_get_coins = Help("napoveda_get_coins", "close napoveda get coins");
         slots.napoveda_max_bet = Help("napoveda_max_bet", "close napoveda max bet");
         slots.napoveda_use_only_1finger = Help("napoveda_use_only_1finger", "close napoveda");
+        // The resort's help chain: RESORT_HELP opens the first, each close opens the next.
+        slots.napoveda_resort_kupovanie_chestiek = Help("napoveda_resort_kupovanie_chestiek", "close napoveda resort1");
+        slots.napoveda_resort2 = Help("napoveda_resort2", "close napoveda resort2");
+        slots.napoveda_resort3 = Help("napoveda_resort3", "close napoveda resort3");
+
 
         // The options window with its four switches, each showing "on" by its setting.
         GameObject options = Real(all, "options_screen", typeof(scale_by_state));
@@ -72,6 +80,14 @@ public static partial class Host
         string[] switches = { "music", "sounds", "vibration", "notifications" };
         for (int i = 0; i < switches.Length; i++)
             Real(Child(options, switches[i], new Vector3(0, -1.5f * i, 0), switches[i]).gameObject, "on", typeof(SpriteRenderer));
+        // The game's page, opened by "options facebook" (the scene's own address is unknown): the
+        // game's kind of address, named by its identifier, as SLOTS gives RATE_GAME_URL.
+        slots.FACEBOOK_URL = "https://www.facebook.com/" + Application.identifier;
+        // The credits: the background fades in and out (its tap closes them), the text scrolls up.
+        GameObject credits = Real(all, "credits_bg", typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button), typeof(fade_in_out_by_state));
+        credits.GetComponent<Button>().akciaPoKliknuti = "options credits close";
+        credits.GetComponent<BoxCollider>().enabled = false;
+        Real(all, "credits_text", typeof(TextMesh), typeof(MeshRenderer), typeof(credits_move_up));
         // The chests that a service code gives show their pictures (bronze, epic, legendary).
         if (slots.chest_preview == null) slots.chest_preview = new[] { Blank("chest_bronze"), Blank("chest_epic"), Blank("chest_legendary") };
         // The service code field shows this until the player types a code (the code writes it back).
@@ -79,8 +95,7 @@ public static partial class Host
 
         // The rate game window: up (hidden) at state 0, down at state 1; its stars and buttons.
         GameObject rate = Real(all, "rate_game_window", typeof(goTo2), typeof(DateTime_CHECKER), typeof(RATE_GAME_SCRIPT));
-        rate.GetComponent<goTo2>().list_of_pos[0] = new Vector3(-2000, 10, 0);
-        rate.GetComponent<goTo2>().list_of_pos[1] = new Vector3(-2000, 0, 0);
+        Shown(rate, 1);
         for (int i = 1; i <= 5; i++) Child(rate, "star" + i, new Vector3(1.5f * i, 0, 0), "rate game star " + i);
         Child(rate, "bg_over4", new Vector3(0, -2, 0), "open google play for rate game");
         Child(rate, "not_now", new Vector3(0, -4, 0), "not rate game now");
@@ -101,6 +116,14 @@ public static partial class Host
         go.transform.localPosition = parent.transform.parent == null ? new Vector3(-2000, 0, 0) : Vector3.zero;
         go.SetActive(true);
         return go;
+    }
+
+    // A window that the code shows by its goTo2 state: in the middle at that state (behind the place
+    // where Click holds the tapped button), up off the screen at the others.
+    static void Shown(GameObject window, int state)
+    {
+        goTo2 g = window.GetComponent<goTo2>();
+        for (int i = 0; i < g.list_of_pos.Length; i++) g.list_of_pos[i] = new Vector3(0, i == state ? 0 : 20, 10);
     }
 
     // A button of the scene under a parent.

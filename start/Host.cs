@@ -15,6 +15,8 @@ public static partial class Host
     public static void Load()
     {
         PlayerLoop.Reset();
+        prefabs.Clear();
+        madeUp.Clear();
         camera = new GameObject("Main Camera");
         camera.SetActive(false);
         camera.tag = "MainCamera";
@@ -114,10 +116,14 @@ public static partial class Host
     // A blank sprite, as the scene's art would be.
     static Sprite Blank(string name) { return new Sprite { name = name }; }
 
+    static readonly List<GameObject> madeUp = new List<GameObject>();   // made-up buttons whose Invokes still run
+    static readonly List<GameObject> prefabs = new List<GameObject>();   // the scene's prefabs and their parts
+
     // A prefab carrying the components that the code expects on its clones.
     static GameObject Prefab(string name, params Type[] components)
     {
         GameObject go = GameObject.Prefab(name);
+        prefabs.Add(go);
         foreach (Type t in components) go.AddComponent(t);
         return go;
     }
@@ -136,15 +142,33 @@ public static partial class Host
         return frames;
     }
 
-    // Puts a Button of this action in the camera's view and taps it through Input.
-    // A button of the scene with that action (a world of the lobby) is brought into view instead.
+    // Taps a button as a player's hand can: a scene button with that action (else one named so, a
+    // resort building) that is on screen, brought to the camera's middle in front of the rest for the
+    // tap. Not tapped, and said so: a button whose collider is off or whose window is hidden (moved off
+    // the screen by its goTo2 state, or shrunk away); an action that only a prefab's button carries
+    // (a minigame's, a bonus game's, a help's) while no live copy is on screen; a numbered action
+    // whose fellow (the same words, another number) a scene button carries, as the code writes which
+    // one it carries (the daily bonus window). Any other action belongs to the scene's main screen,
+    // which the start doesn't build: a button is made up for it, and stays until its Invokes have run.
     public static void Click(string action)
     {
         if (Keys(action) || ReelsChance(action)) return;
-        // Of the scene's buttons with that action, one that can be tapped (its collider on) first.
-        Button scene = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.akciaPoKliknuti == action)
-            .OrderBy(b => b.GetComponent<BoxCollider>() != null && b.GetComponent<BoxCollider>().enabled ? 0 : 1).FirstOrDefault()
-            ?? UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.name == action);   // else one named so (a resort building)
+        foreach (GameObject m in madeUp.Where(m => m == null || !m.GetComponent<Button>().IsInvoking()).ToList())
+        {
+            UnityEngine.Object.Destroy(m);
+            madeUp.Remove(m);
+        }
+        Button[] all = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => !madeUp.Contains(b.gameObject)).ToArray();
+        Button[] carriers = all.Where(b => b.akciaPoKliknuti == action).ToArray();
+        if (carriers.Length == 0) carriers = all.Where(b => b.name == action).ToArray();
+        Button scene = carriers.FirstOrDefault(OnScreen);
+        string stem = action.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
+        if (scene == null && (carriers.Length > 0 || prefabs.Any(p => p.GetComponent<Button>() != null && p.GetComponent<Button>().akciaPoKliknuti == action)
+            || stem != action && all.Any(b => b.akciaPoKliknuti != null && b.akciaPoKliknuti.StartsWith(stem) && b.akciaPoKliknuti.Length > stem.Length && b.akciaPoKliknuti.Substring(stem.Length).All(char.IsDigit))))
+        {
+            Console.WriteLine("   " + action + ": not on screen");
+            return;
+        }
         GameObject go = scene != null ? scene.gameObject : new GameObject(action);
         Vector3 was = go.transform.position;
         if (scene == null)
@@ -153,7 +177,7 @@ public static partial class Host
             go.AddComponent<SpriteRenderer>();
             go.AddComponent<Button>().akciaPoKliknuti = action;
         }
-        go.transform.position = camera.transform.position + new Vector3(0, 0, 10);
+        go.transform.position = camera.transform.position + new Vector3(0, 0, 1);
         PlayerLoop.Frame();
         Vector3 point = Camera.main.WorldToScreenPoint(go.transform.position);
         Input.SetPointer(point, true);
@@ -161,9 +185,30 @@ public static partial class Host
         Input.SetPointer(point, false);
         PlayerLoop.Frame();
         Settle();
-        if (scene == null) UnityEngine.Object.Destroy(go);
-        else go.transform.position = was;
+        if (scene == null)
+        {
+            go.transform.position = new Vector3(-2000, 0, 0);   // out of the way until its Invokes have run
+            madeUp.Add(go);
+        }
+        else if (go != null) go.transform.position = was;
         PlayerLoop.Frame();
+    }
+
+    // A button is on screen while its collider is on and no window that holds it is hidden: shrunk to
+    // nothing, or sent by its goTo2 state to a place outside the camera's view.
+    static bool OnScreen(Button b)
+    {
+        if (b.GetComponent<BoxCollider>() == null || !b.GetComponent<BoxCollider>().enabled) return false;
+        Camera cam = Camera.main;
+        for (Transform t = b.transform; t != null; t = t.parent)
+        {
+            if (Mathf.Abs(t.localScale.x) < 0.01f || Mathf.Abs(t.localScale.y) < 0.01f) return false;
+            goTo2 g = t.GetComponent<goTo2>();
+            if (g == null || !g.enabled) continue;
+            Vector3 to = g.list_of_pos[g.state] + (t.parent != null ? t.parent.position : Vector3.zero) - cam.transform.position;
+            if (Mathf.Abs(to.x) > cam.orthographicSize * cam.aspect || Mathf.Abs(to.y) > cam.orthographicSize) return false;
+        }
+        return true;
     }
 
     public static string Report()
