@@ -153,12 +153,12 @@ public static partial class Host
     public static void Click(string action)
     {
         if (Keys(action) || ReelsChance(action)) return;
+        Button[] all = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => !madeUp.Contains(b.gameObject)).ToArray();
         foreach (GameObject m in madeUp.Where(m => m == null || !m.GetComponent<Button>().IsInvoking()).ToList())
         {
             UnityEngine.Object.Destroy(m);
             madeUp.Remove(m);
         }
-        Button[] all = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => !madeUp.Contains(b.gameObject)).ToArray();
         Button[] carriers = all.Where(b => b.akciaPoKliknuti == action).ToArray();
         if (carriers.Length == 0) carriers = all.Where(b => b.name == action).ToArray();
         Button scene = carriers.FirstOrDefault(OnScreen);

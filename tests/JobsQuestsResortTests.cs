@@ -92,6 +92,8 @@ public class JobsQuestsResortTests : Scene
         Host.Click("NEW_MENU_resort");
         Host.Click("building_15");   // not ready: its countdown shows, no offer
         Assert.Equal(0, GameObject.Find("RESORT_ACTION_START").GetComponent<goTo2>().state);
+        Host.Click("resort use action");
+        Assert.Equal(money + 2000, PlayerPrefs.GetInt("money"));
         Assert.Matches(@"^(5:00:00|4:59:\d\d)$", GameObject.Find("building_15").transform.Find("txt").GetComponent<TextMesh>().text);
         Host.Click("building_15");
         for (int h = 0; h < 5; h++) Host.Click("posun cas 1 hod");
@@ -105,6 +107,9 @@ public class JobsQuestsResortTests : Scene
         NewPlayer();
         Host.Click("OPEN PLAYER CHEST 1");   // none owned: nothing opens
         Assert.True(GameObject.Find("CHEST_REWARDING_ANIMATION") == null);
+        PlayerLoop.End();
+        Host.Load();   // the game's second start offers a legendary chest, a few seconds in
+        PlayerLoop.Run(60 * 5);
         Host.Click("SECOND DAY RETURN");
         Assert.Equal(1, PlayerPrefs.GetInt("OWNED_CHEST_3"));
         Host.Click("OPEN PLAYER CHEST 3");
@@ -166,7 +171,7 @@ public class JobsQuestsResortTests : Scene
     }
 
     [Fact]
-    public void Boosts_and_offers_give_their_rewards_once_the_ad_played()
+    public void A_boost_pays_once_its_ad_played_and_an_offer_put_off_comes_back_twice_as_late()
     {
         NewPlayer();
         Host.Click("open boost");
@@ -177,15 +182,59 @@ public class JobsQuestsResortTests : Scene
         Assert.Equal(1, Enumerable.Range(1, 5).Sum(w => PlayerPrefs.GetInt("WHEEL_" + w + "_SPINS")));
         Host.Click("close boost");
 
+        Host.Click("forced bonus adv");   // the first offer of the top right button
+        Host.Click("ACTION XP BOOST NOT NOW");
+        Left(2 * 3600, "ACTION_XP_BOOST");
+        Assert.Equal(0, GameObject.Find("ACTION_XP_BOOST").GetComponent<scale_by_state>().state);
+    }
+
+    // The taps that the game refuses by its screen: a button whose window is closed or whose collider
+    // the code switched off (an offer put off, a day's bonus out of turn, a level up not due, a bonus
+    // game's button with no bonus game, an abandon within the hour of the last).
+    [Fact]
+    public void Buttons_of_closed_windows_and_switched_off_buttons_give_nothing()
+    {
+        Host.Load();
+        Host.Click("daily bonus 3");   // the window offers day 1
+        Host.Click("daily bonus 1");
+        Host.Click("close bonus");
+        Host.Click("forced bonus adv");
+        Host.Click("ACTION XP BOOST NOT NOW");
+        var before = PlayerPrefs.Snapshot();
+        foreach (string tap in new[] { "daily bonus 2", "ACTION XP BOOST YES", "levelup", "comet end collect", "SECOND DAY RETURN" }) Host.Click(tap);
+        Assert.Empty(Host.Changes(before, PlayerPrefs.Snapshot()).Where(k => !k.StartsWith("secs_spend_in_game")));
+        Assert.Equal(new[] { 1, 0, 0 }, new[] { 1, 2, 3 }.Select(d => PlayerPrefs.GetInt("daily bonus " + d)));
+
+        Host.Click("open quests");
+        Host.Click("abadon quest0");
+        int abandoned = PlayerPrefs.GetInt("last abadonned quest id");
+        string quests = PlayerPrefs.GetString("player_quest1");
+        Host.Click("abadon quest0");   // the abandon timer runs: its button is off
+        Assert.Equal(abandoned, PlayerPrefs.GetInt("last abadonned quest id"));
+        Assert.Equal(quests, PlayerPrefs.GetString("player_quest1"));
+        Host.Click("posun cas 1 hod");
+        Host.Click("open quests");
+        Host.Click("abadon quest0");
+        Assert.NotEqual(abandoned, PlayerPrefs.GetInt("last abadonned quest id"));
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
+    public void The_resort_help_chain_ends_paying_the_resort_tax()
+    {
+        NewPlayer();
+        Host.Click("NEW_MENU_resort");
+        Host.Click("RESORT_HELP");
         int money = PlayerPrefs.GetInt("money");
-        UntilAd("ACTION 500 YES", () => PlayerPrefs.GetInt("money") > money);
-        Assert.Equal(money + 2500, PlayerPrefs.GetInt("money"));
-        UntilAd("ACTION XP BOOST YES", () => PlayerPrefs.GetInt("XP BOOST COUNTER") > 0);
-        Assert.Equal(20, PlayerPrefs.GetInt("XP BOOST COUNTER"));
-        Host.Click("ACTION 2X LUCK NOT NOW");   // asked again twice as late
-        Left(2 * 3600, "ACTION_2X_LUCK");
-        Host.Click("shouw count xp boost");
-        Assert.Equal("20 XP BOOST", ALL.pom_obj.GetComponent<TextMesh>().text);
+        Host.Click("close napoveda resort1");
+        Host.Click("close napoveda resort2");
+        Assert.Equal(1, PlayerPrefs.GetInt("napoveda_resort123"));
+        Host.Click("close napoveda resort3");
+        Assert.Equal(money + 1000 + 1000, PlayerPrefs.GetInt("money"));   // 1000 + (level + 1) * 1000
+        Assert.True(GameObject.FindGameObjectWithTag("napoveda") == null);
+        Host.Click("close napoveda resort3");   // gone with its help
+        Assert.Equal(money + 2000, PlayerPrefs.GetInt("money"));
+        Assert.Empty(PlayerLoop.exceptions);
     }
 
     [Fact]
@@ -211,7 +260,7 @@ public class JobsQuestsResortTests : Scene
     }
 
     [Fact]
-    public void A_found_treasure_map_is_claimed_by_its_button()
+    public void A_found_treasure_map_is_claimed_once_and_shrinks_away()
     {
         NewPlayer();
         ALL.FX_MANAGER_LINK.fx_a_map = true;   // five maps in a spin
@@ -219,7 +268,8 @@ public class JobsQuestsResortTests : Scene
         Host.Click("collect map reward");
         GameObject button = UnityEngine.Object.FindObjectsOfType<Button>().First(b => b.akciaPoKliknuti == "collect map reward").gameObject;
         Assert.False(button.GetComponent<BoxCollider>().enabled);
-        Assert.True(button.GetComponent<scale_by_state>().enabled);
+        Assert.InRange(button.transform.localScale.x, 0, 0.01f);
+        Assert.True(button.transform.parent.Find("map").GetComponent<SpriteRenderer>().color.a <= 0);
         Assert.Empty(PlayerLoop.exceptions);
     }
 }

@@ -90,6 +90,8 @@ public class JobsWorldsTests : Scene
     public void A_level_up_that_unlocks_a_world_offers_it_and_its_popup_opens_it()
     {
         LoadSave(("level", 4), ("spin_counter", 999));
+        Host.Click("daily bonus 1");   // the daily bonus first: the level up waits for a calm screen
+        Host.Click("close bonus");
         Host.Click("open_world_0");
         Host.Click("start spin");
         Host.Click("levelup");
