@@ -113,9 +113,11 @@ public static partial class Host
         collect.GetComponent<BoxCollider>().enabled = false;
 
         // the minigame offer that a spin brings: the minigame's picture on a button that comes into the
-        // screen (goTo2 state 1) for its countdown and goes up off it (state 0); its tap opens the risk menu
+        // screen for its countdown (goTo2 state 1, or 2 a little lower beside the timewarp button) and
+        // goes up off it (state 0); its tap opens the risk menu
         GameObject enter = Real(all, "button_mini_game_enter", typeof(SpriteRenderer), typeof(BoxCollider), typeof(goTo2), typeof(minigame_countdown), typeof(Button));
         Shown(enter, 1);
+        enter.GetComponent<goTo2>().list_of_pos[2] = new Vector3(0, -2, 10);
         enter.GetComponent<Button>().akciaPoKliknuti = "minigame risk choose popup";
 
         // the risk menu, a window that grows when the popup opens: three stakes, whose texts the

@@ -178,12 +178,17 @@ public static partial class Host
             go.AddComponent<Button>().akciaPoKliknuti = action;
         }
         go.transform.position = camera.transform.position + new Vector3(0, 0, 1);
+        var moving = new List<goTo2>();   // the button and its windows, held still under the finger
+        for (Transform t = go.transform; t != null; t = t.parent)
+            if (t.GetComponent<goTo2>() != null && t.GetComponent<goTo2>().enabled) moving.Add(t.GetComponent<goTo2>());
+        foreach (goTo2 g in moving) g.enabled = false;
         PlayerLoop.Frame();
         Vector3 point = Camera.main.WorldToScreenPoint(go.transform.position);
         Input.SetPointer(point, true);
         PlayerLoop.Frame();
         Input.SetPointer(point, false);
         PlayerLoop.Frame();
+        foreach (goTo2 g in moving) if (g != null) g.enabled = true;
         Settle();
         if (scene == null)
         {

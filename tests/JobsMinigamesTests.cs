@@ -159,4 +159,36 @@ public class JobsMinigamesTests : Scene
         if (wheel.extra_spin_fow_adv_trigered) Host.Click("ACTION EXTRA SPIN NOT NOW");   // the offer of one more spin, made when the win is small
         Assert.Equal(money + total, Money);
     }
+
+    // A minigame that a spin won is offered by its button for 20 s: its tap opens the risk menu, whose
+    // stake enters the minigame. Without an offer the button is off the screen.
+    [Fact]
+    public void A_won_minigame_is_entered_from_its_offer_while_it_lasts()
+    {
+        Host.Load();
+        Host.Click("daily bonus 1");
+        Host.Click("close bonus");
+        int money = Money;
+        Host.Click("minigame risk choose popup");   // nothing offered
+        Host.Click("minigame risk choose 1");
+        Assert.Equal(money, Money);
+
+        PlayerPrefs.SetInt("FREE_MINIGAME_CARDS", 1);   // as a spin's card symbol gives, which then shows the offer
+        ALL.SLOTS_LINK.refresh_show_minigames();
+        Host.Settle();
+        Assert.NotEqual(0, GameObject.Find("button_mini_game_enter").GetComponent<goTo2>().state);
+        PlayerLoop.Run(60 * 20);
+        Assert.Equal(0, GameObject.Find("button_mini_game_enter").GetComponent<goTo2>().state);   // its countdown ran out
+        Host.Click("minigame risk choose popup");
+        Assert.Equal(0, GameObject.Find("minigame_risk").GetComponent<scale_by_state>().state);
+
+        ALL.SLOTS_LINK.refresh_show_minigames();   // the minigame is still won: the next spin offers it again
+        money = Money;
+        Host.Click("minigame risk choose popup");
+        Host.Click("minigame risk choose 1");
+        Assert.Equal(money - Stake, Money);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<CARD_MANAGER>());
+        Assert.Equal(0, PlayerPrefs.GetInt("FREE_MINIGAME_CARDS"));
+        Assert.Empty(PlayerLoop.exceptions);
+    }
 }

@@ -191,6 +191,49 @@ public class JobsWorldsTests : Scene
     }
 
     [Fact]
+    public void Options_open_the_games_page_and_the_credits_scroll_in_and_fade_out()
+    {
+        Host.Load();
+        Host.Click("open options");
+        var said = new StringWriter();
+        var console = System.Console.Out;
+        System.Console.SetOut(said);
+        try { Host.Click("options facebook"); }
+        finally { System.Console.SetOut(console); }
+        Assert.Contains("OpenURL: https://www.facebook.com/" + Application.identifier, said.ToString());
+
+        Host.Click("options credits close");   // not open: its background catches no tap
+        Assert.Equal(0, Of<credits_move_up>("credits_text").state);
+        Host.Click("options credits open");
+        Assert.True(Of<Transform>("credits_text").localPosition.y > Of<credits_move_up>("credits_text").start_pos.y);
+        Assert.Equal(1, Of<SpriteRenderer>("credits_bg").color.a);
+        Host.Click("options credits close");
+        Assert.Equal(0, Of<SpriteRenderer>("credits_bg").color.a);
+        Assert.False(Of<BoxCollider>("credits_bg").enabled);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    // NEW_MENU_actions finds an owned bonus-game action by its picture; it plays once per blue timer.
+    [Fact]
+    public void The_actions_screen_offers_the_bonus_games_the_player_owns()
+    {
+        Host.Load();
+        int item = Host.RESORT_SMALL + Host.RESORT_MEDIUM + Host.RESORT_LANDSCAPES + System.Array.FindIndex(Host.RESORT_ACTIONS, a => a[1] == "RA bonusgame 3");
+        RESORT_MANAGER.AWARD_RESORT_ITEM(item);
+        Host.Click("RA bonusgame 3");   // the screen is closed
+        Assert.False(PlayerPrefs.HasKey("DateTime_CHECKER_CD_BLUE_y"));   // its timer never started
+        Host.Click("NEW_MENU_actions");
+        Assert.Equal(new[] { false, false, true, false }, new[] { 1, 2, 3, 4 }.Select(i => Of<Button>("SCREEN_ACTIONS/bg_" + i).enabled));
+        Assert.Equal("RA bonusgame 3", Of<Button>("SCREEN_ACTIONS/bg_3").akciaPoKliknuti);
+        Host.Click("RA bonusgame 3");
+        Assert.InRange((ALL.load_date("DateTime_CHECKER_CD_BLUE") - ALL.DATETIME_NOW).TotalSeconds, 5 * 3600 - 60, 5 * 3600);
+        Assert.Equal(1, Of<goTo2>("SCREEN_ACTIONS").state);
+        Host.Click("NEW_MENU_actions");
+        Assert.False(Of<Button>("SCREEN_ACTIONS/bg_3").enabled);   // not again before its timer
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    [Fact]
     public void A_service_code_gives_its_three_chests_once()
     {
         Host.Load();
