@@ -2,8 +2,9 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-// The shop's and the ads' part of the scene (issue 11). The shop windows, the sale popups and the
-// ad offers stay the stand-in's placeholders: the code only writes and reads their states.
+// The shop's and the ads' part of the scene (issue 11). The shop windows and the sale popups stay the
+// stand-in's placeholders: the code only writes and reads their states. The offers are real windows,
+// so that their buttons are tapped only while the code shows them.
 public static partial class Host
 {
     static partial void SceneShopAds(SLOTS slots, GameObject all)

@@ -200,7 +200,8 @@ public static partial class Host
     }
 
     // A button is on screen while its collider is on and no window that holds it is hidden: shrunk to
-    // nothing, or sent by its goTo2 state to a place outside the camera's view.
+    // nothing, or sent by its goTo2 state to a place outside the screen. The game's screen reaches
+    // 7 up and down from its middle (the code takes the level up window as shown below y = 7).
     static bool OnScreen(Button b)
     {
         if (b.GetComponent<BoxCollider>() == null || !b.GetComponent<BoxCollider>().enabled) return false;
@@ -211,7 +212,7 @@ public static partial class Host
             goTo2 g = t.GetComponent<goTo2>();
             if (g == null || !g.enabled) continue;
             Vector3 to = g.list_of_pos[g.state] + (t.parent != null ? t.parent.position : Vector3.zero) - cam.transform.position;
-            if (Mathf.Abs(to.x) > cam.orthographicSize * cam.aspect || Mathf.Abs(to.y) > cam.orthographicSize) return false;
+            if (Mathf.Abs(to.x) >= 7 * cam.aspect || Mathf.Abs(to.y) >= 7) return false;
         }
         return true;
     }

@@ -129,7 +129,8 @@ public class JobsBonusGamesTests : Scene
         var game = Open<ML_FIREWOMEN_MANAGER>(6);
         Guess(game, "firewoman fire", "firewoman ice");
         Guess(game, "firewoman fire", "firewoman ice", false);
-        Host.Click("firewoman game end");
+        Host.Click("firewoman game end");   // off after a wrong guess: the game ends by itself
+        PlayerLoop.Run(240);
         Assert.Equal(4000, Money);
         Assert.True(UnityEngine.Object.FindObjectOfType<ML_FIREWOMEN_MANAGER>() == null);
         Assert.Empty(PlayerLoop.exceptions);

@@ -108,6 +108,8 @@ public class JobsShopAdsTests : Scene
         PlayerLoop.Run(120);
         Assert.Equal(0, PlayerPrefs.GetInt("player_clicked_on_install_other_slots"));
         Assert.Equal(4000, Money());
+        Host.Click("open purchace2");   // the offer again
+        Host.Click("purchace2 6");
         Host.Click("INSTALL MY OTHER SLOTS YES");
         PlayerLoop.Pause(20);   // twenty seconds in the store
         PlayerLoop.Run(120);
