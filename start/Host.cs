@@ -16,6 +16,8 @@ public static partial class Host
     {
         PlayerLoop.Reset();
         Application.loadScene = () => Load();   // Application.LoadLevel(0) loads this scene again
+        prefabs.Clear();
+        madeUp.Clear();
         camera = new GameObject("Main Camera");
         camera.SetActive(false);
         camera.tag = "MainCamera";
@@ -115,10 +117,14 @@ public static partial class Host
     // A blank sprite, as the scene's art would be.
     static Sprite Blank(string name) { return new Sprite { name = name }; }
 
+    static readonly List<GameObject> madeUp = new List<GameObject>();   // made-up buttons whose Invokes still run
+    static readonly List<GameObject> prefabs = new List<GameObject>();   // the scene's prefabs and their parts
+
     // A prefab carrying the components that the code expects on its clones.
     static GameObject Prefab(string name, params Type[] components)
     {
         GameObject go = GameObject.Prefab(name);
+        prefabs.Add(go);
         foreach (Type t in components) go.AddComponent(t);
         return go;
     }
@@ -137,15 +143,33 @@ public static partial class Host
         return frames;
     }
 
-    // Puts a Button of this action in the camera's view and taps it through Input.
-    // A button of the scene with that action (a world of the lobby) is brought into view instead.
+    // Taps a button as a player's hand can: a scene button with that action (else one named so, a
+    // resort building) that is on screen, brought to the camera's middle in front of the rest for the
+    // tap. Not tapped, and said so: a button whose collider is off or whose window is hidden (moved off
+    // the screen by its goTo2 state, or shrunk away); an action that only a prefab's button carries
+    // (a minigame's, a bonus game's, a help's) while no live copy is on screen; a numbered action
+    // whose fellow (the same words, another number) a scene button carries, as the code writes which
+    // one it carries (the daily bonus window). Any other action belongs to the scene's main screen,
+    // which the start doesn't build: a button is made up for it, and stays until its Invokes have run.
     public static void Click(string action)
     {
         if (Keys(action) || ReelsChance(action)) return;
-        // Of the scene's buttons with that action, one that can be tapped (its collider on) first.
-        Button scene = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.akciaPoKliknuti == action)
-            .OrderBy(b => b.GetComponent<BoxCollider>() != null && b.GetComponent<BoxCollider>().enabled ? 0 : 1).FirstOrDefault()
-            ?? UnityEngine.Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.name == action);   // else one named so (a resort building)
+        Button[] all = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => !madeUp.Contains(b.gameObject)).ToArray();
+        foreach (GameObject m in madeUp.Where(m => m == null || !m.GetComponent<Button>().IsInvoking()).ToList())
+        {
+            UnityEngine.Object.Destroy(m);
+            madeUp.Remove(m);
+        }
+        Button[] carriers = all.Where(b => b.akciaPoKliknuti == action).ToArray();
+        if (carriers.Length == 0) carriers = all.Where(b => b.name == action).ToArray();
+        Button scene = carriers.FirstOrDefault(OnScreen);
+        string stem = action.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
+        if (scene == null && (carriers.Length > 0 || prefabs.Any(p => p.GetComponent<Button>() != null && p.GetComponent<Button>().akciaPoKliknuti == action)
+            || stem != action && all.Any(b => b.akciaPoKliknuti != null && b.akciaPoKliknuti.StartsWith(stem) && b.akciaPoKliknuti.Length > stem.Length && b.akciaPoKliknuti.Substring(stem.Length).All(char.IsDigit))))
+        {
+            Console.WriteLine("   " + action + ": not on screen");
+            return;
+        }
         GameObject go = scene != null ? scene.gameObject : new GameObject(action);
         Vector3 was = go.transform.position;
         if (scene == null)
@@ -154,17 +178,45 @@ public static partial class Host
             go.AddComponent<SpriteRenderer>();
             go.AddComponent<Button>().akciaPoKliknuti = action;
         }
-        go.transform.position = camera.transform.position + new Vector3(0, 0, 10);
+        go.transform.position = camera.transform.position + new Vector3(0, 0, 1);
+        var moving = new List<goTo2>();   // the button and its windows, held still under the finger
+        for (Transform t = go.transform; t != null; t = t.parent)
+            if (t.GetComponent<goTo2>() != null && t.GetComponent<goTo2>().enabled) moving.Add(t.GetComponent<goTo2>());
+        foreach (goTo2 g in moving) g.enabled = false;
         PlayerLoop.Frame();
         Vector3 point = Camera.main.WorldToScreenPoint(go.transform.position);
         Input.SetPointer(point, true);
         PlayerLoop.Frame();
         Input.SetPointer(point, false);
         PlayerLoop.Frame();
+        foreach (goTo2 g in moving) if (g != null) g.enabled = true;
         Settle();
-        if (scene == null) UnityEngine.Object.Destroy(go);
-        else go.transform.position = was;
+        for (int f = 0; f < 600 && go != null && go.GetComponent<Button>().IsInvoking(); f++) PlayerLoop.Frame();   // its Invokes (3 s at most)
+        if (scene == null)
+        {
+            go.transform.position = new Vector3(-2000, 0, 0);   // out of the way until its Invokes have run
+            madeUp.Add(go);
+        }
+        else if (go != null) go.transform.position = was;
         PlayerLoop.Frame();
+    }
+
+    // A button is on screen while its collider is on and no window that holds it is hidden: shrunk to
+    // nothing, or sent by its goTo2 state to a place outside the screen. The game's screen reaches
+    // 7 up and down from its middle (the code takes the level up window as shown below y = 7).
+    static bool OnScreen(Button b)
+    {
+        if (b.GetComponent<BoxCollider>() == null || !b.GetComponent<BoxCollider>().enabled) return false;
+        Camera cam = Camera.main;
+        for (Transform t = b.transform; t != null; t = t.parent)
+        {
+            if (Mathf.Abs(t.localScale.x) < 0.01f || Mathf.Abs(t.localScale.y) < 0.01f) return false;
+            goTo2 g = t.GetComponent<goTo2>();
+            if (g == null || !g.enabled) continue;
+            Vector3 to = g.list_of_pos[g.state] + (t.parent != null ? t.parent.position : Vector3.zero) - cam.transform.position;
+            if (Mathf.Abs(to.x) >= 7 * cam.aspect || Mathf.Abs(to.y) >= 7) return false;
+        }
+        return true;
     }
 
     public static string Report()
