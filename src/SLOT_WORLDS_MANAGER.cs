@@ -62,7 +62,13 @@ public class SLOT_WORLDS_MANAGER : MonoBehaviour
         "jackpot_small", "lucky_777", "mega_vulcano", "timewarp_return_bet"
     };
 
-    // 6 roznych modov pre svet, pre to iste seed vzdy tie iste: "a,b,c,d,e,f"
+    // temy sveta, podla ktorych SLOTS.PRIDAJ_MEGALINIU_PODLA_HASHU_A_PORADIA_LEVELU prinasa megalinie (Button.BIG_MODE_ + nazov)
+    static string[] BIG_MODY = {
+        "amazon_tribe", "circus", "cosmos", "cruise", "djins", "godsofegypt", "greece", "inferno",
+        "kings_quest", "masquarade", "party", "pharaohs", "pirates", "ponies", "underwater", "vegas"
+    };
+
+    // 6 roznych modov pre svet a jedna tema (BIG_MODE_), pre to iste seed vzdy tie iste: "a,b,c,d,e,f,BIG_MODE_g"
     public static string vyber6modov(int seed)
     {
         System.Random nahoda = new System.Random(seed);
@@ -72,6 +78,7 @@ public class SLOT_WORLDS_MANAGER : MonoBehaviour
             string mod = MODY[nahoda.Next(MODY.Length)];
             if (!vybrane.Contains(mod)) vybrane.Add(mod);
         }
+        vybrane.Add("BIG_MODE_" + BIG_MODY[nahoda.Next(BIG_MODY.Length)]);
         return string.Join(",", vybrane.ToArray());
     }
 

@@ -8,23 +8,45 @@ using UnityEngine;
 // manager needs real: its buttons, the texts it reads, the animated parts whose end it waits for.
 // This part's events: 3 comet run, 5 cosmos, 6 fire woman, 11 djin, 16 circus gun, 20 dragon,
 // 21 dragons, 25..30 egypt gods 1..6, 31..35 pharaohs 1..5, 41 bar girl.
-// The start's action "megaline m" opens one: the megaline m comes in as soon as a world is open
-// (no world of the start brings megalines by its spins: the bonus worlds of "RA bonusgame N" run
-// with button_bonus_game2 on, which SLOTS.10 keeps megalines from).
+// Spins bring megalines by themselves in a world of five reels, by the world's theme (BIG_MODE_*,
+// SLOT_WORLDS_MANAGER.vyber6modov). The start's action "megaline m" is a spin's luck only: the next
+// spin lands megaline m's symbols on a line of the reels, and SLOTS's own detection starts the event.
 public static partial class Host
 {
-    // A megaline of MEGALINE_sprites[m] has come in on the reels: SLOTS's next tick in a world
-    // starts its event (SLOTS.4, "start megaline eventu"), as after a spin that brought it.
+    // SLOTS.4's megaline ids (sem_special) by m: 10000 + 10 * theme + k, m = 49 the vegas one.
+    static readonly int[] MEGALINE_IDS = new[] { 0, 10, 20, 30, 40, 50, 60, 70, 80, 90, 100, 110, 120, 130, 150 }
+        .SelectMany(t => Enumerable.Range(0, t == 20 || t == 50 ? 2 : t == 90 ? 6 : t == 100 ? 5 : t == 150 ? 4 : 3).Select(k => 10000 + t + k))
+        .Concat(new[] { 10140 }).ToArray();
+
+    // The luck of the next spin: once its outcome is drawn (SLOTS.sem_special made anew), megaline m's
+    // symbols are on the middle row, as SLOTS.PRIDAJ_MEGALINIU_PODLA_HASHU_A_PORADIA_LEVELU puts them
+    // (13 and 24, one symbol, as it puts those).
+    public class ReelLuck : MonoBehaviour
+    {
+        public int m = -1;
+        public System.Collections.Generic.List<System.Collections.Generic.List<int>> drawn;
+
+        void LateUpdate()
+        {
+            if (m < 0 || SLOTS.sem_special == null || ReferenceEquals(SLOTS.sem_special, drawn)) return;
+            int reels = m == 13 || m == 24 ? 1 : SPIN_STRATEGY_REELS.current_reels_used;
+            for (int linia = 0; linia < reels; linia++)
+            {
+                SLOTS.sem_special[1][linia] = 41;
+                SLOTS.sem_special[2][linia] = MEGALINE_IDS[m];
+                SLOTS.sem_special[3][linia] = 41;
+            }
+            m = -1;
+        }
+    }
+
+    // "megaline m": the next spin brings megaline m; the player then taps start spin.
     public static void Megaline(int m)
     {
-        SLOTS slots = camera.GetComponent<SLOTS>();
-        GameObject item = new GameObject("megaline_item");
-        GameObject pred = new GameObject("pred");
-        pred.AddComponent<SpriteRenderer>().sprite = slots.MEGALINE_sprites[m];
-        pred.transform.SetParent(item.transform);
-        item.transform.position = new Vector3(-1000, 0, 0);
-        slots.minigame_fx_obj = item;
-        slots.DE_megaline_start_special = 60;
+        ReelLuck luck = camera.GetComponent<ReelLuck>() ?? camera.AddComponent<ReelLuck>();
+        luck.m = m;
+        luck.drawn = SLOTS.sem_special;
+        Click("start spin");
     }
 
     // The win ladder that the card-like games show (vyhry_txt1..5).

@@ -4,12 +4,16 @@ using UnityEngine;
 
 // The bonus games of issue 9's second part: the MEGALINIA events that SLOTS spawns from
 // MEGALINE_EVENTS[m] (see Host.BonusGames.cs), m by the world's megaline ids of SLOTS.10
-// (10000 + 10 * world + k): 0 oracle, 2 poseidon (greece), 4 superwoman (cosmos), 7 the inferno
-// phoenix tap game, 8 underwater roll chests, 10 underwater pearls, 14 masquarade, 15 masks,
-// 23 tiki, 24 world tree (amazon tribe), 37 pirate cannon, 38 treasure hunt (pirates),
-// 42 paradise coin (cruise), 45 pony shells, 46 ponies roll chests; and the tap events that five
-// fragments start (SLOTS.TAP_MONEY_EVENT, TAP_EXP_EVENT). Each is a prefab carrying its game's
-// script and those of its parts that the script needs real.
+// (10000 + 10 * world + k): 0 zeus, 1 the spartan tap game, 2 poseidon (greece), 4 superwoman (cosmos),
+// 7 the inferno phoenix tap game, 8 underwater roll chests, 10 underwater pearls, 13 the queen tap game
+// (djins), 14 masquarade, 15 masks, 17 oracle (circus: its tickets, LISTKY, come in the circus world
+// alone, SLOTS.10), 23 tiki, 24 world tree (amazon tribe), 37 pirate cannon, 38 treasure hunt (pirates),
+// 42 paradise coin, 44 the disco tap game (cruise), 45 pony shells, 46 ponies roll chests, 47 and 48
+// the pony tap game (ponies); and the tap events that five fragments start (SLOTS.TAP_MONEY_EVENT,
+// TAP_EXP_EVENT). Each is a prefab carrying its game's script and those of its parts that the script
+// needs real. The indices of the tap games and of the oracle are the start's choice, by the world
+// whose theme the game's name tells (the scene's own array is absent). The megalines 9, 12, 18, 19,
+// 22, 36, 39, 40, 43 and 49 open a bonus world (SLOTS.4) under button_bonus_game2, built here too.
 public static partial class Host
 {
     static partial void SceneBonusGames2(SLOTS slots, GameObject all)
@@ -20,16 +24,73 @@ public static partial class Host
             slots.MEGALINE_EVENTS = new GameObject[slots.MEGALINE_sprites.Length];
         GameObject[] ev = slots.MEGALINE_EVENTS;
 
+        slots.MEGALINE_sprites[13].name = "MEGA_LINES_2_2";    // the two single megalines that SLOTS.4 knows by name
+        slots.MEGALINE_sprites[24].name = "MEGA_LINES_2_26";
+
+        // zeus: the lightnings blesk0..10 from the bottom up, each lit (levitovanie) once zeus doubles the
+        // win on it and shaking (Zemetras3) while he decides; "risk it" and "collect"
+        ev[0] = Prefab("MEGALINIA_EVENT_ZEUS_GAME");
+        for (int i = 0; i <= 10; i++)
+        {
+            GameObject blesk = Part(ev[0], "blesk" + i, new Vector3(-5 + i, -3 + 0.5f * i, 0), typeof(SpriteRenderer), typeof(levitovanie), typeof(Zemetras3));
+            blesk.GetComponent<levitovanie>().enabled = false;
+            blesk.GetComponent<Zemetras3>().enabled = false;
+            blesk.GetComponent<Zemetras3>().time = int.MaxValue;   // it shakes until zeus_result stops it
+        }
+        Part(ev[0], "elektricky_efekt_green", new Vector3(0, 3, 0), typeof(ParticleSystem));
+        Part(ev[0], "elektricky_efekt_yellow", Vector3.zero, typeof(ParticleSystem));
+        Btn(ev[0], "button_risk", "megalinia zeus risk it", -3);
+        Btn(ev[0], "button_collect", "megalinia zeus collect", 3);
+
+        // the tap games of the megalines: tap while the time runs (ML_TAP_AWAKE: money, 100 a tap;
+        // ML_TAP_AWAKE_EXP: spins), then the event pays and fades away
+        GameObject spartan = ev[1] = TapEvent("MEGALINIA_EVENT_SPARTAN_TAP_GAME", typeof(ML_TAP_AWAKE), "tap spartan speedup");
+        GameObject shield = Part(spartan.transform.Find("inside/bg").gameObject, "shield", new Vector3(0, 0, -1), typeof(SpriteRenderer));
+        shield.GetComponent<SpriteRenderer>().enabled = false;   // up at times: a tap on it costs ten
+        Fx(shield, 10, 10).enabled = false;
+        Part(spartan, "damage", Vector3.zero, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().enabled = false;
+        ev[13] = TapEvent("MEGALINIA_EVENT_QUEEN_TAP_GAME", typeof(ML_TAP_AWAKE), "tap queen speedup");
+        ev[44] = TapEvent("MEGALINIA_EVENT_DISCO_TAP_GAME", typeof(ML_TAP_AWAKE_EXP), "tap disco speedup");
+        Part(ev[44], "bg_tanecnik_lavy", new Vector3(-6, 0, 0), typeof(SpriteRenderer), typeof(rotateThis));
+        Part(ev[44], "bg_tanecnik_pravy", new Vector3(6, 0, 0), typeof(SpriteRenderer), typeof(rotateThis));
+        ev[47] = ev[48] = TapEvent("MEGALINIA_EVENT_PONY2_TAP_GAME", typeof(ML_TAP_AWAKE), "tap pony speedup");
+
         // oracle: four fortune cards, one ticket (LISTKY) each; the last of the twelve pictures is money
-        ev[0] = Event("MEGALINIA_EVENT_ORACLE_GAME", typeof(ML_ORACLE_MANAGER));
-        Islands(ev[0], 12, 0);
-        ev[0].GetComponent<ML_ORACLE_MANAGER>().island_rewards[11] = 2500;
+        ev[17] = Event("MEGALINIA_EVENT_ORACLE_GAME", typeof(ML_ORACLE_MANAGER));
+        Islands(ev[17], 12, 0);
+        ev[17].GetComponent<ML_ORACLE_MANAGER>().island_rewards[11] = 2500;
         for (int i = 1; i <= 4; i++)
-            Part(Tap(ev[0], "chest" + i, "oracle_chestky " + i, i - 1, 4, typeof(levitovanie)), "lamp_cost_" + i, Vector3.zero, typeof(TextMesh));
-        Part(ev[0], "life_lamps", new Vector3(-6, 3, 0), typeof(TextMesh));
-        Part(ev[0], "pirate_win_txt", new Vector3(0, 3, 0), typeof(TextMesh));
-        PopText(ev[0]);
-        Cover(Btn(ev[0], "button_end", "oracle game end", 0), true);
+            Part(Tap(ev[17], "chest" + i, "oracle_chestky " + i, i - 1, 4, typeof(levitovanie)), "lamp_cost_" + i, Vector3.zero, typeof(TextMesh));
+        Part(ev[17], "life_lamps", new Vector3(-6, 3, 0), typeof(TextMesh));
+        Part(ev[17], "pirate_win_txt", new Vector3(0, 3, 0), typeof(TextMesh));
+        PopText(ev[17]);
+        Cover(Btn(ev[17], "button_end", "oracle game end", 0), true);
+
+        // the collected megaline symbol's flight to its counter (SLOTS.4): its icon, moving by four
+        // positions, on its background
+        FX_MANAGER fxm = all.GetComponentsInChildren<FX_MANAGER>(true)[0];
+        fxm.fx_b_collectables_GENERICKE_prefab = Prefab("fx_b_collectables_GENERICKE", typeof(FX_CONTINUITY));
+        Steps(fxm.fx_b_collectables_GENERICKE_prefab.GetComponent<FX_CONTINUITY>(), new[] { 90 });
+        FX_CONTINUITY flight = Fx(Part(fxm.fx_b_collectables_GENERICKE_prefab, "icon", Vector3.zero, typeof(SpriteRenderer)), 20, 20, 20, 30);
+        flight.list_of_positions = new[] { Vector3.zero, new Vector3(0, 2, 0), new Vector3(4, 4, 0), new Vector3(8, 6, 0) };
+        flight.list_of_positions_SPEED = new[] { 5f, 5f, 5f, 5f };
+        Part(fxm.fx_b_collectables_GENERICKE_prefab, "bg", Vector3.zero, typeof(SpriteRenderer));
+
+        // the bonus games' buttons above the reels: button_bonus_game2 shows while a bonus world runs
+        // (its countdown then leaves the world), button_bonus_game while a bonus game offer stands
+        // (SLOTS.show_new_bonusgame sets its action); each comes down (state 1) from above the screen
+        foreach (string name in new[] { "button_bonus_game", "button_bonus_game2" })
+        {
+            GameObject b = new GameObject(name);
+            b.transform.position = new Vector3(name.EndsWith("2") ? 6 : -6, 20, 0);
+            b.AddComponent<SpriteRenderer>();
+            b.AddComponent<BoxCollider>();
+            b.AddComponent<Button>().akciaPoKliknuti = name.EndsWith("2") ? "return from bonus game to normal game" : "";
+            goTo2 place = b.AddComponent<goTo2>();
+            place.list_of_pos[0] = b.transform.position;
+            place.list_of_pos[1] = new Vector3(b.transform.position.x, 4, 0);
+            b.AddComponent<bonusgame_countdown>();
+        }
 
         // poseidon: three wheels, each a wheel of fortune
         ev[2] = Event("MEGALINIA_EVENT_POSEIDON_GAME", typeof(ML_POSEIDON_MANAGER));
@@ -145,18 +206,13 @@ public static partial class Host
         slots.TAP_EXP_EVENT = TapEvent("TAP_EXP_EVENT", typeof(ML_TAP_AWAKE_EXP), "tap exp speedup");
     }
 
-    // Start actions for what comes in on the reels by chance (a slot world must be open):
-    // "megaline N": a symbol on the reels turns into the megaline MEGALINE_sprites[N] (as SLOTS.4 turns
-    // them) and SLOTS.4 starts its event; "fragments money" / "fragments exp": the fifth fragment is
-    // found and SLOTS starts the tap event, as SLOTS.4 does after it.
+    // The start's action for what comes in on the reels by chance (a slot world must be open):
+    // "megaline N": the next spin lands the megaline MEGALINE_sprites[N] on a line of the reels, and
+    // SLOTS.4 starts its event as after any spin that brings it (Host.Megaline).
     static bool ReelsChance(string action)
     {
-        SLOTS slots = camera.GetComponent<SLOTS>();
-        if (action.StartsWith("megaline ")) Megaline(int.Parse(action.Substring(9)));
-        else if (action == "fragments money") slots.delayed_money_event_start();
-        else if (action == "fragments exp") slots.delayed_exp_event_start();
-        else return false;
-        Settle();
+        if (!action.StartsWith("megaline ")) return false;
+        Megaline(int.Parse(action.Substring(9)));
         return true;
     }
 
