@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // Issue 9, the bonus games of start/Host.BonusGames2.cs: each opened in a slot world as the game opens
-// it (a megaline on the reels starts its event, five fragments start a tap event), then played by its
-// buttons to the win that it adds to the money.
+// it (a spin brings a megaline, which starts its event; the fifth fragment starts a tap event), then
+// played by its buttons to the win that it adds to the money.
 public class JobsBonusGames2Tests : Scene
 {
     static int Money { get { return PlayerPrefs.GetInt("money"); } }
@@ -16,7 +16,21 @@ public class JobsBonusGames2Tests : Scene
         Host.Load();
         Host.Click("open_world_0");
         Host.Click(chance);
-        return chance.StartsWith("megaline ") ? GameObject.Find(Host.camera.GetComponent<SLOTS>().MEGALINE_EVENTS[int.Parse(chance.Substring(9))].name) : null;
+        return GameObject.Find(Host.camera.GetComponent<SLOTS>().MEGALINE_EVENTS[int.Parse(chance.Substring(9))].name);
+    }
+
+    // From a save at this level holding four fragments of this kind: the world opened, spins (a bounded
+    // number) until the fifth fragment starts the tap event.
+    static GameObject Fragments(string key, int level, int world, string ev)
+    {
+        Host.Load();
+        PlayerPrefs.SetInt(key, 4);
+        PlayerPrefs.SetInt("level", level);
+        PlayerPrefs.Save();
+        Host.Load();
+        Host.Click("open_world_" + world);
+        for (int spin = 0; spin < 150 && GameObject.Find(ev) == null; spin++) Host.Click("start spin");
+        return GameObject.Find(ev);
     }
 
     // What the player sees on the screen and the manager keeps to itself (where the treasure went).
@@ -58,11 +72,16 @@ public class JobsBonusGames2Tests : Scene
     [Fact]
     public void The_oracle_takes_a_ticket_a_card_and_pays_the_money_card()
     {
-        Open("megaline 0");
-        int before = Money;
-        Assert.Equal(1, PlayerPrefs.GetInt("LISTKY"));   // the ticket that the oracle gives
-        Host.Click("oracle_chestky 2");
-        Assert.Equal(0, PlayerPrefs.GetInt("LISTKY"));
+        // the card turned is the money card at least every other time: a few games until it is
+        int before = 0;
+        for (int game = 0; game < 10 && (game == 0 || Number("pirate_win_txt") != 2500); game++)
+        {
+            Open("megaline 17");
+            before = Money;
+            Assert.Equal(1, PlayerPrefs.GetInt("LISTKY"));   // the ticket that the oracle gives
+            Host.Click("oracle_chestky 2");
+            Assert.Equal(0, PlayerPrefs.GetInt("LISTKY"));
+        }
         Assert.Equal(2500, Number("pirate_win_txt"));
         Host.Click("oracle game end");
         Assert.Equal(before + 2500, Money);
@@ -129,10 +148,16 @@ public class JobsBonusGames2Tests : Scene
     [Fact]
     public void A_mask_found_is_collected_by_the_first_win()
     {
-        ML_MASQUARADE_MANAGER game = Open("megaline 14").GetComponent<ML_MASQUARADE_MANAGER>();
-        int before = Money;
-        Host.Click("masquarade 1");
-        PlayerLoop.Run(300);   // the card is drawn and taken away
+        // a wrong mask ends the game: a few games until the first mask is found
+        ML_MASQUARADE_MANAGER game = null;
+        int before = 0;
+        for (int round = 0; round < 10 && (game == null || GameObject.Find("vyhry_txt1") == null); round++)
+        {
+            game = Open("megaline 14").GetComponent<ML_MASQUARADE_MANAGER>();
+            before = Money;
+            Host.Click("masquarade 1");
+            PlayerLoop.Run(300);   // the card is drawn and taken away
+        }
         Assert.Equal(1, game.state);
         int win = Number("vyhry_txt1");
         Host.Click("masquarade collect");
@@ -156,10 +181,16 @@ public class JobsBonusGames2Tests : Scene
     [Fact]
     public void The_paradise_coin_guessed_pays_its_win_and_a_wheel()
     {
-        Open("megaline 42");
-        int before = Money, wheels = PlayerPrefs.GetInt("WHEEL_1_SPINS");
-        Host.Click("paradise coin game odd");
-        PlayerLoop.Run(400);   // the coin flies, lands and settles on a side
+        // the coin flies by physics: a few games until the call is right
+        int before = 0, wheels = 0;
+        for (int game = 0; game < 10 && (game == 0 || GameObject.Find("dicewin_selected").GetComponent<goTo2>().state != 1); game++)
+        {
+            Open("megaline 42");
+            before = Money;
+            wheels = PlayerPrefs.GetInt("WHEEL_1_SPINS");
+            Host.Click("paradise coin game odd");
+            PlayerLoop.Run(400);   // the coin flies, lands and settles on a side
+        }
         GameObject coin = GameObject.Find("coin");
         Assert.Equal(1, GameObject.Find("dicewin_selected").GetComponent<goTo2>().state);
         Assert.Equal(-29.5f, coin.transform.localPosition.y, 2);
@@ -209,23 +240,71 @@ public class JobsBonusGames2Tests : Scene
     [Fact]
     public void The_money_tap_event_pays_100_a_tap()
     {
-        Open("fragments money");
+        Assert.True(Fragments("money fragment", 20, 4, "FX_X_TAP_MONEY_CLAIM") != null);   // world 4: extra_tap_money
         int before = Money;
-        for (int i = 0; i < 3; i++) Host.Click("tap money speedup");
+        for (int i = 0; i < 2; i++) Host.Click("tap money speedup");   // its 10 s are partly gone by now
+        Assert.Equal(2, PlayerPrefs.GetInt("tap_money"));
         PlayerLoop.Run(600);
-        Assert.Equal(before + 100 * (1 + 3), Money);
+        Assert.Equal(before + 100 * (1 + 2), Money);
         Assert.True(GameObject.Find("FX_X_TAP_MONEY_CLAIM") == null);
+        Assert.Equal(0, PlayerPrefs.GetInt("money fragment"));
         Assert.Empty(PlayerLoop.exceptions);
     }
 
     [Fact]
     public void The_experience_tap_event_gives_a_spin_a_tap()
     {
-        Open("fragments exp");
+        Assert.True(Fragments("experience fragment", 80, 16, "FX_X_TAP_EXP_CLAIM") != null);   // world 16: extra_tap_experience
         int before = PlayerPrefs.GetInt("spin_counter");
         for (int i = 0; i < 3; i++) Host.Click("tap exp speedup");
         PlayerLoop.Run(900);
         Assert.Equal(before + 1 + 3, PlayerPrefs.GetInt("spin_counter"));
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    // The tap games of the megalines: each tap counts in the event, which pays when its time is up.
+    [Theory]
+    [InlineData(1, "tap spartan speedup", "tap_money", "3 TAP = 600x")]   // two a tap (ten off a tap on the shield), shown halved
+    [InlineData(13, "tap queen speedup", "tap_money", "3 TAP = 225x")]
+    [InlineData(47, "tap pony speedup", "tap_money", "3 TAP = 225x")]
+    [InlineData(44, "tap disco speedup", "tap_exp", "3 TAP = 3x")]
+    public void A_megaline_tap_game_counts_its_taps_and_pays_them(int m, string tap, string counter, string shown)
+    {
+        GameObject ev = Open("megaline " + m);
+        int money = Money, spins = PlayerPrefs.GetInt("spin_counter");
+        for (int i = 0; i < 3; i++) Host.Click(tap);
+        Assert.Equal(shown, ev.transform.Find("txt_info").GetComponent<TextMesh>().text);
+        int taps = PlayerPrefs.GetInt(counter);
+        PlayerLoop.Run(1000);   // the time runs out, the event pays and fades away
+        Assert.True(ev == null);
+        if (counter == "tap_money") Assert.Equal(money + 100 * (1 + taps), Money);
+        else Assert.Equal(spins + 1 + taps, PlayerPrefs.GetInt("spin_counter"));
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    // Zeus: "risk it" lets him decide on the lowest lightning (zeus_result, 2 s later): double the win
+    // (at least ten bets) or take it all; "collect" pays what he left and closes the event.
+    [Fact]
+    public void Zeus_doubles_the_win_on_risk_and_collect_pays_it()
+    {
+        GameObject ev = null;
+        int before = 0;
+        for (int game = 0; game < 10 && PlayerPrefs.GetInt("ZEUS_MONEY") == 0; game++)
+        {
+            ev = Open("megaline 0");
+            before = Money;
+            for (int tap = 0; tap < 20 && ev != null && PlayerPrefs.GetInt("ZEUS_MONEY") == 0; tap++)
+            {
+                Host.Click("megalinia zeus risk it");
+                PlayerLoop.Run(200);
+            }
+        }
+        Assert.Equal(SLOTS.get_bet_value_by_number(PlayerPrefs.GetInt("bet")) * 10, PlayerPrefs.GetInt("ZEUS_MONEY"));
+        Assert.True(GameObject.Find("blesk0").GetComponent<levitovanie>().enabled);   // the lightning he lit
+        Host.Click("megalinia zeus collect");
+        PlayerLoop.Run(200);
+        Assert.Equal(before + PlayerPrefs.GetInt("ZEUS_MONEY"), Money);
+        Assert.True(ev == null);
         Assert.Empty(PlayerLoop.exceptions);
     }
 }

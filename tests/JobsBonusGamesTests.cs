@@ -6,21 +6,23 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// The bonus games (issue 9, first part): each opened in a world by its megaline as SLOTS opens it,
-// played by its buttons, paying by its own rules.
+// The bonus games (issue 9, first part): each opened in a world by its megaline as SLOTS opens it
+// (the start's "megaline m": the next spin brings it), played by its buttons, paying by its own rules.
 public class JobsBonusGamesTests : Scene
 {
     static int Money { get { return PlayerPrefs.GetInt("money"); } }
     static int Bet { get { return int.Parse(GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text); } }
     static int Ladder(int i) { return int.Parse(GameObject.Find("vyhry_txt" + i).GetComponent<TextMesh>().text); }
 
-    // A world is open and the megaline m has come in: its event is up.
+    static int before;   // the money once the spin that brought the megaline has paid
+
+    // A world is open and a spin has brought the megaline m: its event is up.
     static T Open<T>(int m) where T : MonoBehaviour
     {
         Host.Load();
         Host.Click("open_world_0");
-        Host.Megaline(m);
-        Host.Settle();
+        Host.Click("megaline " + m);
+        before = Money;
         return UnityEngine.Object.FindObjectOfType<T>();
     }
 
@@ -50,7 +52,7 @@ public class JobsBonusGamesTests : Scene
         Assert.Equal("WIN " + Bet / 2, GameObject.Find("win_txt").GetComponent<TextMesh>().text);
         for (int round = 1; round <= 4; round++) Round(game, "start egyptgods game");
         PlayerLoop.Run(240);
-        Assert.Equal(4000 + 4 * Bet + 2500, Money);
+        Assert.Equal(before + 4 * Bet + 2500, Money);
         Assert.True(UnityEngine.Object.FindObjectOfType<ML_EGYPTGODS_MANAGER>() == null);   // the event has closed
         Assert.Empty(PlayerLoop.exceptions);
     }
@@ -61,7 +63,7 @@ public class JobsBonusGamesTests : Scene
         var game = Open<ML_BARGIRL_MANAGER>(41);
         for (int round = 1; round <= 5; round++) Round(game, "start bargirl game");
         PlayerLoop.Run(240);
-        Assert.Equal(4000 + Bet + 5 * (Bet / 4) + 1000 * (1 + 2 + 3 + 4 + 5), Money);
+        Assert.Equal(before + Bet + 5 * (Bet / 4) + 1000 * (1 + 2 + 3 + 4 + 5), Money);
         Assert.Empty(PlayerLoop.exceptions);
     }
 
@@ -73,7 +75,7 @@ public class JobsBonusGamesTests : Scene
         Host.Click("comet end collect");
         int shown = int.Parse(GameObject.Find("comet_text").GetComponent<TextMesh>().text.Replace("$", "").Replace(".", "").Trim());
         Assert.True(shown > 1000);
-        Assert.Equal(4000 + shown, Money);
+        Assert.Equal(before + shown, Money);
         Assert.Empty(PlayerLoop.exceptions);
     }
 
@@ -83,18 +85,18 @@ public class JobsBonusGamesTests : Scene
         var err = Console.Error;
         var log = new StringWriter();
         Console.SetError(log);
-        int before;
+        int runs = 0;
         try
         {
-            // an anticomet comes by chance: a run that outlasts them all is collected at its end, so wait again
+            // an anticomet comes by chance: a run that outlasts them all is collected at its end, so play again (a few runs)
             do
             {
                 Open<ML_COMETRUN_MANAGER>(3);
-                before = Money;
                 PlayerLoop.Run(60 * 25);
-            } while (Money != before);
+            } while (Money != before && ++runs < 5);
         }
         finally { Console.SetError(err); }
+        Assert.Equal(before, Money);
         Assert.True(UnityEngine.Object.FindObjectOfType<ML_COMETRUN_MANAGER>() == null);
         Assert.DoesNotContain("couldn't be called", log.ToString());   // its last step, delayed_end2, is there
         Assert.Empty(PlayerLoop.exceptions);
@@ -107,7 +109,7 @@ public class JobsBonusGamesTests : Scene
         for (int i = 0; i < 5; i++) Guess(game, "cosmos game day", "cosmos game night");
         int top = Ladder(5);
         Host.Click("cosmos game end");
-        Assert.Equal(4000 + top, Money);
+        Assert.Equal(before + top, Money);
         Assert.Empty(PlayerLoop.exceptions);
     }
 
@@ -119,7 +121,7 @@ public class JobsBonusGamesTests : Scene
         Guess(game, "pharaohs game day", "pharaohs game night");
         int second = Ladder(2);
         Host.Click("pharaohs game end");
-        Assert.Equal(4000 + second, Money);
+        Assert.Equal(before + second, Money);
         Assert.Empty(PlayerLoop.exceptions);
     }
 
@@ -130,7 +132,7 @@ public class JobsBonusGamesTests : Scene
         Guess(game, "firewoman fire", "firewoman ice");
         Guess(game, "firewoman fire", "firewoman ice", false);
         Host.Click("firewoman game end");
-        Assert.Equal(4000, Money);
+        Assert.Equal(before, Money);
         Assert.True(UnityEngine.Object.FindObjectOfType<ML_FIREWOMEN_MANAGER>() == null);
         Assert.Empty(PlayerLoop.exceptions);
     }
@@ -142,24 +144,26 @@ public class JobsBonusGamesTests : Scene
         for (int i = 0; i < 3; i++) Guess(game, "dragon game attack", "dragon game defend");
         int third = Ladder(3);
         Host.Click("dragon game collect");
-        Assert.Equal(4000 + third, Money);
+        Assert.Equal(before + third, Money);
         Assert.Empty(PlayerLoop.exceptions);
     }
 
     [Fact]
     public void Dragons_coin_called_right_then_collected_pays_the_first_win()
     {
-        // the coin flies by physics: a player who calls it wrong loses all, so plays again until the first call is right
-        while (true)
+        // the coin flies by physics: a player who calls it wrong loses all, so plays again (a few games) until the first call is right
+        bool right = false;
+        for (int game = 0; game < 8 && !right; game++)
         {
             Open<ML_DRAGONS_MANAGER>(21);
             Host.Click("dragon coin game odd");
-            if (GameObject.Find("dicewin_selected").GetComponent<goTo2>().state == 1) break;
-            Assert.Equal(4000, Money);
+            right = GameObject.Find("dicewin_selected").GetComponent<goTo2>().state == 1;
+            if (!right) Assert.Equal(before, Money);
         }
+        Assert.True(right);
         int first = Ladder(1);
         Host.Click("dragon coin game end");
-        Assert.Equal(4000 + first, Money);
+        Assert.Equal(before + first, Money);
         Assert.Empty(PlayerLoop.exceptions);
     }
 
@@ -171,7 +175,7 @@ public class JobsBonusGamesTests : Scene
         for (int i = 1; i <= 3; i++) Host.Click("djin_chestky " + i);
         int found = int.Parse(GameObject.Find("pirate_win_txt").GetComponent<TextMesh>().text);
         Host.Click("djin game end");
-        Assert.Equal(4000 + found, Money);
+        Assert.Equal(before + found, Money);
         Assert.Empty(PlayerLoop.exceptions);
     }
 
@@ -185,8 +189,52 @@ public class JobsBonusGamesTests : Scene
         int win = hits == 0 ? 0 : Ladder(hits);
         Host.Click("circusgun collect end");
         PlayerLoop.Run(60 * 20);   // past the game's own time
-        Assert.Equal(4000 + win, Money);
+        Assert.Equal(before + win, Money);
         Assert.True(UnityEngine.Object.FindObjectOfType<ML_CIRCUSGUN_MANAGER>() == null);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+    // A world's spins bring megalines by themselves: world 0 (underwater) at max bet, spins (a bounded
+    // number, the chance seeded) until one brings a megaline of its theme, whose event SLOTS starts.
+    [Fact]
+    public void Spins_in_a_world_bring_a_megaline_of_its_theme_that_starts_its_event()
+    {
+        UnityEngine.Random.InitState(7);
+        Host.Load();
+        Host.Click("open_world_0");
+        Host.Click("max bet");
+        GameObject[] events = Host.camera.GetComponent<SLOTS>().MEGALINE_EVENTS;
+        GameObject ev = null;
+        for (int spin = 0; spin < 100 && ev == null; spin++)
+        {
+            Host.Click("start spin");
+            ev = new[] { 8, 10 }.Select(m => GameObject.Find(events[m].name)).FirstOrDefault(e => e != null);
+        }
+        Assert.True(ev != null);
+        Assert.InRange(SLOTS.id_type, 10030, 10032);   // the underwater megalines (SLOTS.10)
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
+    // A bonus game of the resort ("RA bonusgame 1") plays its world for 120 s under button_bonus_game2,
+    // whose countdown then takes the player back.
+    [Fact]
+    public void A_resort_bonus_game_ends_when_its_countdown_runs_out()
+    {
+        Host.Load();
+        Host.Click("daily bonus 1");
+        Host.Click("close bonus");
+        PlayerPrefs.SetInt("RESORT_items_15_TYPE", 212);   // the save's building 15 is the action item BONUS GAME 1
+        PlayerPrefs.Save();
+        Host.Load();
+        Host.Click("NEW_MENU_resort");
+        Host.Click("building_15");
+        Host.Click("resort use action");
+        goTo2 shown = GameObject.Find("button_bonus_game2").GetComponent<goTo2>();
+        Assert.Equal(1, shown.state);
+        Assert.StartsWith("ACTION_LEVEL", Button.CURRENT_PREPARED_WORLD_LEVEL_SETUP);
+        PlayerLoop.Run(60 * 110);
+        Assert.Equal(1, shown.state);
+        PlayerLoop.Run(60 * 15);
+        Assert.Equal(0, shown.state);
         Assert.Empty(PlayerLoop.exceptions);
     }
 }
