@@ -20,7 +20,7 @@ public static partial class Host
 
     // The luck of the next spin: once its outcome is drawn (SLOTS.sem_special made anew), megaline m's
     // symbols are on the middle row, as SLOTS.PRIDAJ_MEGALINIU_PODLA_HASHU_A_PORADIA_LEVELU puts them
-    // (13 and 24, one symbol, as it puts those).
+    // (13 and 24 one symbol, as it puts those).
     public class ReelLuck : MonoBehaviour
     {
         public int m = -1;
@@ -29,11 +29,11 @@ public static partial class Host
         void LateUpdate()
         {
             if (m < 0 || SLOTS.sem_special == null || ReferenceEquals(SLOTS.sem_special, drawn)) return;
-            int reels = m == 13 || m == 24 ? 1 : SPIN_STRATEGY_REELS.current_reels_used;
-            for (int linia = 0; linia < reels; linia++)
+            bool one = m == 13 || m == 24;   // one wide symbol: its neighbour reel kept clear
+            for (int linia = 0; linia < (one ? 2 : SPIN_STRATEGY_REELS.current_reels_used); linia++)
             {
                 SLOTS.sem_special[1][linia] = 41;
-                SLOTS.sem_special[2][linia] = MEGALINE_IDS[m];
+                SLOTS.sem_special[2][linia] = one && linia == 1 ? 41 : MEGALINE_IDS[m];
                 SLOTS.sem_special[3][linia] = 41;
             }
             m = -1;
