@@ -67,7 +67,7 @@ public class JobsSpaceTests : Scene
     {
         Host.Load();
         Host.Click("open_world_0");
-        UnityEngine.Random.InitState(14);
+        UnityEngine.Random.InitState(140);   // a chance that brings stars in a few spins of world 0 (its theme, underwater, draws chances too)
         int before = 0;
         for (int s = 0; s < 10 && SLOTS.exp_stars_in_last_spin == 0; s++)
         {
