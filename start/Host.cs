@@ -227,7 +227,9 @@ public static partial class Host
             + ", level " + PlayerPrefs.GetInt("level") + ", experience " + GameObject.Find("txt_experience").GetComponent<TextMesh>().text
             + " (spins " + PlayerPrefs.GetInt("spin_counter") + ")"
             + ", jackpot " + PlayerPrefs.GetInt("jackpot")
-            + ", world " + PlayerPrefs.GetInt("world");
+            + ", world " + PlayerPrefs.GetInt("world")
+            + string.Concat(camera.GetComponent<SLOTS>().MEGALINE_EVENTS.Where(e => e != null && GameObject.Find(e.name) != null)
+                .Select(e => e.name).Distinct().Select(e => ", bonus game " + e));   // a megaline's event on screen
     }
 
     // The PlayerPrefs keys whose value differs between two snapshots.
