@@ -11,7 +11,7 @@ public static partial class Host
     {
         // The offer that shows without internet, with its timer: reconnecting pays a spin once per
         // countdown, which the code gives in seconds (countdown_next(20 * 60)).
-        ShopAdsReal(all, "ACTION_NO_INTERNET", typeof(scale_by_state), typeof(DateTime_CHECKER)).GetComponent<DateTime_CHECKER>().odpocet_sekund = 1;
+        Real(all, "ACTION_NO_INTERNET", typeof(scale_by_state), typeof(DateTime_CHECKER)).GetComponent<DateTime_CHECKER>().odpocet_sekund = 1;
 
         // The offers (scale_by_state: shown at 1, shrunk away at 0), each with its timer and its YES and
         // NOT NOW buttons, so that an offer's button is tapped only while the code shows its window.
@@ -32,7 +32,7 @@ public static partial class Host
             Child(window, "YES", new Vector3(-1, -2, 0), "INSTALL MY OTHER SLOTS" + two + " YES");
             Child(window, "NOT NOW", new Vector3(1, -2, 0), "INSTALL MY OTHER SLOTS NOT NOW");
         }
-        ShopAdsReal(all, "BANNER INSTALL OTHER SLOTS", typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button)).GetComponent<Button>().akciaPoKliknuti = "BANNER INSTALL OTHER SLOTS";
+        Real(all, "BANNER INSTALL OTHER SLOTS", typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button)).GetComponent<Button>().akciaPoKliknuti = "BANNER INSTALL OTHER SLOTS";
         // Their store addresses (the scene's own list is unknown): the game's kind of address, as
         // SLOTS gives RATE_GAME_URL, for 16 slots named by the game's identifier and a number.
         for (int i = 0; i < slots.CROSS_16_PROMO_LINKY.Length; i++)
@@ -42,20 +42,8 @@ public static partial class Host
     // An offer's window, shrunk away until the code shows it.
     static GameObject Offer(GameObject all, string name, params Type[] more)
     {
-        GameObject window = ShopAdsReal(all, name, new[] { typeof(scale_by_state) }.Concat(more).ToArray());
+        GameObject window = Real(all, name, new[] { typeof(scale_by_state) }.Concat(more).ToArray());
         window.GetComponent<scale_by_state>().list_of_scales[1] = Vector3.one;
         return window;
-    }
-
-    // A real scene object under ALL's holder, away from the camera's middle (Click brings a button into view).
-    static GameObject ShopAdsReal(GameObject all, string name, params Type[] components)
-    {
-        GameObject go = new GameObject(name);
-        go.SetActive(false);
-        foreach (Type t in components) go.AddComponent(t);
-        go.transform.SetParent(all.transform);
-        go.transform.position = new Vector3(-2000, 0, 0);
-        go.SetActive(true);
-        return go;
     }
 }

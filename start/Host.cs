@@ -17,7 +17,6 @@ public static partial class Host
         PlayerLoop.Reset();
         Application.loadScene = () => Load();   // Application.LoadLevel(0) loads this scene again
         prefabs.Clear();
-        madeUp.Clear();
         camera = new GameObject("Main Camera");
         camera.SetActive(false);
         camera.tag = "MainCamera";
@@ -117,7 +116,6 @@ public static partial class Host
     // A blank sprite, as the scene's art would be.
     static Sprite Blank(string name) { return new Sprite { name = name }; }
 
-    static readonly List<GameObject> madeUp = new List<GameObject>();   // made-up buttons whose Invokes still run
     static readonly List<GameObject> prefabs = new List<GameObject>();   // the scene's prefabs and their parts
 
     // A prefab carrying the components that the code expects on its clones.
@@ -150,16 +148,12 @@ public static partial class Host
     // (a minigame's, a bonus game's, a help's) while no live copy is on screen; a numbered action
     // whose fellow (the same words, another number) a scene button carries, as the code writes which
     // one it carries (the daily bonus window). Any other action belongs to the scene's main screen,
-    // which the start doesn't build: a button is made up for it, and stays until its Invokes have run.
+    // which the start doesn't build: a button is made up for it. The tap lasts until the Invokes it
+    // started (3 s at most) have run, so what they give shows in this action's report.
     public static void Click(string action)
     {
         if (Keys(action) || ReelsChance(action)) return;
-        Button[] all = UnityEngine.Object.FindObjectsOfType<Button>().Where(b => !madeUp.Contains(b.gameObject)).ToArray();
-        foreach (GameObject m in madeUp.Where(m => m == null || !m.GetComponent<Button>().IsInvoking()).ToList())
-        {
-            UnityEngine.Object.Destroy(m);
-            madeUp.Remove(m);
-        }
+        Button[] all = UnityEngine.Object.FindObjectsOfType<Button>();
         Button[] carriers = all.Where(b => b.akciaPoKliknuti == action).ToArray();
         if (carriers.Length == 0) carriers = all.Where(b => b.name == action).ToArray();
         Button scene = carriers.FirstOrDefault(OnScreen);
@@ -191,12 +185,8 @@ public static partial class Host
         PlayerLoop.Frame();
         foreach (goTo2 g in moving) if (g != null) g.enabled = true;
         Settle();
-        for (int f = 0; f < 600 && go != null && go.GetComponent<Button>().IsInvoking(); f++) PlayerLoop.Frame();   // its Invokes (3 s at most)
-        if (scene == null)
-        {
-            go.transform.position = new Vector3(-2000, 0, 0);   // out of the way until its Invokes have run
-            madeUp.Add(go);
-        }
+        for (int f = 0; f < 600 && go != null && go.GetComponent<Button>().IsInvoking(); f++) PlayerLoop.Frame();   // its Invokes
+        if (scene == null) UnityEngine.Object.Destroy(go);
         else if (go != null) go.transform.position = was;
         PlayerLoop.Frame();
     }
