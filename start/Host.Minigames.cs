@@ -132,7 +132,7 @@ public static partial class Host
         }
 
         // the wheels menu: a button for each wheel, named by its number (the button reads WHEEL_<n>_SPINS by its name)
-        Transform wheels = GameObject.Find("SCREEN_WHEELS").transform;
+        Transform wheels = all.transform.Find("SCREEN_WHEELS");   // the window (start/Host.Worlds.cs)
         for (int i = 1; i <= 5; i++)
             MgNew("wheel_" + i, wheels, typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button)).GetComponent<Button>().akciaPoKliknuti = "OPEN_WHEEL_" + i;
     }

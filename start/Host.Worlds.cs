@@ -19,7 +19,7 @@ public static partial class Host
 
         // The scene opens at the title screen: the menu's screens are hidden (goTo2 state 1, shown at 0),
         // and so is the menu's tab bar (its subwindow, shown at 1), which the code finds both by name and under NEW_MENU.
-        foreach (string screen in new[] { "SCREEN_CAMPAIGN", "SCREEN_ACTIONS", "SCREEN_WORLDS", "SCREEN_WHEELS", "SCREEN_CHESTS", "SCREEN_RESORT" })
+        foreach (string screen in new[] { "SCREEN_CAMPAIGN", "SCREEN_ACTIONS", "SCREEN_WORLDS", "SCREEN_CHESTS", "SCREEN_RESORT" })
             GameObject.Find(screen).GetComponent<goTo2>().state = 1;
         Real(Real(all, "NEW_MENU"), "subwindow", typeof(goTo2));
 
@@ -41,6 +41,11 @@ public static partial class Host
                 "mapka_bg=" + (10 * i) + ";sada_symbolov=" + (10 * i) + ";" + mody[i - 1]);
             mode.transform.Find("req").Find("txt").GetComponent<TextMesh>().text = "" + new[] { 1, 5, 10, 15, 20, 25 }[i - 1];
         }
+
+        // The wheels screen (shown at goTo2 state 0, as the other menu screens), which holds the wheel buttons (start/Host.Minigames.cs).
+        GameObject wheels = Real(all, "SCREEN_WHEELS", typeof(goTo2));
+        wheels.GetComponent<goTo2>().state = 1;
+        Shown(wheels, 0);
 
         // The collectables' award window and its button; hidden until five collectables are gathered.
         GameObject award = Real(all, "AWARD_COLLECTABLES", typeof(scale_by_state));
@@ -74,12 +79,19 @@ public static partial class Host
         slots.napoveda_resort3 = Help("napoveda_resort3", "close napoveda resort3");
 
 
-        // The options window with its four switches, each showing "on" by its setting.
+        // The options window (shown at scale_by_state 1) with its four switches, each showing "on" by its
+        // setting, and its buttons, named as Button.2.cs switches them with the options (the service code's
+        // and the notifications' names, which the code never gives, and the layout are the start's choice).
         GameObject options = Real(all, "options_screen", typeof(scale_by_state));
         options.GetComponent<scale_by_state>().list_of_scales[1] = Vector3.one;
-        string[] switches = { "music", "sounds", "vibration", "notifications" };
+        string[][] switches = { new[] { "button_music_mute", "music" }, new[] { "button_sounds_mute", "sounds" },
+            new[] { "button_music_vibration", "vibration" }, new[] { "notifications", "notifications" } };
         for (int i = 0; i < switches.Length; i++)
-            Real(Child(options, switches[i], new Vector3(0, -1.5f * i, 0), switches[i]).gameObject, "on", typeof(SpriteRenderer));
+            Real(Child(options, switches[i][0], new Vector3(0, -1.5f * i, 0), switches[i][1]).gameObject, "on", typeof(SpriteRenderer));
+        string[][] buttons = { new[] { "button_close_options", "close options" }, new[] { "button_rate_game_btn", "options rate game" },
+            new[] { "button_shop_store", "options shop" }, new[] { "button_credits", "options credits open" },
+            new[] { "button_facebook", "options facebook" }, new[] { "service_code", "options service code open" } };
+        for (int i = 0; i < buttons.Length; i++) Child(options, buttons[i][0], new Vector3(3, -1.5f * i, 0), buttons[i][1]);
         // The game's page, opened by "options facebook" (the scene's own address is unknown): the
         // game's kind of address, named by its identifier, as SLOTS gives RATE_GAME_URL.
         slots.FACEBOOK_URL = "https://www.facebook.com/" + Application.identifier;
@@ -99,6 +111,12 @@ public static partial class Host
         for (int i = 1; i <= 5; i++) Child(rate, "star" + i, new Vector3(1.5f * i, 0, 0), "rate game star " + i);
         Child(rate, "bg_over4", new Vector3(0, -2, 0), "open google play for rate game");
         Child(rate, "not_now", new Vector3(0, -4, 0), "not rate game now");
+
+        // The exit window that the second back at the title shows (scale_by_state 1), with its yes and no (named by the start).
+        GameObject exit = Real(all, "exit_okno", typeof(scale_by_state));
+        exit.GetComponent<scale_by_state>().list_of_scales[1] = Vector3.one;
+        Child(exit, "yes", new Vector3(-2, 0, 0), "exit confirm yes");
+        Child(exit, "no", new Vector3(2, 0, 0), "exit confirm no");
 
         // The goodbye window after "exit confirm yes", whose countdown ends the game.
         GameObject end = Real(all, "ACTION_END_RETURN", typeof(scale_by_state), typeof(GAME_ENDING_LAST_SECS));

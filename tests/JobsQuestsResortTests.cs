@@ -204,6 +204,9 @@ public class JobsQuestsResortTests : Scene
         foreach (string tap in new[] { "daily bonus 2", "ACTION XP BOOST YES", "levelup", "comet end collect", "SECOND DAY RETURN" }) Host.Click(tap);
         Assert.Empty(Host.Changes(before, PlayerPrefs.Snapshot()).Where(k => !k.StartsWith("secs_spend_in_game")));
         Assert.Equal(new[] { 1, 0, 0 }, new[] { 1, 2, 3 }.Select(d => PlayerPrefs.GetInt("daily bonus " + d)));
+        // Issue 22: the title screen's closed wheels menu, options window and exit question.
+        foreach (string tap in new[] { "OPEN_WHEEL_5", "options facebook", "options credits open", "options rate game", "options service code open", "exit confirm yes" }) Host.Click(tap);
+        Assert.Empty(Host.Changes(before, PlayerPrefs.Snapshot()).Where(k => !k.StartsWith("secs_spend_in_game")));
 
         Host.Click("open quests");
         Host.Click("abadon quest0");

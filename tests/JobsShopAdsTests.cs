@@ -45,6 +45,7 @@ public class JobsShopAdsTests : Scene
     public void A_paid_purchase_credits_the_product_and_closes_the_shop()
     {
         Host.Load();
+        Host.Click("open options");
         Host.Click("options shop");
         UnityPurchasing.nextPurchasePaid = true;
         Host.Click("purchace 3");   // the product "purchace2"

@@ -176,10 +176,10 @@ public class JobsWorldsTests : Scene
         Assert.True(AndroidVibration.VibrationManager.vibrations.Count > vibrations);   // a tap vibrates
         Assert.Equal(0, PlayerPrefs.GetInt("music"));
         Assert.False(Of<AudioSource>("Soundtrack").isPlaying);
-        Assert.False(Of<SpriteRenderer>("options_screen/music/on").enabled);
+        Assert.False(Of<SpriteRenderer>("options_screen/button_music_mute/on").enabled);
         Host.Click("vibration");
         Assert.Equal(1, PlayerPrefs.GetInt("vibration"));
-        Assert.False(Of<SpriteRenderer>("options_screen/vibration/on").enabled);
+        Assert.False(Of<SpriteRenderer>("options_screen/button_music_vibration/on").enabled);
         vibrations = AndroidVibration.VibrationManager.vibrations.Count;
         Host.Click("sounds");
         Assert.Equal(vibrations, AndroidVibration.VibrationManager.vibrations.Count);   // taps no longer vibrate
@@ -244,6 +244,7 @@ public class JobsWorldsTests : Scene
         Host.Click("options service code enter");
         Assert.Equal(3, PlayerPrefs.GetInt("OWNED_CHEST_1") + PlayerPrefs.GetInt("OWNED_CHEST_2") + PlayerPrefs.GetInt("OWNED_CHEST_3"));
         Assert.Equal(0, Of<ALL_scale_by_state>("enter_cheat_code").state);
+        Host.Click("open options");
         Host.Click("options service code open");
         Host.Click("type GU7C_877_PWS_77L");
         Host.Click("options service code enter");   // used: nothing more, the window stays
@@ -292,6 +293,7 @@ public class JobsWorldsTests : Scene
         Assert.Equal(1, Of<scale_by_state>("exit_okno").state);
         Host.Click("exit confirm no");
         Assert.Equal(0, Of<scale_by_state>("exit_okno").state);
+        Host.Click("return to menu");   // asked again
         Host.Click("exit confirm yes");
         Assert.Contains("EXIT PRESSED", PlayerPrefs.GetString("PLAY_SEQUENCE"));
         Assert.False(PlayerLoop.quit);
