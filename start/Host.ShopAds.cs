@@ -2,16 +2,19 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-// The shop's and the ads' part of the scene (issue 11). The shop windows and the sale popups stay the
-// stand-in's placeholders: the code only writes and reads their states. The offers are real windows,
-// so that their buttons are tapped only while the code shows them.
+// The shop's and the ads' part of the scene (issue 11). The offers, the sale popups and the shop windows
+// are real windows, so that their buttons are tapped only while the code shows them. Where a button
+// sits in its window is the start's choice (a row under the window's middle).
 public static partial class Host
 {
     static partial void SceneShopAds(SLOTS slots, GameObject all)
     {
         // The offer that shows without internet, with its timer: reconnecting pays a spin once per
         // countdown, which the code gives in seconds (countdown_next(20 * 60)).
-        Real(all, "ACTION_NO_INTERNET", typeof(scale_by_state), typeof(DateTime_CHECKER)).GetComponent<DateTime_CHECKER>().odpocet_sekund = 1;
+        GameObject offline = Offer(all, "ACTION_NO_INTERNET", typeof(DateTime_CHECKER));
+        offline.GetComponent<DateTime_CHECKER>().odpocet_sekund = 1;
+        Child(offline, "refresh", new Vector3(-1, -2, 0), "action no internet refresh");
+        Child(offline, "NOT NOW", new Vector3(1, -2, 0), "action no internet not now");
 
         // The offers (scale_by_state: shown at 1, shrunk away at 0), each with its timer and its YES and
         // NOT NOW buttons, so that an offer's button is tapped only while the code shows its window.
@@ -23,6 +26,21 @@ public static partial class Host
             Child(window, "NOT NOW", new Vector3(1, -2, 0), "ACTION " + offer + " NOT NOW");
         }
         Child(Offer(all, "ACTION_SECOND_DAY_RETURN"), "YES", new Vector3(0, -2, 0), "SECOND DAY RETURN");
+
+        // The sale popups (the code shows them at scale_by_state 1, each with its timer) with their YES and
+        // NOT NOW, and the sale's banner that slides in (goTo2 state 1).
+        foreach (string sale in new[] { "200", "300", "400", "1000" })
+        {
+            GameObject popup = Offer(all, "SALE_" + sale, typeof(DateTime_CHECKER));
+            Child(popup, "YES", new Vector3(-1, -2, 0), "SALE " + sale + " YES");
+            Child(popup, "NOT NOW", new Vector3(1, -2, 0), "SALE " + sale + " NOT NOW");
+        }
+        Shown(Real(all, "limited_new_purchase_sale", typeof(goTo2)), 1);
+
+        // The shop windows (shown at scale_by_state 1) and their purchase buttons.
+        GameObject shop = Offer(all, "purchase_screen"), shop2 = Offer(all, "purchase_screen2");
+        foreach (int i in new[] { 0, 2, 3, 4, 5, 6, 7 }) Child(shop, "purchace_" + i, new Vector3(i - 4, -2, 0), "purchace " + i);
+        for (int i = 1; i <= 6; i++) Child(shop2, "purchace2_" + i, new Vector3(i - 4, -2, 0), "purchace2 " + i);
 
         // The offers of the maker's other slots: their buttons stay in the scene while the game waits
         // (Invoke on the button) for the player to come back from the store. The banner is on the main screen.

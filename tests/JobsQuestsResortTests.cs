@@ -204,6 +204,10 @@ public class JobsQuestsResortTests : Scene
         foreach (string tap in new[] { "daily bonus 2", "ACTION XP BOOST YES", "levelup", "comet end collect", "SECOND DAY RETURN" }) Host.Click(tap);
         Assert.Empty(Host.Changes(before, PlayerPrefs.Snapshot()).Where(k => !k.StartsWith("secs_spend_in_game")));
         Assert.Equal(new[] { 1, 0, 0 }, new[] { 1, 2, 3 }.Select(d => PlayerPrefs.GetInt("daily bonus " + d)));
+        // A sale's YES with no sale up, a purchase with the shop closed, the reconnect with its window never shown.
+        before = PlayerPrefs.Snapshot();
+        foreach (string tap in new[] { "SALE 1000 YES", "purchace 2", "action no internet refresh" }) Host.Click(tap);
+        Assert.Empty(Host.Changes(before, PlayerPrefs.Snapshot()).Where(k => !k.StartsWith("secs_spend_in_game")));
 
         Host.Click("open quests");
         Host.Click("abadon quest0");

@@ -52,6 +52,7 @@ public class JobsShopAdsTests : Scene
         Assert.Equal(1, PlayerPrefs.GetInt("OWNED_CHEST_3"));   // a legendary chest
         Assert.Equal(1, PlayerPrefs.GetInt("player has previously purchased"));
         Assert.Equal(0, State("purchase_screen"));
+        Host.Click("open purchace");
         Host.Click("purchace 3");   // the next one is unpaid again
         Assert.Equal(4000 + 625000, Money());
         Assert.Empty(PlayerLoop.exceptions);
@@ -90,6 +91,7 @@ public class JobsShopAdsTests : Scene
         Host.Load();
         Host.Click("open_world_0");
         Host.Click("start spin");
+        Host.Click("open purchace");   // the shop's button
         for (int i = 0; i < 8; i++) Host.Click("purchace 0");
         Assert.Equal(8, PlayerPrefs.GetInt("reset_secret"));
         Assert.Equal(1, PlayerPrefs.GetInt("spin_counter"));
@@ -194,6 +196,9 @@ public class JobsShopAdsTests : Scene
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             Host.Click("action no internet refresh");
             Assert.Equal(0, State("ACTION_NO_INTERNET"));
+            Application.internetReachability = NetworkReachability.NotReachable;
+            Host.Click("open boost");
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             Host.Click("action no internet refresh");   // once per countdown
             Assert.Equal(spins + 1, Enumerable.Range(1, 5).Sum(i => PlayerPrefs.GetInt("WHEEL_" + i + "_SPINS")));
         }
