@@ -59,6 +59,7 @@ public partial class Button : MonoBehaviour
                     {
                         GameObject.Find("SALE_200").GetComponent<scale_by_state>().state = 1;
                         GameObject.Find("SALE_200").GetComponent<scale_by_state>().hide_faster_and_faster = false;
+                        PlayerPrefs.SetInt("LAST_OPENED_SALE2", 200);
 
                         GameObject.Find("FX_sale_200").GetComponent<ParticleSystem>().enableEmission = true;
                     }
@@ -66,6 +67,7 @@ public partial class Button : MonoBehaviour
                     {
                         GameObject.Find("SALE_300").GetComponent<scale_by_state>().state = 1;
                         GameObject.Find("SALE_300").GetComponent<scale_by_state>().hide_faster_and_faster = false;
+                        PlayerPrefs.SetInt("LAST_OPENED_SALE2", 300);
                         GameObject.Find("FX_sale_300").GetComponent<ParticleSystem>().enableEmission = true;
                     }
                     else

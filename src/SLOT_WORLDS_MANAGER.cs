@@ -23,6 +23,10 @@ public class SLOT_WORLDS_MANAGER : MonoBehaviour
 
     const int LEVELOV_NA_SVET = 5;
 
+    // reklamne miesta v lobby, kazde s odpoctom LOBBY_SVETY_ACTION_REWARD_1..3
+    static string[] LOBBY_REKLAMY = { "open_world_ACTION_LOBBY_500", "open_world_ACTION_LOBBY_750", "open_world_ACTION_LOBBY_1000" };
+    int kontrola_reklam = 0;
+
     public static string[] ML_ACTION_LEVELS = {
         "ACTION_LEVEL;aktivne_bonusy=,BIG_MODE_greece;vypnute_bonusy=,",
         "ACTION_LEVEL;aktivne_bonusy=,BIG_MODE_cosmos;vypnute_bonusy=,",
@@ -94,6 +98,20 @@ public class SLOT_WORLDS_MANAGER : MonoBehaviour
             GameObject.Find("POSUV_SVETOV").transform.position += ALL.newVector3(dobeh, 0, 0);
             dobeh *= 0.9f;
         }
+        if (++kontrola_reklam % 50 == 0) refresh_lobby_reklamy();   // raz za sekundu: dobehnuty odpocet miesto ukaze
+    }
+
+    // reklamne miesto v lobby je ukazane, len kym je jeho odpocet hotovy
+    void refresh_lobby_reklamy()
+    {
+        foreach (Button miesto in FindObjectsOfType<Button>())
+        {
+            int i = Array.IndexOf(LOBBY_REKLAMY, miesto.akciaPoKliknuti);
+            if (i < 0) continue;
+            DateTime_CHECKER odpocet = GameObject.Find("LOBBY_SVETY_ACTION_REWARD_" + (i + 1)).GetComponent<DateTime_CHECKER>();
+            odpocet.tick();
+            miesto.GetComponent<SpriteRenderer>().enabled = miesto.GetComponent<BoxCollider>().enabled = odpocet.ready_to_action;
+        }
     }
 
     // level (od 0), od ktoreho je automat na pozicii p odomknuty
@@ -142,6 +160,7 @@ public class SLOT_WORLDS_MANAGER : MonoBehaviour
 
     public void refresh_slot_worlds_visual()
     {
+        refresh_lobby_reklamy();
         if (slot_worlds.Length == 0) return;   // bez automatov nie je co ukazat
 
         int level = PlayerPrefs.GetInt("level");

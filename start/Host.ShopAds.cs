@@ -28,7 +28,9 @@ public static partial class Host
         Child(Offer(all, "ACTION_SECOND_DAY_RETURN"), "YES", new Vector3(0, -2, 0), "SECOND DAY RETURN");
 
         // The sale popups (the code shows them at scale_by_state 1, each with its timer) with their YES and
-        // NOT NOW, and the sale's banner that slides in (goTo2 state 1).
+        // NOT NOW, the sale's banner that slides in (goTo2 state 1), and the sale period's timers: a period
+        // starts when both SALE_START and SALE_END are due (Button.OPEN_CURRENT_SALE_IF_ANY), its sale is on
+        // from SALE_START's end (a day) to SALE_END's (two days), and its popup shows at most once an hour.
         foreach (string sale in new[] { "200", "300", "400", "1000" })
         {
             GameObject popup = Offer(all, "SALE_" + sale, typeof(DateTime_CHECKER));
@@ -36,11 +38,24 @@ public static partial class Host
             Child(popup, "NOT NOW", new Vector3(1, -2, 0), "SALE " + sale + " NOT NOW");
         }
         Shown(Real(all, "limited_new_purchase_sale", typeof(goTo2)), 1);
+        SceneTimer(all, "SALE_START", 24 * 3600);
+        SceneTimer(all, "SALE_END", 48 * 3600);
+        SceneTimer(all, "SALE_MIDDLE_popup_showing_interval", 3600);
 
         // The shop windows (shown at scale_by_state 1) and their purchase buttons.
         GameObject shop = Offer(all, "purchase_screen"), shop2 = Offer(all, "purchase_screen2");
         foreach (int i in new[] { 0, 2, 3, 4, 5, 6, 7 }) Child(shop, "purchace_" + i, new Vector3(i - 4, -2, 0), "purchace " + i);
         for (int i = 1; i <= 6; i++) Child(shop2, "purchace2_" + i, new Vector3(i - 4, -2, 0), "purchace2 " + i);
+
+        // The lobby's three ad places among its worlds, which the worlds manager shows while their timers
+        // (an hour each; a place's tap starts all three) are ready.
+        SLOT_WORLDS_MANAGER worlds = all.GetComponentsInChildren<SLOT_WORLDS_MANAGER>(true)[0];
+        string[] places = { "500", "750", "1000" };
+        for (int i = 0; i < places.Length; i++)
+        {
+            SceneTimer(all, "LOBBY_SVETY_ACTION_REWARD_" + (i + 1), 3600);
+            Child(worlds.gameObject, "ACTION_LOBBY_" + places[i], new Vector3(-1000, 2 * i + 2, 0), "open_world_ACTION_LOBBY_" + places[i]);
+        }
 
         // The offers of the maker's other slots: their buttons stay in the scene while the game waits
         // (Invoke on the button) for the player to come back from the store. The banner is on the main screen.

@@ -73,15 +73,39 @@ public class JobsShopAdsTests : Scene
         Assert.Empty(PlayerLoop.exceptions);
     }
 
+    // The sale button shows the current sale and starts the first sale period (SALE_START, SALE_END); each
+    // period's sale comes by itself once its first day is over: the idle player's offer of the other
+    // slots, put off, brings the sale's banner, and an hour later its popup; the next period the next sale.
     [Fact]
-    public void The_sale_button_opens_the_current_sale_offer()
+    public void The_sale_button_opens_the_current_sale_offer_and_the_sales_come_by_their_timers()
     {
         Host.Load();
+        Host.Click("daily bonus 1");
+        Host.Click("close bonus");
         Host.Click("purchace sale");
         Assert.Equal(1, State("SALE_200"));   // sale event 0 of the four
         Assert.Equal(0, State("SALE_300"));
-        Assert.Equal(1, GameObject.Find("limited_new_purchase_sale").GetComponent<goTo2>().state);
-        Assert.Equal(4000, Money());
+        Assert.Equal(1, PlayerPrefs.GetInt("CURRENT_SALE_EVENT"));
+        Host.Click("SALE 200 NOT NOW");
+        Host.Click("close purchace");
+        System.Action idle = () => { PlayerLoop.Run(60 * 181); Host.Click("INSTALL MY OTHER SLOTS NOT NOW"); };
+        foreach (string sale in new[] { "300", "400", "1000" })
+        {
+            Host.Click("posun cas 1 den");
+            idle();
+            Assert.Equal(1, GameObject.Find("limited_new_purchase_sale").GetComponent<goTo2>().state);
+            Host.Click("posun cas 1 hod");
+            idle();
+            Assert.Equal(1, State("SALE_" + sale));
+            Host.Click("SALE " + sale + " YES");   // unpaid
+            Assert.Equal(0, State("SALE_" + sale));
+            if (sale == "1000") break;
+            Host.Click("posun cas 1 den");   // the period is over: the next one
+            idle();
+            Assert.Equal(0, GameObject.Find("limited_new_purchase_sale").GetComponent<goTo2>().state);
+        }
+        Assert.Equal(3, PlayerPrefs.GetInt("CURRENT_SALE_EVENT"));
+        Assert.Equal(4000 + 1000, Money());   // the daily bonus
         Assert.Empty(PlayerLoop.exceptions);
     }
 
@@ -175,6 +199,12 @@ public class JobsShopAdsTests : Scene
         Assert.True(calls.Count(c => c == "loadInterstitial") > loads);
         Host.Click("open_world_ACTION_LOBBY_500");   // the lobby's reward with an ad
         Assert.Equal(4000 + 500, Money());
+        Host.Click("open_world_ACTION_LOBBY_750");   // the lobby's ad places wait for their hour
+        Host.Click("open_world_ACTION_LOBBY_500");
+        Assert.Equal(4000 + 500, Money());
+        Host.Click("posun cas 1 hod");
+        Host.Click("open_world_ACTION_LOBBY_500");
+        Assert.Equal(4000 + 500 + 500, Money());
         Assert.Empty(PlayerLoop.exceptions);
     }
 
@@ -218,7 +248,7 @@ public class JobsShopAdsTests : Scene
         Assert.Equal(4000, Money());
         Assert.Equal(spins, PlayerPrefs.GetInt("ANY_WHEEL_SPINS"));
         Assert.Equal(0, PlayerPrefs.GetInt("player has previously purchased"));
-        Host.Click("purchace sale");
+        Host.Click("open last sale");   // the sale shown last
         Assert.Equal(1, State("SALE_200"));
         UnityPurchasing.nextPurchasePaid = true;
         Host.Click("SALE 200 YES");
