@@ -204,8 +204,11 @@ public class JobsQuestsResortTests : Scene
         foreach (string tap in new[] { "daily bonus 2", "ACTION XP BOOST YES", "levelup", "comet end collect", "SECOND DAY RETURN" }) Host.Click(tap);
         Assert.Empty(Host.Changes(before, PlayerPrefs.Snapshot()).Where(k => !k.StartsWith("secs_spend_in_game")));
         Assert.Equal(new[] { 1, 0, 0 }, new[] { 1, 2, 3 }.Select(d => PlayerPrefs.GetInt("daily bonus " + d)));
-        // Issue 22: the title screen's closed wheels menu, options window and exit question.
-        foreach (string tap in new[] { "OPEN_WHEEL_5", "options facebook", "options credits open", "options rate game", "options service code open", "exit confirm yes" }) Host.Click(tap);
+        // Controls whose window is closed on the title screen: the wheels menu, the options, the exit
+        // question, a sale's YES with no sale up, the shop, the reconnect with its window never shown.
+        before = PlayerPrefs.Snapshot();
+        foreach (string tap in new[] { "OPEN_WHEEL_5", "options facebook", "options credits open", "options rate game", "options service code open", "exit confirm yes",
+            "SALE 1000 YES", "purchace 2", "action no internet refresh" }) Host.Click(tap);
         Assert.Empty(Host.Changes(before, PlayerPrefs.Snapshot()).Where(k => !k.StartsWith("secs_spend_in_game")));
 
         Host.Click("open quests");
