@@ -61,7 +61,7 @@ public static partial class Host
             place.enabled = false;
         }
 
-        // The resort screen, hidden until the menu opens it (goTo2 state 1), its zoom and the three
+        // The resort screen, hidden until the menu opens it (goTo2 state 1, shown at 0), its zoom and the three
         // lines (SR_ziara 1..3) that carry the buildings.
         GameObject resort = SceneObject(all, "SCREEN_RESORT", typeof(goTo2));
         resort.GetComponent<goTo2>().state = 1;
@@ -69,6 +69,29 @@ public static partial class Host
         SceneObject(bg, "SR_ziara 1", typeof(posuv_screenov));
         SceneObject(bg, "SR_ziara 2");
         SceneObject(bg, "SR_ziara 3");
+        Shown(resort, 0);
+        // Its buy and sell buttons, which the code switches on for the selected building (buy for one not
+        // bought, sell for a bought one), and the buy/sell window (shown at scale_by_state 1) with its texts
+        // and its YES, whose confirm (buy or sell) the code writes. Their places are the start's choice.
+        Child(resort, "RB_buy", new Vector3(-3, -5, 0), "resort buy button");
+        Child(resort, "RB_sell", new Vector3(3, -5, 0), "resort sell button");
+        GameObject buySell = Offer(resort, "resort_buy_sell_window");
+        foreach (string t in new[] { "txt", "txt3", "txt_nadpis" }) Real(buySell, t, typeof(TextMesh));
+        Child(buySell, "YES", new Vector3(0, -2, 0), "resort buy button CONFIRM");
+
+        // The boost screen (shown at goTo2 state 1) and its seven places in a row, each carrying its
+        // boost's action, with the pictures that the code colours (the chests' at 3 and 7) and its blocker
+        // bdb in front, whose collider the code switches on over a boost not yet due: a tap there hits
+        // the blocker, not the boost.
+        GameObject boosts = SceneObject(all, "boost_screen", typeof(goTo2));
+        Shown(boosts, 1);
+        for (int i = 1; i <= 7; i++)
+        {
+            GameObject place = Child(boosts, "visual_look_boost_" + i, new Vector3(2 * (i - 4), 0, 0), "boost " + i).gameObject;
+            Real(place, "bdb", typeof(SpriteRenderer), typeof(BoxCollider)).transform.localPosition = new Vector3(0, 0, -0.1f);
+            foreach (string picture in new[] { "bg_bx" + i, "boost_db_" + i + "_done" }.Concat(i == 3 || i == 7 ? new[] { "bg_chest", "bg_ziara" } : new string[0]))
+                Real(place, picture, typeof(SpriteRenderer));
+        }
 
         // The rewarding chest's window (away from the camera's middle): its chest, the collect button,
         // the second collect button that shows once the chest is open, the four reward slots and the

@@ -147,7 +147,8 @@ public static partial class Host
     // the screen by its goTo2 state, or shrunk away); an action that only a prefab's button carries
     // (a minigame's, a bonus game's, a help's) while no live copy is on screen; a numbered action
     // whose fellow (the same words, another number) a scene button carries, as the code writes which
-    // one it carries (the daily bonus window). Any other action belongs to the scene's main screen,
+    // one it carries (the daily bonus window), or a confirm, which it writes onto its window's YES (the
+    // resort's buy or sell). Any other action belongs to the scene's main screen,
     // which the start doesn't build: a button is made up for it. The tap lasts until the Invokes it
     // started (3 s at most) have run, so what they give shows in this action's report.
     public static void Click(string action)
@@ -159,7 +160,8 @@ public static partial class Host
         Button scene = carriers.FirstOrDefault(OnScreen);
         string stem = action.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
         if (scene == null && (carriers.Length > 0 || prefabs.Any(p => p.GetComponent<Button>() != null && p.GetComponent<Button>().akciaPoKliknuti == action)
-            || stem != action && all.Any(b => b.akciaPoKliknuti != null && b.akciaPoKliknuti.StartsWith(stem) && b.akciaPoKliknuti.Length > stem.Length && b.akciaPoKliknuti.Substring(stem.Length).All(char.IsDigit))))
+            || stem != action && all.Any(b => b.akciaPoKliknuti != null && b.akciaPoKliknuti.StartsWith(stem) && b.akciaPoKliknuti.Length > stem.Length && b.akciaPoKliknuti.Substring(stem.Length).All(char.IsDigit))
+            || action.EndsWith(" CONFIRM") && all.Any(b => b.akciaPoKliknuti != null && b.akciaPoKliknuti.EndsWith(" CONFIRM"))))
         {
             Console.WriteLine("   " + action + ": not on screen");
             return;

@@ -65,7 +65,9 @@ public class JobsQuestsResortTests : Scene
         Assert.Equal(money + 500, PlayerPrefs.GetInt("money"));
         Assert.Equal("owned", PlayerPrefs.GetString("RESORT_items_0_STATUS"));
 
-        Host.Click("resort_item");
+        Host.Click("resort_item");   // now a plan: its sell button is off, the window closed
+        Host.Click("resort sell button");
+        Host.Click("resort sell button CONFIRM");
         Host.Click("resort buy button");
         Host.Click("resort buy button CONFIRM");
         Assert.Equal(money - 500, PlayerPrefs.GetInt("money"));
@@ -204,6 +206,14 @@ public class JobsQuestsResortTests : Scene
         foreach (string tap in new[] { "daily bonus 2", "ACTION XP BOOST YES", "levelup", "comet end collect", "SECOND DAY RETURN" }) Host.Click(tap);
         Assert.Empty(Host.Changes(before, PlayerPrefs.Snapshot()).Where(k => !k.StartsWith("secs_spend_in_game")));
         Assert.Equal(new[] { 1, 0, 0 }, new[] { 1, 2, 3 }.Select(d => PlayerPrefs.GetInt("daily bonus " + d)));
+
+        // The resort's buy, sell and confirm with nothing selected, and on the boost screen a boost not
+        // yet due (its blocker bdb takes the tap).
+        Host.Click("open boost");
+        before = PlayerPrefs.Snapshot();
+        foreach (string tap in new[] { "resort sell button", "resort buy button", "resort buy button CONFIRM", "resort sell button CONFIRM", "boost 7" }) Host.Click(tap);
+        Assert.Empty(Host.Changes(before, PlayerPrefs.Snapshot()).Where(k => !k.StartsWith("secs_spend_in_game")));
+        Host.Click("close boost");
 
         Host.Click("open quests");
         Host.Click("abadon quest0");
