@@ -30,6 +30,7 @@ public static partial class Host
         {
             if (m < 0 || SLOTS.sem_special == null || ReferenceEquals(SLOTS.sem_special, drawn)) return;
             bool one = m == 13 || m == 24;   // one wide symbol: its neighbour reel kept clear
+            foreach (var row in SLOTS.sem_special) for (int c = 0; c < row.Count; c++) row[c] = 0;   // no other award, as a megaline's spin (SLOTS.11)
             for (int linia = 0; linia < (one ? 2 : SPIN_STRATEGY_REELS.current_reels_used); linia++)
             {
                 SLOTS.sem_special[1][linia] = 41;

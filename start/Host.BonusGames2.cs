@@ -213,6 +213,7 @@ public static partial class Host
     {
         if (!action.StartsWith("megaline ")) return false;
         Megaline(int.Parse(action.Substring(9)));
+        camera.GetComponent<ReelLuck>().m = -1;   // no spin tapped (start spin not on screen): the luck goes
         return true;
     }
 

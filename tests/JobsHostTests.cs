@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 // Issue 17: what the device does besides taps, from the start: a second finger, a key the game
-// doesn't read, and the coin that the coin game tosses.
+// doesn't read, the coin that the coin game tosses; and a spin's luck (issue 22).
 public class JobsHostTests : Scene
 {
     static int Helps() { return UnityEngine.Object.FindObjectsOfType<Button>().Count(b => b.akciaPoKliknuti == "close napoveda"); }
@@ -35,6 +35,26 @@ public class JobsHostTests : Scene
         try { Host.Click("key Q"); }
         finally { Console.SetOut(was); }
         Assert.Contains("key Q: not a key this game reads", printed.ToString());
+    }
+
+    // "megaline N" (a spin's luck) for a megaline one reel wide: no other award takes that spin, as
+    // none comes with a megaline (SLOTS.11), so its game opens each time, on ten new games (with the
+    // spin's own draw left on the other reels, four of these seeds opened nothing).
+    [Theory]
+    [InlineData(13, "MEGALINIA_EVENT_QUEEN_TAP_GAME")]
+    [InlineData(24, "MEGALINIA_EVENT_WORLDTREE_GAME")]
+    public void A_one_reel_megaline_opens_its_game_each_time(int m, string game)
+    {
+        for (int seed = 15; seed < 25; seed++)
+        {
+            PlayerPrefs.DeleteAll();
+            UnityEngine.Random.InitState(seed);
+            Host.Load();
+            Host.Click("open_world_0");
+            for (int s = 0; s < seed % 3; s++) Host.Click("start spin");
+            Host.Click("megaline " + m);
+            Assert.True(GameObject.Find(game) != null, "seed " + seed);
+        }
     }
 
     // The coin game reads the side that lies higher: over many tosses from its start, the coin
