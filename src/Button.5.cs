@@ -281,6 +281,7 @@ public partial class Button : MonoBehaviour
         GameObject.Find("fake_loading").GetComponent<goTo2>().state = 1;
 
         BET_CHECK_SET();
+        SLOTS.fast_mode_refresh(); // svetielko fast mode podla nastavenia (game_screen ho zapol so vsetkym)
         SLOTS.refresh_timewarp();
     }
 

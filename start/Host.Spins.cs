@@ -4,7 +4,7 @@ using UnityEngine;
 // Spins, bet and lines (issue 7): the inspector's symbol sets that the reels draw special symbols
 // from (a blank sprite each, as many as the code indexes), and the giga win / jackpot windows that
 // a big win opens, each a prefab tagged "giga win" whose count-up (txt) and collect button the
-// buttons reach.
+// buttons reach; and the main screen with its buttons (issue 22).
 public static partial class Host
 {
     static partial void SceneSpins(SLOTS slots, GameObject all)
@@ -19,6 +19,46 @@ public static partial class Host
         FX_MANAGER fx = all.GetComponentsInChildren<FX_MANAGER>(true)[0];
         fx.fx_giga_win_collect_prefab = WinWindow("giga_win_collect", "giga win collect");
         fx.fx_jackpot_win_collect_prefab = WinWindow("jackpot_win_collect", "jackpot win collect");
+
+        // The main screen (issue 22): game_screen, whose pictures, colliders and buttons the code switches
+        // off on the title screen (SLOTS.Start, the return to the menu) and on in a world (prepare_world).
+        // Its own collider tells the code that a world is open; STREDNE shows the world's picture. It holds
+        // the main screen's buttons: those the code names, with the parts it reads (the start button's
+        // picture B3, its press and the count of auto spins left; the auto spin choices on auto_spin_bg1 in
+        // spin_options, which a long press on start spin brings down; max bet's and fast mode's lights; the
+        // timewarp, shown (goTo2 state 1) while a timewarp world can give a bet back), and bet, lines, max
+        // lines and return to menu, which it does not name. Their row below the reels is the start's choice.
+        GameObject screen = Real(all, "game_screen", typeof(BoxCollider));
+        screen.transform.localPosition = new Vector3(0, 0, 20);   // behind the windows; its own (goTo2) come to the middle
+        Real(screen, "STREDNE", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().sprite = Blank("STREDNE");
+        string[][] row = { new[] { "button_start_spin", "start spin" }, new[] { "button_bet", "bet" }, new[] { "button_max_bet", "max bet" },
+            new[] { "button_lines", "lines" }, new[] { "button_max_lines", "max lines" }, new[] { "button_fast_mode", "fast mode" },
+            new[] { "button_return_to_menu", "return to menu" } };
+        for (int i = 0; i < row.Length; i++) Child(screen, row[i][0], new Vector3(2 * i - 6, -6, 0), row[i][1]);
+        GameObject start = screen.transform.Find("button_start_spin").gameObject;
+        scale_by_state press = start.AddComponent<scale_by_state>();
+        press.list_of_scales[0] = Vector3.one;
+        press.list_of_scales[1] = 1.1f * Vector3.one;
+        Real(start, "B3", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>().sprite = slots.start_spin_btn;
+        Real(Real(start, "auto_spin_bg2", typeof(SpriteRenderer)), "auto_spin_txt", typeof(TextMesh));
+        GameObject options = Real(screen, "spin_options", typeof(goTo2));
+        Shown(options, 1);
+        GameObject choices = Real(options, "auto_spin_bg1", typeof(SpriteRenderer));
+        for (int k = 0; k < 3; k++) Child(choices, "auto_spin_" + k, new Vector3(2 * k - 2, 0, 0), "auto spin " + new[] { 10, 100, 500 }[k]);
+        Real(options, "auto_spin_swipe_selected", typeof(SpriteRenderer), typeof(goTo2), typeof(autospin_swipe)).GetComponent<autospin_swipe>().enabled = false;
+        Real(screen.transform.Find("button_max_bet").gameObject, "max_bet_on", typeof(SpriteRenderer));
+        Real(screen.transform.Find("button_max_bet").gameObject, "mid_bet_on", typeof(SpriteRenderer));
+        Real(screen.transform.Find("button_fast_mode").gameObject, "on", typeof(SpriteRenderer));
+        GameObject timewarp = Child(screen, "button_player_timewarp", Vector3.zero, "timewarp_get_bet_back").gameObject;
+        timewarp.AddComponent<goTo2>();
+        Shown(timewarp, 1);
+        Real(timewarp, "txt", typeof(TextMesh));
+
+        // The top right offer of a rewarded ad, which the game shows for 20 s after 75 spins: apart from
+        // game_screen, whose switching on would show it in every world.
+        GameObject adv = Real(all, "button_forced_bonus_adv", typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button), typeof(forced_bonus_adv_textovy_odpocet));
+        adv.GetComponent<Button>().akciaPoKliknuti = "forced bonus adv";
+        Real(adv, "txt", typeof(TextMesh));
     }
 
     static Sprite[] Sprites(string name, int count)

@@ -147,12 +147,15 @@ public static partial class Host
     // the screen by its goTo2 state, or shrunk away); an action that only a prefab's button carries
     // (a minigame's, a bonus game's, a help's) while no live copy is on screen; a numbered action
     // whose fellow (the same words, another number) a scene button carries, as the code writes which
-    // one it carries (the daily bonus window). Any other action belongs to the scene's main screen,
-    // which the start doesn't build: a button is made up for it. The tap lasts until the Invokes it
-    // started (3 s at most) have run, so what they give shows in this action's report.
+    // one it carries (the daily bonus window). A button is made up only for an action whose control the
+    // code never names. "hold ACTION" keeps the finger on the button for a second (a long press). The
+    // tap lasts until the Invokes it started (3 s at most) have run, so what they give shows in this
+    // action's report.
     public static void Click(string action)
     {
         if (Keys(action) || ReelsChance(action)) return;
+        int held = action.StartsWith("hold ") ? 60 : 1;
+        if (held > 1) action = action.Substring(5);
         Button[] all = UnityEngine.Object.FindObjectsOfType<Button>();
         Button[] carriers = all.Where(b => b.akciaPoKliknuti == action).ToArray();
         if (carriers.Length == 0) carriers = all.Where(b => b.name == action).ToArray();
@@ -180,12 +183,12 @@ public static partial class Host
         PlayerLoop.Frame();
         Vector3 point = Camera.main.WorldToScreenPoint(go.transform.position);
         Input.SetPointer(point, true);
-        PlayerLoop.Frame();
+        for (int f = 0; f < held; f++) PlayerLoop.Frame();
         Input.SetPointer(point, false);
         PlayerLoop.Frame();
         foreach (goTo2 g in moving) if (g != null) g.enabled = true;
         Settle();
-        for (int f = 0; f < 600 && go != null && go.GetComponent<Button>().IsInvoking(); f++) PlayerLoop.Frame();   // its Invokes
+        for (int f = 0; f < 180 && go != null && go.GetComponent<Button>().IsInvoking(); f++) PlayerLoop.Frame();   // its Invokes (3 s)
         if (scene == null) UnityEngine.Object.Destroy(go);
         else if (go != null) go.transform.position = was;
         PlayerLoop.Frame();

@@ -182,6 +182,8 @@ public class JobsQuestsResortTests : Scene
         Assert.Equal(1, Enumerable.Range(1, 5).Sum(w => PlayerPrefs.GetInt("WHEEL_" + w + "_SPINS")));
         Host.Click("close boost");
 
+        PlayerPrefs.SetInt("spin_counter", 75);   // the top right button comes for 20 s after 75 spins
+        for (int s = 0; s < 180 && !GameObject.Find("button_forced_bonus_adv").GetComponent<BoxCollider>().enabled; s++) Frames(60);
         Host.Click("forced bonus adv");   // the first offer of the top right button
         Host.Click("ACTION XP BOOST NOT NOW");
         Left(2 * 3600, "ACTION_XP_BOOST");
@@ -189,17 +191,21 @@ public class JobsQuestsResortTests : Scene
     }
 
     // The taps that the game refuses by its screen: a button whose window is closed or whose collider
-    // the code switched off (an offer put off, a day's bonus out of turn, a level up not due, a bonus
+    // the code switched off (an offer not up, a day's bonus out of turn, a level up not due, a bonus
     // game's button with no bonus game, an abandon within the hour of the last).
     [Fact]
     public void Buttons_of_closed_windows_and_switched_off_buttons_give_nothing()
     {
         Host.Load();
+        // On the title screen: the main screen's buttons (game_screen off), the top right offer before
+        // its 75 spins, a timewarp outside a timewarp world.
+        PlayerPrefs.SetInt("TIMEWARP", 1);
+        var title = PlayerPrefs.Snapshot();
+        foreach (string tap in new[] { "start spin", "forced bonus adv", "timewarp_get_bet_back" }) Host.Click(tap);
+        Assert.Empty(Host.Changes(title, PlayerPrefs.Snapshot()));
         Host.Click("daily bonus 3");   // the window offers day 1
         Host.Click("daily bonus 1");
         Host.Click("close bonus");
-        Host.Click("forced bonus adv");
-        Host.Click("ACTION XP BOOST NOT NOW");
         var before = PlayerPrefs.Snapshot();
         foreach (string tap in new[] { "daily bonus 2", "ACTION XP BOOST YES", "levelup", "comet end collect", "SECOND DAY RETURN" }) Host.Click(tap);
         Assert.Empty(Host.Changes(before, PlayerPrefs.Snapshot()).Where(k => !k.StartsWith("secs_spend_in_game")));
@@ -248,7 +254,9 @@ public class JobsQuestsResortTests : Scene
         Assert.Equal(60 + 3600 + 86400, (ALL.DATETIME_NOW - DateTime.Now).TotalSeconds, 0);
 
         PlayerPrefs.SetInt("TIMEWARP", 1);
-        Host.Click("open_world_0");
+        Host.Click("buy this world");
+        Host.Click("buy this world");   // world 1, whose modes give a bet back (timewarp_return_bet)
+        Host.Click("open_world_1");
         Host.Click("start spin");
         int money = PlayerPrefs.GetInt("money");
         Host.Click("timewarp_get_bet_back");

@@ -139,6 +139,8 @@ public class JobsShopAdsTests : Scene
     public void A_rewarded_offer_pays_only_after_its_video_played()
     {
         Host.Load();
+        PlayerPrefs.SetInt("spin_counter", 75);   // the top right button comes for 20 s after 75 spins
+        for (int s = 0; s < 180 && !GameObject.Find("button_forced_bonus_adv").GetComponent<BoxCollider>().enabled; s++) Frames(60);
         Host.Click("forced bonus adv");
         Assert.Equal(1, State("ACTION_XP_BOOST"));   // the first offer of the top right button
         int taps = TapUntilVideo("ACTION XP BOOST YES", () => PlayerPrefs.GetInt("XP BOOST COUNTER") > 0);

@@ -80,16 +80,20 @@ public class JobsSpinsTests : Scene
     public void Auto_spin_spins_on_its_own_until_start_spin_stops_it()
     {
         Enter();
+        Host.Click("auto spin 10");   // not on screen until a long press on start spin shows the choices
+        Assert.Equal(0, PlayerPrefs.GetInt("spin_counter"));
+        Host.Click("hold start spin");   // a spin, then the choices
         Host.Click("auto spin 10");
-        Assert.Equal(10, PlayerPrefs.GetInt("spin_counter"));
+        Assert.Equal(11, PlayerPrefs.GetInt("spin_counter"));
         Assert.Equal(0, SLOTS.auto_spin_TODO);
         Host.Click("max bet");      // no bet help pops up at 20 spins then
         Host.Click("max bet");
         Host.Click("max bet");      // back to the lowest
+        Host.Click("hold start spin");
         Host.Click("auto spin 500");     // the start's taps wait two minutes at most
         int spins = PlayerPrefs.GetInt("spin_counter");
         Assert.True(spins > 20 && SLOTS.auto_spin_TODO > 0);
-        Assert.Equal(500 - (spins - 10), SLOTS.auto_spin_TODO);
+        Assert.Equal(500 - (spins - 12), SLOTS.auto_spin_TODO);
         Host.Click("start spin");
         Assert.Equal(0, SLOTS.auto_spin_TODO);
         Host.Settle();

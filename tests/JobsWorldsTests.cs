@@ -153,7 +153,7 @@ public class JobsWorldsTests : Scene
     public void The_help_after_the_twentieth_spin_closes_by_its_button_and_sets_the_bet()
     {
         LoadSave(("spin_counter", 19));
-        Host.Click("return to menu");   // the day's bonus window first
+        Host.Click("key Escape");   // the day's bonus window first
         Host.Click("open_world_0");
         Host.Click("start spin");
         Assert.True(GameObject.FindGameObjectWithTag("napoveda") != null);
@@ -273,7 +273,8 @@ public class JobsWorldsTests : Scene
     public void Online_after_a_hundred_spins_the_rate_window_comes_and_not_now_puts_it_off()
     {
         Host.Load();
-        Host.Click("return to menu");
+        Host.Click("daily bonus 1");
+        Host.Click("close bonus");
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         PlayerPrefs.SetInt("game_enter_spins", 104);
         PlayerLoop.Run(60 * 70);
@@ -287,8 +288,8 @@ public class JobsWorldsTests : Scene
     public void Back_at_the_title_asks_to_exit_no_keeps_playing_and_yes_ends_the_game()
     {
         Host.Load();
-        Host.Click("return to menu");   // the day's bonus window first
-        Host.Click("return to menu");
+        Host.Click("key Escape");   // the day's bonus window first
+        Host.Click("key Escape");
         Assert.Equal(1, Of<scale_by_state>("exit_okno").state);
         Host.Click("exit confirm no");
         Assert.Equal(0, Of<scale_by_state>("exit_okno").state);
