@@ -7,7 +7,8 @@ using UnityEngine;
 // WHEEL_OF_FORTUNE_GAME: each a prefab tagged "minigame" carrying its manager, the fading that the
 // manager starts at the end, and those parts that the manager needs real (its buttons, the texts it
 // reads, the animated parts it waits for, the coin and dice with the table they are tossed onto).
-// Also the risk menu's three stakes (minigame_risk/option1..3) and the wheels menu's buttons.
+// Also the risk menu (minigame_risk: its three stakes option1..3 and the minigame's picture), the offers of
+// an extra try (ACTION_EXTRA_CHEST, _DICE, _WOF_SPIN) and the wheels menu's buttons.
 public static partial class Host
 {
     const float TABLE = -100;   // the top of the table of the coin and dice, away from the screen
@@ -121,14 +122,27 @@ public static partial class Host
         enter.GetComponent<Button>().akciaPoKliknuti = "minigame risk choose popup";
 
         // the risk menu, a window that grows when the popup opens: three stakes, whose texts the
-        // popup writes and the chosen button reads
+        // popup writes and the chosen button reads, and the minigame's picture, which the popup
+        // writes from the offer and which enters it ("minigame enter", the start's choice of its control)
         GameObject risk = MgNew("minigame_risk", all.transform, typeof(scale_by_state));
         risk.GetComponent<scale_by_state>().list_of_scales = new[] { Vector3.zero, Vector3.one, Vector3.one };
+        Child(risk, "minigame_type_icon", new Vector3(0, 2, 0), "minigame enter");
         for (int i = 1; i <= 3; i++)
         {
             GameObject option = MgNew("option" + i, risk.transform, typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button));
             option.GetComponent<Button>().akciaPoKliknuti = "minigame risk choose " + i;
             MgNew("txt", option.transform, typeof(TextMesh));
+        }
+
+        // the offers of one more try for a video, shown by a missed chest (treasure, roll, many chests,
+        // the bonus games' chests), a missed toss (coin, dice, paradise coin, dragons) or a small wheel
+        // win: the window's `button` takes the video, its `bg` (beside it) declines (the start's choice)
+        foreach (string extra in new[] { "CHEST", "DICE", "WOF_SPIN" })
+        {
+            GameObject window = Offer(all, "ACTION_EXTRA_" + extra);
+            string action = "ACTION EXTRA " + (extra == "WOF_SPIN" ? "SPIN" : extra);
+            Child(window, "bg", new Vector3(0, 0, 1), action + " NOT NOW");
+            Child(window, "button", new Vector3(0, -2, 0), action + " YES");
         }
 
         // the wheels menu: a button for each wheel, named by its number (the button reads WHEEL_<n>_SPINS by its name)

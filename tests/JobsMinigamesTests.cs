@@ -30,6 +30,8 @@ public class JobsMinigamesTests : Scene
         return Enumerable.Range(1, sides).OrderByDescending(s => thing.Find("side" + s).position.y).First();
     }
 
+    static int Extra(string offer) { return GameObject.Find("ACTION_EXTRA_" + offer).GetComponent<scale_by_state>().state; }
+
     static void Until(Func<bool> done)
     {
         for (int f = 0; f < 3000 && !done(); f++) PlayerLoop.Frame();
@@ -86,14 +88,23 @@ public class JobsMinigamesTests : Scene
         Assert.Equal(money + (gold ? (int)(Stake * SLOTS.MINIGAME_TREASURE_WIN_MULTIPLIER) : 0), Money);
     }
 
+    // A missed chest offers one more for a video now and then (ACTION_EXTRA_CHEST); the video gives it.
     [Fact]
     public void The_roll_chest_shown_with_the_gold_before_the_spin_pays_the_roll_win()
     {
-        Minigame<ROLL_MANAGER>();
+        ROLL_MANAGER roll = null;
+        int gold = 0;
+        for (int i = 0; i < 20 && Extra("CHEST") == 0; i++)
+        {
+            roll = Minigame<ROLL_MANAGER>();
+            Host.Click("start roll game");
+            gold = Enumerable.Range(1, 5).Single(c => GameObject.Find("rollchest" + c).GetComponent<SpriteRenderer>().sprite.name == "chest_opened_gold");
+            Until(() => GameObject.Find("rollchest" + gold).GetComponent<Button>().enabled);
+            Host.Click("open rollchest" + (gold % 5 + 1));
+        }
         int money = Money;
-        Host.Click("start roll game");
-        int gold = Enumerable.Range(1, 5).Single(i => GameObject.Find("rollchest" + i).GetComponent<SpriteRenderer>().sprite.name == "chest_opened_gold");
-        Until(() => GameObject.Find("rollchest" + gold).GetComponent<Button>().enabled);
+        for (int i = 0; i < 30 && roll.number_of_openings == 0; i++) Host.Click("ACTION EXTRA CHEST YES");   // until a video plays
+        Assert.Equal(0, Extra("CHEST"));
         Host.Click("open rollchest" + gold);
         Assert.Equal(money + (int)(Stake * SLOTS.MINIGAME_ROLL_WIN_MULTIPLIER), Money);
     }
@@ -161,7 +172,8 @@ public class JobsMinigamesTests : Scene
     }
 
     // A minigame that a spin won is offered by its button for 20 s: its tap opens the risk menu, whose
-    // stake enters the minigame. Without an offer the button is off the screen.
+    // stake enters the minigame (its picture there enters it at the stake set before). Without an offer
+    // the button is off the screen.
     [Fact]
     public void A_won_minigame_is_entered_from_its_offer_while_it_lasts()
     {
@@ -189,6 +201,16 @@ public class JobsMinigamesTests : Scene
         Assert.Equal(money - Stake, Money);
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<CARD_MANAGER>());
         Assert.Equal(0, PlayerPrefs.GetInt("FREE_MINIGAME_CARDS"));
+
+        Host.Click("STEP BACK");   // out of the card game
+        PlayerPrefs.SetInt("FREE_MINIGAME_SHELL", 1);
+        ALL.SLOTS_LINK.refresh_show_minigames();
+        Host.Click("minigame risk choose popup");
+        money = Money;
+        Host.Click("minigame enter");   // the minigame's picture in the risk menu enters it at the stake set
+        Assert.Equal(money, Money);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<SHELL_MANAGER>());
+        Assert.Equal(0, PlayerPrefs.GetInt("FREE_MINIGAME_SHELL"));
         Assert.Empty(PlayerLoop.exceptions);
     }
 }

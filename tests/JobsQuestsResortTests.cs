@@ -216,6 +216,13 @@ public class JobsQuestsResortTests : Scene
         Host.Click("open quests");
         Host.Click("abadon quest0");
         Assert.NotEqual(abandoned, PlayerPrefs.GetInt("last abadonned quest id"));
+
+        // no extra-try offer and no risk menu up: their buttons leave a running treasure game be
+        Host.Click("hourly bonus");
+        before = PlayerPrefs.Snapshot();
+        foreach (string tap in new[] { "ACTION EXTRA CHEST NOT NOW", "ACTION EXTRA CHEST YES", "ACTION EXTRA DICE NOT NOW", "ACTION EXTRA DICE YES", "ACTION EXTRA SPIN NOT NOW", "minigame enter" }) Host.Click(tap);
+        Assert.Empty(Host.Changes(before, PlayerPrefs.Snapshot()).Where(k => !k.StartsWith("secs_spend_in_game")));
+        Assert.False(UnityEngine.Object.FindObjectOfType<TREASURE_MANAGER_SCRIPT>().GetComponent<colorGoTo_all_sprites_inside>().enabled);
         Assert.Empty(PlayerLoop.exceptions);
     }
 

@@ -153,11 +153,18 @@ public class JobsShopAdsTests : Scene
     public void A_video_for_an_extra_chest_gives_one_more_opening()
     {
         Host.Load();
-        Host.Click("hourly bonus");   // the treasure game
-        TREASURE_MANAGER_SCRIPT treasure = Object.FindObjectOfType<TREASURE_MANAGER_SCRIPT>();
+        TREASURE_MANAGER_SCRIPT treasure = null;
+        for (int i = 0; i < 20 && State("ACTION_EXTRA_CHEST") == 0; i++)   // a missed chest offers one more now and then
+        {
+            Host.Click("posun cas 1 hod");
+            Host.Click("hourly bonus");   // the treasure game
+            treasure = Object.FindObjectOfType<TREASURE_MANAGER_SCRIPT>();
+            Host.Click("chest1");
+        }
+        Assert.Equal(0, treasure.number_of_openings);
+        TapUntilVideo("ACTION EXTRA CHEST YES", () => treasure.number_of_openings > 0);
         Assert.Equal(1, treasure.number_of_openings);
-        TapUntilVideo("ACTION EXTRA CHEST YES", () => treasure.number_of_openings > 1);
-        Assert.Equal(2, treasure.number_of_openings);
+        Assert.Equal(0, State("ACTION_EXTRA_CHEST"));
         Assert.Empty(PlayerLoop.exceptions);
     }
 
