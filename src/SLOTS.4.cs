@@ -2424,6 +2424,7 @@ public partial class SLOTS : MonoBehaviour
 						if(m == 0)
 						{
 							PlayerPrefs.SetInt("ZEUS", 0);
+							PlayerPrefs.SetInt("ZEUS_MONEY", 0);
 							SOUND_MANAGER.play_sound("zeus_welcome", 1f);
 						}
 						else if(m == 2)
