@@ -283,28 +283,42 @@ public class JobsBonusGames2Tests : Scene
     }
 
     // Zeus: "risk it" lets him decide on the lowest lightning (zeus_result, 2 s later): double the win
-    // (at least ten bets) or take it all; "collect" pays what he left and closes the event.
+    // (at least ten bets) or take it all; "collect" pays what he left and closes the event. Each game
+    // starts from no win: two games in one run pay each its own, and a collect before any risk pays nothing.
     [Fact]
     public void Zeus_doubles_the_win_on_risk_and_collect_pays_it()
     {
-        GameObject ev = null;
-        int before = 0;
-        for (int game = 0; game < 10 && PlayerPrefs.GetInt("ZEUS_MONEY") == 0; game++)
+        Host.Load();
+        Host.Click("open_world_0");
+        int ten = SLOTS.get_bet_value_by_number(PlayerPrefs.GetInt("bet")) * 10;
+        for (int won = 0; won < 2; won++)
         {
-            ev = Open("megaline 0");
-            before = Money;
-            for (int tap = 0; tap < 20 && ev != null && PlayerPrefs.GetInt("ZEUS_MONEY") == 0; tap++)
+            GameObject ev = null;
+            int before = 0;
+            for (int game = 0; game < 10 && (game == 0 || PlayerPrefs.GetInt("ZEUS_MONEY") == 0); game++)
             {
-                Host.Click("megalinia zeus risk it");
-                PlayerLoop.Run(200);
+                Host.Click("megaline 0");
+                ev = GameObject.Find(Host.camera.GetComponent<SLOTS>().MEGALINE_EVENTS[0].name);
+                before = Money;
+                Assert.Equal(0, PlayerPrefs.GetInt("ZEUS_MONEY"));
+                for (int tap = 0; tap < 20 && ev != null && PlayerPrefs.GetInt("ZEUS_MONEY") == 0; tap++)
+                {
+                    Host.Click("megalinia zeus risk it");
+                    PlayerLoop.Run(200);
+                }
             }
+            Assert.Equal(ten, PlayerPrefs.GetInt("ZEUS_MONEY"));
+            Assert.True(GameObject.Find("blesk0").GetComponent<levitovanie>().enabled);   // the lightning he lit
+            Host.Click("megalinia zeus collect");
+            PlayerLoop.Run(200);
+            Assert.Equal(before + ten, Money);
+            Assert.True(ev == null);
         }
-        Assert.Equal(SLOTS.get_bet_value_by_number(PlayerPrefs.GetInt("bet")) * 10, PlayerPrefs.GetInt("ZEUS_MONEY"));
-        Assert.True(GameObject.Find("blesk0").GetComponent<levitovanie>().enabled);   // the lightning he lit
+        Host.Click("megaline 0");
+        int left = Money;
         Host.Click("megalinia zeus collect");
         PlayerLoop.Run(200);
-        Assert.Equal(before + PlayerPrefs.GetInt("ZEUS_MONEY"), Money);
-        Assert.True(ev == null);
+        Assert.Equal(left, Money);
         Assert.Empty(PlayerLoop.exceptions);
     }
 }

@@ -215,8 +215,32 @@ public class JobsBonusGamesTests : Scene
         Assert.Empty(PlayerLoop.exceptions);
     }
 
+    // A bonus world that a megaline brings (9, underwater) ends back in the world that brought it, with
+    // that world's own setup: by its button, or by its countdown (60 s) with no tap.
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void A_bonus_world_ends_back_in_the_world_that_brought_it(bool tap)
+    {
+        Host.Load();
+        Host.Click("open_world_0");
+        string world0 = Button.CURRENT_PREPARED_WORLD_LEVEL_SETUP;
+        Host.Click("megaline 9");
+        goTo2 shown = GameObject.Find("button_bonus_game2").GetComponent<goTo2>();
+        Assert.Equal(1, shown.state);
+        Assert.Equal(SLOT_WORLDS_MANAGER.ML_BONUS_LEVELS[6], Button.CURRENT_PREPARED_WORLD_LEVEL_SETUP);
+        if (tap) Host.Click("return from bonus game to normal game");
+        else PlayerLoop.Run(60 * 62);
+        Assert.Equal(0, shown.state);
+        Assert.Equal(world0, Button.CURRENT_PREPARED_WORLD_LEVEL_SETUP);
+        Assert.Equal(0, SLOTS.current_world);
+        Assert.True(GameObject.Find("game_screen").GetComponent<BoxCollider>().enabled);   // still playing, not on the title
+        Assert.Equal(0, GameObject.Find("ACTION_NO_INTERNET").GetComponent<scale_by_state>().state);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
     // A bonus game of the resort ("RA bonusgame 1") plays its world for 120 s under button_bonus_game2,
-    // whose countdown then takes the player back.
+    // whose countdown then leaves it (no world before it: offline, the no-internet window).
     [Fact]
     public void A_resort_bonus_game_ends_when_its_countdown_runs_out()
     {
@@ -236,6 +260,8 @@ public class JobsBonusGamesTests : Scene
         Assert.Equal(1, shown.state);
         PlayerLoop.Run(60 * 15);
         Assert.Equal(0, shown.state);
+        Assert.StartsWith("ACTION_LEVEL", Button.CURRENT_PREPARED_WORLD_LEVEL_SETUP);
+        Assert.Equal(1, GameObject.Find("ACTION_NO_INTERNET").GetComponent<scale_by_state>().state);
         Assert.Empty(PlayerLoop.exceptions);
     }
 }
