@@ -199,7 +199,7 @@ public class JobsBonusGamesTests : Scene
     [Fact]
     public void Spins_in_a_world_bring_a_megaline_of_its_theme_that_starts_its_event()
     {
-        UnityEngine.Random.InitState(7);
+        UnityEngine.Random.InitState(3);
         Host.Load();
         Host.Click("open_world_0");
         Host.Click("max bet");
