@@ -294,7 +294,7 @@ public class JobsWorldsTests : Scene
         Assert.Equal(1, Of<scale_by_state>("exit_okno").state);
         Host.Click("exit confirm no");
         Assert.Equal(0, Of<scale_by_state>("exit_okno").state);
-        Host.Click("return to menu");   // asked again
+        Host.Click("key Escape");   // asked again
         Host.Click("exit confirm yes");
         Assert.Contains("EXIT PRESSED", PlayerPrefs.GetString("PLAY_SEQUENCE"));
         Assert.False(PlayerLoop.quit);
