@@ -167,9 +167,14 @@ public static partial class Host
     // Keys and typing, as the device gives them: "key P" presses a key for a frame,
     // "type TEXT" writes into the text field (the game has one: the service code's),
     // "network on"/"network off" connects or cuts the device (off at first), "two fingers"
-    // touches the screen with two fingers for a frame.
+    // touches the screen with two fingers for a frame, "wait N" leaves the game to itself for N seconds.
     static bool Keys(string action)
     {
+        if (action.StartsWith("wait "))
+        {
+            PlayerLoop.Run(int.Parse(action.Substring(5)) * 60);
+            return true;
+        }
         if (action.StartsWith("type "))
         {
             GameObject.Find("player_name_input").GetComponent<UnityEngine.UI.Text>().text = action.Substring(5);
