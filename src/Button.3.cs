@@ -192,8 +192,13 @@ public partial class Button : MonoBehaviour
     public void ACTION_EXTRA_SPIN_YES()
     {
         CancelInvoke("ACTION_EXTRA_SPIN_YES");
-        if (Time.realtimeSinceStartup - pom_time < 4) { GameObject.Find("ACTION_EXTRA_WOF_SPIN").transform.Find("button").GetComponent<Button>().enabled = true; GameObject.Find("ACTION_EXTRA_WOF_SPIN").transform.Find("bg").GetComponent<Button>().enabled = true; }   // TRY AGAIN: tlacitka ponuky znova zapnute
-        if (Time.realtimeSinceStartup - pom_time < 4) { FX_MANAGER.vypis_text_na_screen_DEFAULT_MIDDLE("ADV NOT PROPERLY OPENED\nTRY AGAIN..", 0, 0, 0, Color.red); return; }
+        if (Time.realtimeSinceStartup - pom_time < 4)
+        {
+            // TRY AGAIN: tlacitka ponuky znova zapnute
+            GameObject.Find("ACTION_EXTRA_WOF_SPIN").transform.Find("button").GetComponent<Button>().enabled = true;
+            GameObject.Find("ACTION_EXTRA_WOF_SPIN").transform.Find("bg").GetComponent<Button>().enabled = true;
+            FX_MANAGER.vypis_text_na_screen_DEFAULT_MIDDLE("ADV NOT PROPERLY OPENED\nTRY AGAIN..", 0, 0, 0, Color.red); return;
+        }
 
         FX_MANAGER.text_clean_queue();
         FX_MANAGER.vypis_text_na_screen_DEFAULT_MIDDLE("Success", 0, 0, 0, new Color());

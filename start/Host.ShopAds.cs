@@ -72,7 +72,7 @@ public static partial class Host
             slots.CROSS_16_PROMO_LINKY[i] = "https://play.google.com/store/apps/details?id=" + Application.identifier + ".slots" + (i + 1);
     }
 
-    // An offer's window, shrunk away until the code shows it.
+    // A window that the code shows at scale_by_state 1 (an offer, a shop, the options...), shrunk away until then.
     static GameObject Offer(GameObject all, string name, params Type[] more)
     {
         GameObject window = Real(all, name, new[] { typeof(scale_by_state) }.Concat(more).ToArray());

@@ -48,8 +48,7 @@ public static partial class Host
         Shown(wheels, 0);
 
         // The collectables' award window and its button; hidden until five collectables are gathered.
-        GameObject award = Real(all, "AWARD_COLLECTABLES", typeof(scale_by_state));
-        award.GetComponent<scale_by_state>().list_of_scales[1] = Vector3.one;
+        GameObject award = Offer(all, "AWARD_COLLECTABLES");
         Real(award, "bg", typeof(SpriteRenderer));
         Child(award, "button_award", Vector3.zero, "AWARD COLLECTABLES").GetComponent<BoxCollider>().enabled = false;
 
@@ -82,8 +81,7 @@ public static partial class Host
         // The options window (shown at scale_by_state 1) with its four switches, each showing "on" by its
         // setting, and its buttons, named as Button.2.cs switches them with the options (the service code's
         // and the notifications' names, which the code never gives, and the layout are the start's choice).
-        GameObject options = Real(all, "options_screen", typeof(scale_by_state));
-        options.GetComponent<scale_by_state>().list_of_scales[1] = Vector3.one;
+        GameObject options = Offer(all, "options_screen");
         string[][] switches = { new[] { "button_music_mute", "music" }, new[] { "button_sounds_mute", "sounds" },
             new[] { "button_music_vibration", "vibration" }, new[] { "notifications", "notifications" } };
         for (int i = 0; i < switches.Length; i++)
@@ -113,14 +111,12 @@ public static partial class Host
         Child(rate, "not_now", new Vector3(0, -4, 0), "not rate game now");
 
         // The exit window that the second back at the title shows (scale_by_state 1), with its yes and no (named by the start).
-        GameObject exit = Real(all, "exit_okno", typeof(scale_by_state));
-        exit.GetComponent<scale_by_state>().list_of_scales[1] = Vector3.one;
+        GameObject exit = Offer(all, "exit_okno");
         Child(exit, "yes", new Vector3(-2, 0, 0), "exit confirm yes");
         Child(exit, "no", new Vector3(2, 0, 0), "exit confirm no");
 
         // The goodbye window after "exit confirm yes", whose countdown ends the game.
-        GameObject end = Real(all, "ACTION_END_RETURN", typeof(scale_by_state), typeof(GAME_ENDING_LAST_SECS));
-        end.GetComponent<scale_by_state>().list_of_scales[1] = Vector3.one;
+        Offer(all, "ACTION_END_RETURN", typeof(GAME_ENDING_LAST_SECS));
         all.AddComponent<ALL_screenshot>();
     }
 
