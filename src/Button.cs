@@ -2197,13 +2197,10 @@ public partial class Button : MonoBehaviour {
 
                                             min_time_to_press_any_button_again = 2;
                                             refresh_options();
-                                            FX_MANAGER.vypis_text_na_screen_DEFAULT_MIDDLE_OVERRIDE_NOBLUR("admob inter ready = " + admob.Admob.Instance().isInterstitialReady());
                                             break;
 
 
                                         case "vibration":
-                                            admob.Admob.Instance().loadInterstitial();
-                                            FX_MANAGER.vypis_text_na_screen_DEFAULT_MIDDLE_OVERRIDE_NOBLUR("admob LOAD inter ");
 
                                             if (PlayerPrefs.GetInt("vibration") == 0)
                                             {
@@ -2218,8 +2215,6 @@ public partial class Button : MonoBehaviour {
                                             break;
 
                                         case "notifications":
-                                            admob.Admob.Instance().showInterstitial();
-                                            FX_MANAGER.vypis_text_na_screen_DEFAULT_MIDDLE_OVERRIDE_NOBLUR("admob SHOW inter ");
 
                                             if (PlayerPrefs.GetInt("notifications") == 0)
                                             {
