@@ -13,7 +13,7 @@ public class FX_FADE_IN_OUT_ALL : MonoBehaviour {
       public bool FADE_OUT_everything_inside_start;
       int FADE_OUT_everything_inside = 0;
             //FADE_OUT_max
-      int FADE_OUT_everything_inside_max = 3;
+      int FADE_OUT_everything_inside_max = 7;
       public bool FADE_OUT_also_destroy_object;
 
       //IN_FADE_list
