@@ -70,6 +70,7 @@ public class ML_CIRCUSGUN_MANAGER : MonoBehaviour
                     GameObject.Find("button_red_dark").GetComponent<SpriteRenderer>().enabled = true;
                     GameObject.Find("button_red_dark").GetComponent<BoxCollider>().enabled = true;
                     CancelInvoke("start_mieritko");
+                    return;
                 }
             }
         }
