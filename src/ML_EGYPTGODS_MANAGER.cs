@@ -366,7 +366,7 @@ public class ML_EGYPTGODS_MANAGER : MonoBehaviour
             {
                 ALL.pom_int16 = int.Parse(GameObject.Find("win_txt").GetComponent<TextMesh>().text.Split(' ')[1]);
                 ALL.pom_int17 = int.Parse(GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text);
-                GameObject.Find("win_txt").GetComponent<TextMesh>().text = "WIN " + ((phase * ALL.pom_int17) + 2500);
+                GameObject.Find("win_txt").GetComponent<TextMesh>().text = "WIN " + (ALL.pom_int16 + (phase * ALL.pom_int17) + 2500);
                 GameObject.Find("egyptgods_text_excellent").GetComponent<FX_CONTINUITY>().state = 0;
                 GameObject.Find("egyptgods_text_excellent").GetComponent<FX_CONTINUITY>().timer = 0;
                 GameObject.Find("egyptgods_text_excellent").GetComponent<FX_CONTINUITY>().enabled = true;

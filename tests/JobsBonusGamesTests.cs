@@ -46,13 +46,13 @@ public class JobsBonusGamesTests : Scene
     }
 
     [Fact]
-    public void Egypt_gods_four_rounds_of_relics_pay_the_last_rounds_win()
+    public void Egypt_gods_four_rounds_of_relics_add_up_their_wins()
     {
         var game = Open<ML_EGYPTGODS_MANAGER>(25);
         Assert.Equal("WIN " + Bet / 2, GameObject.Find("win_txt").GetComponent<TextMesh>().text);
         for (int round = 1; round <= 4; round++) Round(game, "start egyptgods game");
         PlayerLoop.Run(240);
-        Assert.Equal(before + 4 * Bet + 2500, Money);
+        Assert.Equal(before + Bet / 2 + (1 + 2 + 3 + 4) * Bet + 4 * 2500, Money);
         Assert.True(UnityEngine.Object.FindObjectOfType<ML_EGYPTGODS_MANAGER>() == null);   // the event has closed
         Assert.Empty(PlayerLoop.exceptions);
     }
