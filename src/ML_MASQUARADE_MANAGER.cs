@@ -290,7 +290,7 @@ string[] texty={
                 GameObject.Find("button_stop_dark").GetComponent<BoxCollider>().enabled=false;
                 vyhra_showed();
 
-                if (state==5)
+                if (state==5 && s_winned==s_selected)
                 {
                   SOUND_MANAGER.play_sound("CHEER_small"+Random.Range(1,4).ToString());
                   FindObjectOfType<ML_MASQUARADE_MANAGER>().end_game(true);

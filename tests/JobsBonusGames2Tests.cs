@@ -165,6 +165,29 @@ public class JobsBonusGames2Tests : Scene
         Assert.Empty(PlayerLoop.exceptions);
     }
 
+    // The fifth round pays only for the right mask (the test deals the card that each round draws).
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void The_fifth_mask_pays_the_top_win_only_when_it_is_right(bool right)
+    {
+        ML_MASQUARADE_MANAGER game = Open("megaline 14").GetComponent<ML_MASQUARADE_MANAGER>();
+        int before = Money, win = Number("vyhry_txt5");
+        FieldInfo deck = typeof(ML_MASQUARADE_MANAGER).GetField("cards2", BindingFlags.NonPublic | BindingFlags.Instance);
+        for (int round = 1; round <= 5; round++)
+        {
+            Sprite mask = GameObject.Find("button_pearl1").transform.Find("bg").GetComponent<SpriteRenderer>().sprite;
+            List<Sprite> others = new List<Sprite>(game.cards);
+            others.Remove(mask);
+            deck.SetValue(game, round < 5 || right ? new List<Sprite> { mask } : others);
+            Host.Click("masquarade 1");
+            PlayerLoop.Run(300);
+        }
+        Assert.Equal(5, game.state);
+        Assert.Equal(before + (right ? win : 0), Money);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
     [Fact]
     public void The_pirate_cannon_pays_the_win_of_its_hits()
     {
