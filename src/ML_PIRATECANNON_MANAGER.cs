@@ -12,6 +12,7 @@ public class ML_PIRATECANNON_MANAGER : MonoBehaviour
     private int life_ship1 = 2;
     private int life_ship2 = 2;
     private int life_ship3 = 1;
+    private bool excellent_shown;
 
     public ML_PIRATECANNON_MANAGER()
     {
@@ -201,9 +202,13 @@ public class ML_PIRATECANNON_MANAGER : MonoBehaviour
             Button.setAllButtonsInMainHangarActive("button_stop_dark", false);
             Button.setAllButtonsInMainHangarActive("button_red", false);
             Button.setAllButtonsInMainHangarActive("gunmieritko_stred", false);
-            GameObject.Find("pirates_text_excellent").GetComponent<FX_CONTINUITY>().state = 0;
-            GameObject.Find("pirates_text_excellent").GetComponent<FX_CONTINUITY>().timer = 0;
-            GameObject.Find("pirates_text_excellent").GetComponent<FX_CONTINUITY>().enabled = true;
+            if (!this.excellent_shown)
+            {
+                this.excellent_shown = true;
+                GameObject.Find("pirates_text_excellent").GetComponent<FX_CONTINUITY>().state = 0;
+                GameObject.Find("pirates_text_excellent").GetComponent<FX_CONTINUITY>().timer = 0;
+                GameObject.Find("pirates_text_excellent").GetComponent<FX_CONTINUITY>().enabled = true;
+            }
         }
     }
 
@@ -266,6 +271,7 @@ public class ML_PIRATECANNON_MANAGER : MonoBehaviour
             else
             {
                 FX_MANAGER.vypis_text_na_screen_DEFAULT_MIDDLE_OVERRIDE_FADED("NO TICKETS = NO BULLETS", null, 1f);
+                this.CancelInvoke("shooting");
                 GameObject.Find("button_red_dark").GetComponent<SpriteRenderer>().enabled = true;
                 GameObject.Find("button_red_dark").GetComponent<BoxCollider>().enabled = true;
             }
