@@ -34,7 +34,7 @@ public class ML_TREASUREHUNT_MANAGER : MonoBehaviour {
 	
 	public void choose_box(GameObject obj)
 	{
-		if ( total_openings_count < total_openings_maximum && !death_symbol_found )
+		if ( total_openings_count < total_openings_maximum && !death_symbol_found && life > 0 )
 		{
 			
 			if ( Random.Range(0,100) < 40 )
@@ -102,10 +102,13 @@ public class ML_TREASUREHUNT_MANAGER : MonoBehaviour {
 			if ( total_openings_count >= total_openings_maximum && life > 0 ) { end_game(true); }
 		}
 		
-		Button.min_time_to_press_any_button_again = 50;
-		if ( total_openings_count > 0 )
+		if ( life > 0 && total_openings_count < total_openings_maximum )
 		{
-			Button.setAllButtonsInMainHangarActive("button_end_dark", false);
+			Button.min_time_to_press_any_button_again = 50;
+			if ( total_openings_count > 0 )
+			{
+				Button.setAllButtonsInMainHangarActive("button_end_dark", false);
+			}
 		}
 	}
 	
