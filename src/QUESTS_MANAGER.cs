@@ -829,8 +829,8 @@ public class QUESTS_MANAGER : MonoBehaviour
             }
         }
         ALL.FX_MANAGER_LINK.quest_started_reward_fx = true;
-        ALL.FX_MANAGER_LINK.quest_started_name = ALL.QUESTS_MANAGER_LINK.all_quest_goals_txt[ALL.QUESTS_MANAGER_LINK.player_current_quests[ALL.pom_int3]];
-        ALL.FX_MANAGER_LINK.quest_started_plnenie = get_quest_progress_as_string(ALL.QUESTS_MANAGER_LINK.player_current_quests[ALL.pom_int3]);
+        ALL.FX_MANAGER_LINK.quest_started_name = ALL.QUESTS_MANAGER_LINK.all_quest_goals_txt[ALL.pom_int];
+        ALL.FX_MANAGER_LINK.quest_started_plnenie = get_quest_progress_as_string(ALL.pom_int);
         ALL.FX_MANAGER_LINK.quest_started_reward_money_sprite2 = zlato_bg;
         int money_reward = 0;
         switch (ALL.QUESTS_MANAGER_LINK.all_quest_rewards[ALL.pom_int])
