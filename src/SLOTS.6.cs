@@ -201,7 +201,8 @@ public partial class SLOTS : MonoBehaviour
             if (PlayerPrefs.GetInt("2X WINS COUNTER") > 0 && post_refresh_total_win_hodnota > 0)//just ignore one click..
             {
 
-                PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + (int)(1f * WIN_MULTIPLIER * money_multiplied_pred_pripocitanim_od_specialneho_symbolu_middle_riadku));
+                if (double_win_triggered == false)
+                    PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + (int)(1f * WIN_MULTIPLIER * money_multiplied_pred_pripocitanim_od_specialneho_symbolu_middle_riadku));
                 double_win_triggered = true;
             }
             else

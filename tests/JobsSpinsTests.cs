@@ -35,6 +35,28 @@ public class JobsSpinsTests : Scene
         Assert.Empty(PlayerLoop.exceptions);
     }
 
+    // 2X WINS (from the collectables' award, the chests and the shop) doubles each item of a win once:
+    // the same spin pays twice as much, each item's double rounded by the 1.25 win multiplier (one more at most).
+    [Fact]
+    public void Two_x_wins_pay_a_spin_twice_its_win()
+    {
+        int[] paid = new int[2];
+        for (int doubled = 0; doubled < 2; doubled++)
+        {
+            PlayerPrefs.DeleteAll();
+            PlayerPrefs.SetInt("2X WINS COUNTER", 10 * doubled);
+            UnityEngine.Random.InitState(2);   // a spin that wins on three lines
+            Enter();
+            int money = PlayerPrefs.GetInt("money");
+            Host.Click("start spin");
+            paid[doubled] = PlayerPrefs.GetInt("money") - money + 10;
+        }
+        int items = SLOTS.next_winnings_items_list.Sum(line => line.Count);
+        Assert.True(paid[0] > 0);
+        Assert.InRange(paid[1], 2 * paid[0], 2 * paid[0] + items);
+        Assert.Empty(PlayerLoop.exceptions);
+    }
+
     // A spin without wins leaves its reward countdown running; the next spin must not pay from it mid-roll.
     [Fact]
     public void A_new_spin_cancels_the_reward_countdown_of_the_last_one()
