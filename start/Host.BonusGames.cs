@@ -44,7 +44,8 @@ public static partial class Host
     // "megaline m": the next spin brings megaline m; the player then taps start spin.
     public static void Megaline(int m)
     {
-        ReelLuck luck = camera.GetComponent<ReelLuck>() ?? camera.AddComponent<ReelLuck>();
+        ReelLuck luck = camera.GetComponent<ReelLuck>();
+        if (luck == null) luck = camera.AddComponent<ReelLuck>();
         luck.m = m;
         luck.drawn = SLOTS.sem_special;
         Click("start spin");
