@@ -39,7 +39,7 @@ public static partial class Host
         {
             Button mode = Child(modes, "bg_" + i, new Vector3(3 * i, 0, 0),
                 "mapka_bg=" + (10 * i) + ";sada_symbolov=" + (10 * i) + ";" + mody[i - 1]);
-            mode.transform.Find("req").Find("txt").GetComponent<TextMesh>().text = "" + new[] { 1, 5, 10, 15, 20, 25 }[i - 1];
+            Real(Real(mode.gameObject, "req"), "txt", typeof(TextMesh), typeof(MeshRenderer)).GetComponent<TextMesh>().text = "" + new[] { 1, 5, 10, 15, 20, 25 }[i - 1];
         }
 
         // The wheels screen (shown at goTo2 state 0, as the other menu screens), which holds the wheel buttons (start/Host.Minigames.cs).
