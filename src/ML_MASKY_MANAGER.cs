@@ -30,7 +30,7 @@ public class ML_MASKY_MANAGER : MonoBehaviour
     {
       
         if (total_openings_count<total_openings_maximum)
-        if (!death_symbol_found)
+        if (!death_symbol_found && life>0)
         {
 
             if (Random.Range(0,100)<40) //death fx
@@ -94,10 +94,13 @@ public class ML_MASKY_MANAGER : MonoBehaviour
             }
         }
 
-        Button.min_time_to_press_any_button_again=50;
-        if (total_openings_count>0)
+        if (life>0 && total_openings_count<total_openings_maximum)
         {
-            Button.setAllButtonsInMainHangarActive("button_end_dark",false);
+            Button.min_time_to_press_any_button_again=50;
+            if (total_openings_count>0)
+            {
+                Button.setAllButtonsInMainHangarActive("button_end_dark",false);
+            }
         }
         
     }

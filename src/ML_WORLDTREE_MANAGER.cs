@@ -67,9 +67,11 @@ public class ML_WORLDTREE_MANAGER : MonoBehaviour {
 			if (total_openings_count >= total_openings_maximum && life > 0) { end_game(true); }
 		}
 
-		Button.min_time_to_press_any_button_again = 50;
-		if (total_openings_count > 0) {
-			Button.setAllButtonsInMainHangarActive("button_end_dark", false);
+		if (life > 0 && total_openings_count < total_openings_maximum) {
+			Button.min_time_to_press_any_button_again = 50;
+			if (total_openings_count > 0) {
+				Button.setAllButtonsInMainHangarActive("button_end_dark", false);
+			}
 		}
 	}
 
