@@ -88,13 +88,16 @@ public class JobsBonusGames2Tests : Scene
         Assert.Empty(PlayerLoop.exceptions);
     }
 
-    [Fact]
-    public void Superwoman_collects_the_win_of_her_right_moves()
+    // After the fifth right move her moves are off and only the collect is left.
+    [Theory]
+    [InlineData(2)]
+    [InlineData(5)]
+    public void Superwoman_collects_the_win_of_her_right_moves(int moves)
     {
         ML_SUPERWOMAN_MANAGER game = Open("megaline 4").GetComponent<ML_SUPERWOMAN_MANAGER>();
         int before = Money;
-        for (int i = 0; i < 2; i++) Host.Click(game.farby[i] == 0 ? "superwoman game attack" : "superwoman game defend");
-        int win = Number("vyhry_txt2");
+        for (int i = 0; i < moves; i++) Host.Click(game.farby[i] == 0 ? "superwoman game attack" : "superwoman game defend");
+        int win = Number("vyhry_txt" + moves);
         Host.Click("superwoman game collect");
         Assert.Equal(before + win, Money);
         Assert.Empty(PlayerLoop.exceptions);
