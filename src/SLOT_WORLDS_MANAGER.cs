@@ -42,7 +42,7 @@ public class SLOT_WORLDS_MANAGER : MonoBehaviour
         "ACTION_LEVEL;aktivne_bonusy=,BIG_MODE_pirates;vypnute_bonusy=,"
     };
 
-    // bonusove levely po megalinii (SLOTS.4: m = 19, 49, 40, 43, 22, 36, 9, 12, 18, 39), mod podla tej megalinie
+    // bonusove levely po megalinii (SLOTS.Tick.cs: m = 19, 49, 40, 43, 22, 36, 9, 12, 18, 39), mod podla tej megalinie
     public static string[] ML_BONUS_LEVELS = {
         "ACTION_LEVEL;aktivne_bonusy=,BIG_MODE_kings_quest;vypnute_bonusy=,",
         "ACTION_LEVEL;aktivne_bonusy=,BIG_MODE_vegas;vypnute_bonusy=,",

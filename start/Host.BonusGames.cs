@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 
 // The bonus games (MEGALINIA events): SLOTS spawns MEGALINE_EVENTS[m] when a megaline of
-// MEGALINE_sprites[m] comes in (SLOTS.4), m by the world's megaline ids of SLOTS.10 (10000 + 10 *
+// MEGALINE_sprites[m] comes in (SLOTS.Tick.cs), m by the world's megaline ids of SLOTS.Megalines.cs (10000 + 10 *
 // world + k). Each event is a prefab carrying its game's ML_* manager and those parts of it that the
 // manager needs real: its buttons, the texts it reads, the animated parts whose end it waits for.
 // This part's events: 3 comet run, 5 cosmos, 6 fire woman, 11 djin, 16 circus gun, 20 dragon,
@@ -13,7 +13,7 @@ using UnityEngine;
 // spin lands megaline m's symbols on a line of the reels, and SLOTS's own detection starts the event.
 public static partial class Host
 {
-    // SLOTS.4's megaline ids (sem_special) by m: 10000 + 10 * theme + k, m = 49 the vegas one.
+    // SLOTS.Tick.cs's megaline ids (sem_special) by m: 10000 + 10 * theme + k, m = 49 the vegas one.
     static readonly int[] MEGALINE_IDS = new[] { 0, 10, 20, 30, 40, 50, 60, 70, 80, 90, 100, 110, 120, 130, 150 }
         .SelectMany(t => Enumerable.Range(0, t == 20 || t == 50 ? 2 : t == 90 ? 6 : t == 100 ? 5 : t == 150 ? 4 : 3).Select(k => 10000 + t + k))
         .Concat(new[] { 10140 }).ToArray();
@@ -30,7 +30,7 @@ public static partial class Host
         {
             if (m < 0 || SLOTS.sem_special == null || ReferenceEquals(SLOTS.sem_special, drawn)) return;
             bool one = m == 13 || m == 24;   // one wide symbol: its neighbour reel kept clear
-            foreach (var row in SLOTS.sem_special) for (int c = 0; c < row.Count; c++) row[c] = 0;   // no other award, as a megaline's spin (SLOTS.11)
+            foreach (var row in SLOTS.sem_special) for (int c = 0; c < row.Count; c++) row[c] = 0;   // no other award, as a megaline's spin (SLOTS.Spinning.cs)
             for (int linia = 0; linia < (one ? 2 : SPIN_STRATEGY_REELS.current_reels_used); linia++)
             {
                 SLOTS.sem_special[1][linia] = 41;
@@ -61,10 +61,10 @@ public static partial class Host
         SceneBonusGames2(slots, all);
         if (slots.MEGALINE_sprites == null || slots.MEGALINE_sprites.Length == 0)
             slots.MEGALINE_sprites = Enumerable.Range(0, 50).Select(m => Blank("MEGALINE_" + m)).ToArray();
-        // the collectables of the bonus worlds' megalines (pyramids, lamps, tickets...), SLOTS.4 up to [41]
+        // the collectables of the bonus worlds' megalines (pyramids, lamps, tickets...), SLOTS.Tick.cs up to [41]
         if (slots.MEGALINE_collectables == null || slots.MEGALINE_collectables.Length == 0)
             slots.MEGALINE_collectables = Enumerable.Range(0, 42).Select(m => Blank("MEGALINE_collectable_" + m)).ToArray();
-        // and the pictures that show their count (SLOTS.4: cisla_do_3[k % 4], _5[k % 6], _10[k % 11]) on their backgrounds
+        // and the pictures that show their count (SLOTS.Tick.cs: cisla_do_3[k % 4], _5[k % 6], _10[k % 11]) on their backgrounds
         if (slots.cisla_do_3 == null) slots.cisla_do_3 = Enumerable.Range(0, 4).Select(m => Blank("cislo_" + m)).ToArray();
         if (slots.cisla_do_5 == null) slots.cisla_do_5 = Enumerable.Range(0, 6).Select(m => Blank("cislo_" + m)).ToArray();
         if (slots.cisla_do_10 == null) slots.cisla_do_10 = Enumerable.Range(0, 11).Select(m => Blank("cislo_" + m)).ToArray();

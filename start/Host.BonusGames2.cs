@@ -3,17 +3,17 @@ using System.Linq;
 using UnityEngine;
 
 // The bonus games of issue 9's second part: the MEGALINIA events that SLOTS spawns from
-// MEGALINE_EVENTS[m] (see Host.BonusGames.cs), m by the world's megaline ids of SLOTS.10
+// MEGALINE_EVENTS[m] (see Host.BonusGames.cs), m by the world's megaline ids of SLOTS.Megalines.cs
 // (10000 + 10 * world + k): 0 zeus, 1 the spartan tap game, 2 poseidon (greece), 4 superwoman (cosmos),
 // 7 the inferno phoenix tap game, 8 underwater roll chests, 10 underwater pearls, 13 the queen tap game
 // (djins), 14 masquarade, 15 masks, 17 oracle (circus: its tickets, LISTKY, come in the circus world
-// alone, SLOTS.10), 23 tiki, 24 world tree (amazon tribe), 37 pirate cannon, 38 treasure hunt (pirates),
+// alone, SLOTS.Megalines.cs), 23 tiki, 24 world tree (amazon tribe), 37 pirate cannon, 38 treasure hunt (pirates),
 // 42 paradise coin, 44 the disco tap game (cruise), 45 pony shells, 46 ponies roll chests, 47 and 48
 // the pony tap game (ponies); and the tap events that five fragments start (SLOTS.TAP_MONEY_EVENT,
 // TAP_EXP_EVENT). Each is a prefab carrying its game's script and those of its parts that the script
 // needs real. The indices of the tap games and of the oracle are the start's choice, by the world
 // whose theme the game's name tells (the scene's own array is absent). The megalines 9, 12, 18, 19,
-// 22, 36, 39, 40, 43 and 49 open a bonus world (SLOTS.4) under button_bonus_game2, built here too.
+// 22, 36, 39, 40, 43 and 49 open a bonus world (SLOTS.Tick.cs) under button_bonus_game2, built here too.
 public static partial class Host
 {
     static partial void SceneBonusGames2(SLOTS slots, GameObject all)
@@ -24,7 +24,7 @@ public static partial class Host
             slots.MEGALINE_EVENTS = new GameObject[slots.MEGALINE_sprites.Length];
         GameObject[] ev = slots.MEGALINE_EVENTS;
 
-        slots.MEGALINE_sprites[13].name = "MEGA_LINES_2_2";    // the two single megalines that SLOTS.4 knows by name
+        slots.MEGALINE_sprites[13].name = "MEGA_LINES_2_2";    // the two single megalines that SLOTS.Tick.cs knows by name
         slots.MEGALINE_sprites[24].name = "MEGA_LINES_2_26";
 
         // zeus: the lightnings blesk0..10 from the bottom up, each lit (levitovanie) once zeus doubles the
@@ -66,7 +66,7 @@ public static partial class Host
         PopText(ev[17]);
         Cover(Btn(ev[17], "button_end", "oracle game end", 0), true);
 
-        // the collected megaline symbol's flight to its counter (SLOTS.4): its icon, moving by four
+        // the collected megaline symbol's flight to its counter (SLOTS.Tick.cs): its icon, moving by four
         // positions, on its background
         FX_MANAGER fxm = all.GetComponentsInChildren<FX_MANAGER>(true)[0];
         fxm.fx_b_collectables_GENERICKE_prefab = Prefab("fx_b_collectables_GENERICKE", typeof(FX_CONTINUITY));
@@ -208,7 +208,7 @@ public static partial class Host
 
     // The start's action for what comes in on the reels by chance (a slot world must be open):
     // "megaline N": the next spin lands the megaline MEGALINE_sprites[N] on a line of the reels, and
-    // SLOTS.4 starts its event as after any spin that brings it (Host.Megaline).
+    // SLOTS.Tick.cs starts its event as after any spin that brings it (Host.Megaline).
     static bool ReelsChance(string action)
     {
         if (!action.StartsWith("megaline ")) return false;

@@ -79,7 +79,7 @@ public static partial class Host
 
 
         // The options window (shown at scale_by_state 1) with its four switches, each showing "on" by its
-        // setting, and its buttons, named as Button.2.cs switches them with the options (the service code's
+        // setting, and its buttons, named as Button.OptionsShopAndBoost.cs switches them with the options (the service code's
         // and the notifications' names, which the code never gives, and the layout are the start's choice).
         GameObject options = Offer(all, "options_screen");
         string[][] switches = { new[] { "button_music_mute", "music" }, new[] { "button_sounds_mute", "sounds" },

@@ -211,7 +211,7 @@ public class JobsBonusGamesTests : Scene
             ev = new[] { 8, 10 }.Select(m => GameObject.Find(events[m].name)).FirstOrDefault(e => e != null);
         }
         Assert.True(ev != null);
-        Assert.InRange(SLOTS.id_type, 10030, 10032);   // the underwater megalines (SLOTS.10)
+        Assert.InRange(SLOTS.id_type, 10030, 10032);   // the underwater megalines (SLOTS.Megalines.cs)
         Assert.Empty(PlayerLoop.exceptions);
     }
 

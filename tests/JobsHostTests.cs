@@ -38,7 +38,7 @@ public class JobsHostTests : Scene
     }
 
     // "megaline N" (a spin's luck) for a megaline one reel wide: no other award takes that spin, as
-    // none comes with a megaline (SLOTS.11), so its game opens each time, on ten new games (with the
+    // none comes with a megaline (SLOTS.Spinning.cs), so its game opens each time, on ten new games (with the
     // spin's own draw left on the other reels, four of these seeds opened nothing).
     [Theory]
     [InlineData(13, "MEGALINIA_EVENT_QUEEN_TAP_GAME")]

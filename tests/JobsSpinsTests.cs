@@ -243,7 +243,7 @@ public class JobsSpinsTests : Scene
         Assert.Equal(free - 1, PlayerPrefs.GetInt("FREE SPINS COUNTER"));
     }
 
-    // SLOTS.4 awards a giga win (ten times the bet or more, or a full collection) through this window.
+    // SLOTS.Tick.cs awards a giga win (ten times the bet or more, or a full collection) through this window.
     [Fact]
     public void A_giga_win_counts_up_and_pays_when_collected()
     {

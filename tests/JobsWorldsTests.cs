@@ -313,7 +313,7 @@ public class JobsWorldsTests : Scene
         File.Delete(made[0]);
     }
 
-    // The fifth collectable of a kind opens the award window with that kind's award (SLOTS.4); its button gives it.
+    // The fifth collectable of a kind opens the award window with that kind's award (SLOTS.Tick.cs); its button gives it.
     [Fact]
     public void The_collectables_award_gives_what_its_window_shows_and_closes()
     {
