@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-// The shop's and the ads' part of the scene (issue 11). The offers, the sale popups and the shop windows
+// The shop's and the ads' part of the scene. The offers, the sale popups and the shop windows
 // are real windows, so that their buttons are tapped only while the code shows them. Where a button
 // sits in its window is the start's choice (a row under the window's middle).
 public static partial class Host

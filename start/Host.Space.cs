@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-// The space world's part of the scene (issues 12, 19).
+// The space world's part of the scene.
 // What the slot game reaches of it: FX_MANAGER's win effects, the machine that shakes (SLOT_MACHINE's
 // Zemetras), the coin rains and the experience stars (FX_CONTINUITY). The space world itself
 // (WORLD_MAIN, WORLD and its parts, the world-part and warp managers, the intro, the nebula map,

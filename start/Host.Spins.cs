@@ -1,10 +1,10 @@
 using System.Linq;
 using UnityEngine;
 
-// Spins, bet and lines (issue 7): the inspector's symbol sets that the reels draw special symbols
+// Spins, bet and lines: the inspector's symbol sets that the reels draw special symbols
 // from (a blank sprite each, as many as the code indexes), and the giga win / jackpot windows that
 // a big win opens, each a prefab tagged "giga win" whose count-up (txt) and collect button the
-// buttons reach; and the main screen with its buttons (issue 22).
+// buttons reach; and the main screen with its buttons.
 public static partial class Host
 {
     static partial void SceneSpins(SLOTS slots, GameObject all)
@@ -20,7 +20,7 @@ public static partial class Host
         fx.fx_giga_win_collect_prefab = WinWindow("giga_win_collect", "giga win collect");
         fx.fx_jackpot_win_collect_prefab = WinWindow("jackpot_win_collect", "jackpot win collect");
 
-        // The main screen (issue 22): game_screen, whose pictures, colliders and buttons the code switches
+        // The main screen: game_screen, whose pictures, colliders and buttons the code switches
         // off on the title screen (SLOTS.Start, the return to the menu) and on in a world (prepare_world).
         // Its own collider tells the code that a world is open; STREDNE shows the world's picture. It holds
         // the main screen's buttons: those the code names, with the parts it reads (the start button's

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-// The lobby, menus, help, options, rating and exit part of the scene (issue 8): the objects whose
+// The lobby, menus, help, options, rating and exit part of the scene: the objects whose
 // scripts must run or whose buttons the code reaches through their parent, and the scene values
 // the code reads before any script writes them. All sit away from the camera's middle (x = -2000),
 // or are windows that the code moves off the screen or into its middle (goTo2); Click brings the

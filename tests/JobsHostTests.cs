@@ -4,8 +4,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 17: what the device does besides taps, from the start: a second finger, a key the game
-// doesn't read, the coin that the coin game tosses; and a spin's luck (issue 22).
+// What the device does besides taps, from the start: a second finger, a key the game
+// doesn't read, the coin that the coin game tosses; and a spin's luck.
 public class JobsHostTests : Scene
 {
     static int Helps() { return UnityEngine.Object.FindObjectsOfType<Button>().Count(b => b.akciaPoKliknuti == "close napoveda"); }

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The minigames and the wheel of fortune (issue 9), each from the button that starts it to the money
+// The minigames and the wheel of fortune, each from the button that starts it to the money
 // it pays by SLOTS's MINIGAME_*_MULTIPLIER rules on the stake (MINIGAME_CURRENT_RISK_LEVEL).
 public class JobsMinigamesTests : Scene
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // Quests, the resort, chests, daily and timed bonuses, boosts and offers, and moving the clock,
-// each through the game as the start runs it (issue 10).
+// each through the game as the start runs it.
 public class JobsQuestsResortTests : Scene
 {
     // A new player collects the first daily bonus (the window is up at the start) and closes the

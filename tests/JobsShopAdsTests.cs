@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
 using Xunit;
 
-// Issue 11: shop purchases through the billing stand-in and ads through the ad stand-in, run by
+// Shop purchases through the billing stand-in and ads through the ad stand-in, run by
 // their buttons from the start. The store answers unpaid unless a test sets the next purchase paid.
 public class JobsShopAdsTests : Scene
 {

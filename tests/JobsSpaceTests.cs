@@ -4,7 +4,7 @@ using AndroidVibration;
 using UnityEngine;
 using Xunit;
 
-// The space world (issues 12, 19). The slot game reaches FX_MANAGER's win effects, the machine's shake
+// The space world. The slot game reaches FX_MANAGER's win effects, the machine's shake
 // (Zemetras) and the star effects (FX_CONTINUITY); a help's fade (FX_FADE_IN_OUT_ALL) is the help
 // test of JobsWorldsTests. The rest runs in the space scene that the start loads (Host.LoadSpace,
 // `space` on the command line): the world drawn from the save, the parts' money icons, the intro and

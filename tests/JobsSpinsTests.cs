@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// A new game, spinning and getting paid, bet and lines (issue 7), through the start's taps.
+// A new game, spinning and getting paid, bet and lines, through the start's taps.
 public class JobsSpinsTests : Scene
 {
     static string TotalBet() { return GameObject.Find("txt_total_bet").GetComponent<TextMesh>().text; }

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 8: slot worlds, menus, help, options, rating, exit and screenshot, run by their buttons from the start.
+// Slot worlds, menus, help, options, rating, exit and screenshot, run by their buttons from the start.
 public class JobsWorldsTests : Scene
 {
     // A scene object by its path ("NEW_MENU/subwindow") and one of its components.
