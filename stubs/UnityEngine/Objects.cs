@@ -56,7 +56,7 @@ namespace UnityEngine
             GameObject src = original is Component ? ((Component)original).gameObject : original as GameObject;
             if (ReferenceEquals(src, null))
             {
-                Object o = (Object)((Object)original).MemberwiseClone();
+                Object o = (Object)original.MemberwiseClone();
                 o.name = original.name + "(Clone)";
                 return o;
             }
