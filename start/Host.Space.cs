@@ -96,8 +96,7 @@ public static partial class Host
         // The intro, an object of the scene that plays by itself. Its steps (odpocty, in FixedUpdate ticks)
         // are not known: they are set to meet its texts (the Big Bang at 150, nebulas at 550 and 710, light
         // speed with worlds flying past at 800, the solar system at 1180), before it ends itself at 1801.
-        GameObject big = SpaceChild(all, "BIG_BANG_INTRO", typeof(BoxCollider), typeof(BIG_BANG_INTRO));
-        BIG_BANG_INTRO intro = big.GetComponent<BIG_BANG_INTRO>();
+        BIG_BANG_INTRO intro = SpaceChild(all, "BIG_BANG_INTRO", typeof(BoxCollider), typeof(BIG_BANG_INTRO)).GetComponent<BIG_BANG_INTRO>();
         intro.odpocty = new[] { 149, 400, 160, 90, 200, 100, 80, 1 };
         intro.intro_text_fx_prefab = Prefab("intro_text", typeof(Intro_Texts), typeof(SelfDestroyTimer));
         foreach (string txt in new[] { "txt", "txt2" }) Prefab(txt, typeof(TextMesh)).transform.SetParent(intro.intro_text_fx_prefab.transform);
