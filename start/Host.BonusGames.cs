@@ -550,8 +550,7 @@ public static partial class Host
     static GameObject TapEvent(string name, Type manager, string action)
     {
         GameObject ev = Prefab(name, manager);
-        FX_CONTINUITY end = Fx(ev, 30);   // the event's fading out when the time is up
-        end.enabled = false;
+        Fx(ev, 30).enabled = false;   // the event's fading out when the time is up
         TapBg(Part(ev, "inside", Vector3.zero), action);
         Part(ev, "txt_time", new Vector3(0, 4, 0), typeof(TextMesh));
         Part(ev, "txt_info", new Vector3(0, -4, 0), typeof(TextMesh));
