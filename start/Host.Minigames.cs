@@ -196,8 +196,7 @@ public static partial class Host
     // The table that the coin or dice land on, under them and away from the screen.
     static void MgTable(GameObject game)
     {
-        GameObject table = Part(game, "table", new Vector3(0, TABLE - 0.5f, 0), typeof(BoxCollider));
-        table.GetComponent<BoxCollider>().size = new Vector3(1000, 1, 1000);
+        Part(game, "table", new Vector3(0, TABLE - 0.5f, 0), typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(1000, 1, 1000);
     }
 
     // An animation of its object: states of these lengths (in fixed updates), nothing else animated.
