@@ -59,10 +59,10 @@ public static partial class Host
 
         // The offers of the maker's other slots: their buttons stay in the scene while the game waits
         // (Invoke on the button) for the player to come back from the store. The banner is on the main screen.
-        foreach (string two in new[] { "", "2" })
+        foreach (string suffix in new[] { "", "2" })
         {
-            GameObject window = Offer(all, "ACTION_INSTALL_MY_OTHER_SLOTS_OFFER" + two);
-            Child(window, "YES", new Vector3(-1, -2, 0), "INSTALL MY OTHER SLOTS" + two + " YES");
+            GameObject window = Offer(all, "ACTION_INSTALL_MY_OTHER_SLOTS_OFFER" + suffix);
+            Child(window, "YES", new Vector3(-1, -2, 0), "INSTALL MY OTHER SLOTS" + suffix + " YES");
             Child(window, "NOT NOW", new Vector3(1, -2, 0), "INSTALL MY OTHER SLOTS NOT NOW");
         }
         Real(all, "BANNER INSTALL OTHER SLOTS", typeof(SpriteRenderer), typeof(BoxCollider), typeof(Button)).GetComponent<Button>().akciaPoKliknuti = "BANNER INSTALL OTHER SLOTS";
