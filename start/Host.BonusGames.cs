@@ -57,8 +57,6 @@ public static partial class Host
     static partial void SceneBonusGames(SLOTS slots, GameObject all)
     {
         SceneOtherBonusGames(slots, all);
-        if (slots.MEGALINE_sprites == null || slots.MEGALINE_sprites.Length == 0)
-            slots.MEGALINE_sprites = Enumerable.Range(0, 50).Select(m => Blank("MEGALINE_" + m)).ToArray();
         // the collectables of the bonus worlds' megalines (pyramids, lamps, tickets...), SLOTS.Tick.cs up to [41]
         if (slots.MEGALINE_collectables == null || slots.MEGALINE_collectables.Length == 0)
             slots.MEGALINE_collectables = Enumerable.Range(0, 42).Select(m => Blank("MEGALINE_collectable_" + m)).ToArray();
@@ -68,8 +66,6 @@ public static partial class Host
         if (slots.cisla_do_10 == null) slots.cisla_do_10 = Enumerable.Range(0, 11).Select(m => Blank("cislo_" + m)).ToArray();
         FX_MANAGER fxm = all.GetComponentsInChildren<FX_MANAGER>(true)[0];
         if (fxm.collectable_backgrounds == null) fxm.collectable_backgrounds = Enumerable.Range(0, 4).Select(m => Blank("collectable_bg_" + m)).ToArray();
-        if (slots.MEGALINE_EVENTS == null || slots.MEGALINE_EVENTS.Length == 0)
-            slots.MEGALINE_EVENTS = new GameObject[slots.MEGALINE_sprites.Length];
         GameObject[] ev = slots.MEGALINE_EVENTS;
 
         // comet run: the anticomets fly in from the right (FX_CONTINUITY from list_of_positions[0] to [1])

@@ -198,6 +198,4 @@ public static partial class Host
     {
         Part(game, "table", new Vector3(0, TABLE - 0.5f, 0), typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(1000, 1, 1000);
     }
-
-    // An animation of its object: states of these lengths (in fixed updates), nothing else animated.
 }

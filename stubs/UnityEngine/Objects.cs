@@ -63,7 +63,7 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             GameObject clone = GameObject.CloneTree(src, map);
             clone.name = src.name + "(Clone)";
-            if (parent != null) clone.transform.SetParent(parent, !position.HasValue ? false : true);
+            if (parent != null) clone.transform.SetParent(parent, position.HasValue);
             if (position.HasValue) clone.transform.position = position.Value;
             if (rotation.HasValue) clone.transform.rotation = rotation.Value;
             GameObject.RemapFields(map);
