@@ -648,7 +648,7 @@ public partial class Button : MonoBehaviour
 
     void popup_text(string pri_com, string text)
     {
-        ALL.pom_obj = (GameObject)Instantiate(ALL.FX_MANAGER_LINK.fx_text_prefab, GameObject.Find(pri_com).transform.position + ALL.newVector3(0, 0, -1f), new Quaternion());
+        ALL.pom_obj = Instantiate(ALL.FX_MANAGER_LINK.fx_text_prefab, GameObject.Find(pri_com).transform.position + ALL.newVector3(0, 0, -1f), new Quaternion());
         ALL.pom_obj.GetComponent<TextMesh>().text = text;
     }
 
@@ -806,7 +806,7 @@ public partial class Button : MonoBehaviour
     static void spusti_minihru(GameObject prefab, string meno)
     {
         stop_autospin_if_active_PAUSE();
-        ALL.pom_obj = (GameObject)Instantiate(prefab);
+        ALL.pom_obj = Instantiate(prefab);
         ALL.pom_obj.name = meno;
         GameObject.Find("button_player_chests").GetComponent<goTo2>().state = 0;
         ALL.ZAPNI_VYPNI_BLUR_LINK.vypni_blur = true;
