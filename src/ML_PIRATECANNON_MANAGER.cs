@@ -14,10 +14,6 @@ public class ML_PIRATECANNON_MANAGER : MonoBehaviour
     private int life_ship3 = 1;
     private bool excellent_shown;
 
-    public ML_PIRATECANNON_MANAGER()
-    {
-    }
-
     public void death()
     {
         ALL.pom_obj = (UnityEngine.Object.Instantiate(ALL.SLOTS_LINK.reward_jackpot_velky_prefab) as GameObject);
