@@ -16,7 +16,7 @@ public class ML_PIRATECANNON_MANAGER : MonoBehaviour
 
     public void death()
     {
-        ALL.pom_obj = (UnityEngine.Object.Instantiate(ALL.SLOTS_LINK.reward_jackpot_velky_prefab) as GameObject);
+        ALL.pom_obj = UnityEngine.Object.Instantiate(ALL.SLOTS_LINK.reward_jackpot_velky_prefab);
         ALL.pom_obj.transform.parent = GameObject.Find("MEGALINIA_EVENT_PIRATECANNON_GAME").transform;
         ALL.pom_obj.transform.localPosition = ALL.newVector3(UnityEngine.Random.Range(-9.6f, 8.6f), UnityEngine.Random.Range(-1f, -2f), -10.3f);
     }
@@ -26,7 +26,7 @@ public class ML_PIRATECANNON_MANAGER : MonoBehaviour
         GameObject.Find("mostik").GetComponent<Zemetras3>().time = 10;
         if (UnityEngine.Random.Range(0, 100) < 20)
         {
-            ALL.pom_obj = (UnityEngine.Object.Instantiate(ALL.SLOTS_LINK.reward_jackpot_velky_prefab) as GameObject);
+            ALL.pom_obj = UnityEngine.Object.Instantiate(ALL.SLOTS_LINK.reward_jackpot_velky_prefab);
             ALL.pom_obj.transform.parent = GameObject.Find("MEGALINIA_EVENT_PIRATECANNON_GAME").transform;
             ALL.pom_obj.transform.localPosition = ALL.newVector3(UnityEngine.Random.Range(-9.6f, 8.6f), UnityEngine.Random.Range(-1f, -2f), -0.3f);
             this.life--;
@@ -52,7 +52,7 @@ public class ML_PIRATECANNON_MANAGER : MonoBehaviour
         {
             this.klud = 50;
             SOUND_MANAGER.play_sound("supertext2", 0.5f);
-            ALL.pom_obj = (UnityEngine.Object.Instantiate(ALL.SLOTS_LINK.boom_big_water_splash) as GameObject);
+            ALL.pom_obj = UnityEngine.Object.Instantiate(ALL.SLOTS_LINK.boom_big_water_splash);
             ALL.pom_obj.transform.parent = GameObject.Find("MEGALINIA_EVENT_PIRATECANNON_GAME").transform;
             ALL.pom_obj.transform.localPosition = ALL.newVector3(UnityEngine.Random.Range(-9.6f, 8.6f), UnityEngine.Random.Range(-1f, -2f), -0.03f);
         }
