@@ -77,7 +77,7 @@ public class AdventureItemScript : MonoBehaviour {
 
             if (total_cas_sec > 0) // nastavuje sa uz na tomto mieste
             {
-                obj_odpocet_plnenia.GetComponent<TextMesh>().text = (string)"" + Camera.main.GetComponent<GameEngine>().time_prepocet(total_cas_sec);
+                obj_odpocet_plnenia.GetComponent<TextMesh>().text = "" + Camera.main.GetComponent<GameEngine>().time_prepocet(total_cas_sec);
             } else
             {
                 odpocet_plnenia = false;
