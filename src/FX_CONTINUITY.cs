@@ -85,21 +85,21 @@ public class FX_CONTINUITY : MonoBehaviour {
                     {
                       list_of_positions_SPEED[state] = list_of_positions_SPEED[state] * 0.98f;
                     }
-                    transform.localPosition = (transform.localPosition * list_of_positions_SPEED[state] + list_of_positions[state]) / ((float)list_of_positions_SPEED[state] + 1);
+                    transform.localPosition = (transform.localPosition * list_of_positions_SPEED[state] + list_of_positions[state]) / (list_of_positions_SPEED[state] + 1);
                   }
                   if (list_of_scales.Length > state)
                   {
-                        transform.localScale = (transform.localScale* list_of_scales_SPEED[state] + list_of_scales[state]) / ((float)list_of_scales_SPEED[state] + 1);
+                        transform.localScale = (transform.localScale* list_of_scales_SPEED[state] + list_of_scales[state]) / (list_of_scales_SPEED[state] + 1);
                   }
                   if (list_of_rotations.Length > state)
                   {
                         if(transform.eulerAngles.z > 180)
                         {
-                              transform.eulerAngles = (transform.eulerAngles * list_of_rotations_SPEED[state] + list_of_rotations[state] + ALL.newVector3(0, 0, 359.99f)) / ((float)list_of_rotations_SPEED[state] + 1);
+                              transform.eulerAngles = (transform.eulerAngles * list_of_rotations_SPEED[state] + list_of_rotations[state] + ALL.newVector3(0, 0, 359.99f)) / (list_of_rotations_SPEED[state] + 1);
                         }
                         else
                         {
-                              transform.eulerAngles = (transform.eulerAngles * list_of_rotations_SPEED[state] + list_of_rotations[state]) / ((float)list_of_rotations_SPEED[state] + 1);
+                              transform.eulerAngles = (transform.eulerAngles * list_of_rotations_SPEED[state] + list_of_rotations[state]) / (list_of_rotations_SPEED[state] + 1);
                         }
                   }
             }
