@@ -1768,7 +1768,7 @@ public partial class Button : MonoBehaviour {
 
                                         case "resort sell button":
                                             GameObject.Find("resort_buy_sell_window").GetComponent<scale_by_state>().state = 1;
-                                            GameObject.Find("resort_buy_sell_window").transform.Find("txt").GetComponent<TextMesh>().text = "+" + SLOTS.ADD_DOTS_TO_MONEY_AFTER((int)((float)RESORT_MANAGER.zisti_cenu_resort_itemu(last_selected_resort_item) * 1f / 2f)) + "";
+                                            GameObject.Find("resort_buy_sell_window").transform.Find("txt").GetComponent<TextMesh>().text = "+" + SLOTS.ADD_DOTS_TO_MONEY_AFTER((int)(RESORT_MANAGER.zisti_cenu_resort_itemu(last_selected_resort_item) * 1f / 2f)) + "";
                                             GameObject.Find("resort_buy_sell_window").transform.Find("txt3").GetComponent<TextMesh>().text = "SELL";
                                             GameObject.Find("resort_buy_sell_window").transform.Find("txt_nadpis").GetComponent<TextMesh>().text = RESORT_MANAGER.zisti_nazov_resort_itemu(last_selected_resort_item) + "";
                                             GameObject.Find("resort_buy_sell_window").transform.Find("YES").GetComponent<Button>().akciaPoKliknuti = "resort sell button CONFIRM";
@@ -1778,10 +1778,10 @@ public partial class Button : MonoBehaviour {
                                             GameObject.Find("resort_buy_sell_window").GetComponent<scale_by_state>().state = 0;
 
                                             ALL.FX_MANAGER_LINK.particle_efekt30 = true;
-                                            PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + (int)((float)RESORT_MANAGER.zisti_cenu_resort_itemu(last_selected_resort_item) * 1f / 2f));
+                                            PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + (int)(RESORT_MANAGER.zisti_cenu_resort_itemu(last_selected_resort_item) * 1f / 2f));
                                             SLOTS.refresh_money();
                                             Instantiate(FindObjectOfType<SLOTS>().boom_gui, last_selected_resort_item.transform.position, new Quaternion());
-                                            FX_MANAGER.vypis_text_na_screen_DEFAULT_MIDDLE_OVERRIDE_NOBLUR(RESORT_MANAGER.zisti_nazov_resort_itemu(last_selected_resort_item) + " SOLD FOR \n+ " + SLOTS.ADD_DOTS_TO_MONEY_AFTER((int)((float)RESORT_MANAGER.zisti_cenu_resort_itemu(last_selected_resort_item) * 1f / 2f)) + " ", last_selected_resort_item.GetComponent<SpriteRenderer>().sprite);
+                                            FX_MANAGER.vypis_text_na_screen_DEFAULT_MIDDLE_OVERRIDE_NOBLUR(RESORT_MANAGER.zisti_nazov_resort_itemu(last_selected_resort_item) + " SOLD FOR \n+ " + SLOTS.ADD_DOTS_TO_MONEY_AFTER((int)(RESORT_MANAGER.zisti_cenu_resort_itemu(last_selected_resort_item) * 1f / 2f)) + " ", last_selected_resort_item.GetComponent<SpriteRenderer>().sprite);
                                             RESORT_MANAGER.change_resort_item_STATUS("owned");
 
                                             RESORT_MANAGER.RELOAD_WHOLE_RESORT();
