@@ -262,7 +262,7 @@ public class QUESTS_MANAGER : MonoBehaviour
         all_quest_goals_txt.Add("Bet 20.000$" + "    \n ");
         all_quest_required_nums.Add(20000);
         all_quest_rewards.Add(-30);
-        all_quest_frequency.Add(600000000);
+        all_quest_frequency.Add(600);
 
         all_quest_goals_txt.Add("Bet 50.000$" + "    \n ");
         all_quest_required_nums.Add(50000);

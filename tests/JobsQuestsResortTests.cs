@@ -49,6 +49,10 @@ public class JobsQuestsResortTests : Scene
         Assert.Equal(35, PlayerPrefs.GetInt("last abadonned quest id"));
         Assert.Equal(new[] { "40", "39", "31" }, new[] { 1, 2, 3 }.Select(i => PlayerPrefs.GetString("player_quest" + i)));
         Assert.Equal("Bet 50.000$", GameObject.Find("openup_quest1").transform.Find("txt_nadpis").GetComponent<TextMesh>().text.Trim());
+
+        // later quests are drawn by their weights: no one quest comes in most of the draws
+        var draws = Enumerable.Range(0, 1000).Select(_ => ALL.QUESTS_MANAGER_LINK.random_quest_number());
+        Assert.InRange(draws.GroupBy(q => q).Max(g => g.Count()), 1, 499);
         Assert.Empty(PlayerLoop.exceptions);
     }
 
